@@ -1,0 +1,491 @@
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Media;
+using NorriVio.DiagramHS.v2_4;
+
+/// <summary>
+/// Owns the shared visuals, axis views and layers for one window. The axis views receive this
+/// context while it is still being constructed.
+/// </summary>
+internal sealed class DiagramContext
+{
+    internal CoordinateAxisBase ActiveAxis;
+    internal HsAxis HsView;
+    internal TemperatureAxisView ViewHandlerHost;
+    internal PsAxis PsView;
+    internal PtAxis PtView;
+    internal PressureAxisView MeasureHost;
+    internal GeometryLayerBase GridLayer;
+    internal GeometryLayerBase TemperatureLayer;
+    internal GeometryLayerBase PressureLayer;
+    internal GeometryLayerBase CursorLayer;
+    internal GeometryLayerBase MarkerLayer;
+    internal GeometryLayerBase LabelLayer;
+    internal WinMain Window;
+    internal DrawingVisual MainVisual = new DrawingVisual();
+    internal DrawingVisual LabelVisual = new DrawingVisual();
+    internal DrawingVisual VerticalLabelVisual = new DrawingVisual();
+    /// <summary>
+    /// Sized from the EnumSetka member count, so adding an enum member grows the array. DrawLayers
+    /// reads indices 0 to 5, so the enum needs at least six members.
+    /// </summary>
+    internal bool[] EnabledLayers = new bool[Enum.GetValues(typeof(EnumSetka)).Length];
+
+    internal DiagramContext(WinMain h)
+    {
+        Window = h;
+        // The visuals are attached to the window's hosts before any axis view is created.
+        h.ChartSurface.AddVisual(MainVisual);
+        h.TopBar.AddVisual(LabelVisual);
+        h.SideBar.AddVisual(VerticalLabelVisual);
+        HsView = new HsAxis(this);
+        ViewHandlerHost = new TemperatureAxisView(this);
+        PsView = new PsAxis(this);
+        PtView = new PtAxis(this);
+        MeasureHost = new PressureAxisView(this);
+        TemperatureLayer = new PolylineBuilder(h.Resources);
+        PressureLayer = new PolylineBuilder2(h.Resources);
+        CursorLayer = new PolylineGeometryBuilder3(h.Resources);
+        MarkerLayer = new PolylineGeometryBuilder2(h.Resources);
+        LabelLayer = new PolylineGeometryBuilder(h.Resources);
+        // Only index 5 starts enabled. In DrawLayers that index is the Violet layer.
+        EnabledLayers[5] = true;
+    }
+}
+
+internal abstract partial class CoordinateAxisBase
+{
+    protected DiagramContext Context;
+    internal DiagramKind Kind;
+    internal string TitleText;
+    internal string UnitText;
+    internal double MinStep;
+    internal double MaxStep;
+
+    internal abstract void DrawLabels(int level, double width);
+    internal abstract void DrawVerticalLabels(int level, double height, double start);
+    internal abstract Point ToPoint(StateVector vector);
+    internal abstract Point ToPoint(SteamState state);
+    internal abstract Point[] ToPoints(SteamState[] states);
+    internal abstract Point[] ToPointsReversed(SteamState[] states);
+    internal abstract SteamState ToDataPoint(Point point);
+    internal abstract Segment[] GetTickSegments(SteamState state);
+
+    internal Pen BasePen = new Pen(Brushes.LightGray, 0.7);
+    internal SolidColorBrush RedBrush = new SolidColorBrush(Colors.Red);
+    internal SolidColorBrush CyanBrush = new SolidColorBrush(Colors.LightCyan);
+    internal SolidColorBrush PeachBrush = new SolidColorBrush(Colors.PapayaWhip);
+    internal SolidColorBrush SandBrush = new SolidColorBrush(Colors.Moccasin);
+    internal SolidColorBrush YellowBrush = new SolidColorBrush(Colors.LightYellow);
+    internal SolidColorBrush CreamBrush = new SolidColorBrush(Colors.FloralWhite);
+    internal StreamGeometry MajorTickGeometry = new StreamGeometry();
+    internal StreamGeometry MinorTickGeometry = new StreamGeometry();
+    internal StreamGeometry LabelGeometry = new StreamGeometry();
+    internal StreamGeometry CurveGeometry = new StreamGeometry();
+    internal StreamGeometry BandGeometry = new StreamGeometry();
+    internal StreamGeometry MarkerGeometry = new StreamGeometry();
+
+    /// <summary>
+    /// The build steps run in the base constructor, before the derived constructor sets Kind, the
+    /// texts and the steps.
+    /// </summary>
+    internal CoordinateAxisBase(DiagramContext h)
+    {
+        Context = h;
+        BuildMajorTicks();
+        BuildMinorTicks();
+        BuildLabels();
+        BuildCurves();
+        BuildBands();
+        BuildMarkers();
+    }
+
+    /// <summary>
+    /// Every axis label uses size 12 and black. The culture and typeface are looked up by key.
+    /// </summary>
+    protected static FormattedText CreateLabel(string text, FlowDirection direction)
+    {
+        return new FormattedText(text,
+            CultureInfo.GetCultureInfo(StringTable.Get(369356454)),
+            direction,
+            new Typeface(StringTable.Get(369356434)),
+            12d,
+            Brushes.Black);
+    }
+}
+
+internal sealed class HsAxis : CoordinateAxisBase
+{
+    internal HsAxis(DiagramContext h) : base(h)
+    {
+        Kind = DiagramKind.EnthalpyEntropy;
+        TitleText = StringTable.Get(369356317);
+        UnitText = StringTable.Get(369356524);
+        MinStep = 0.25;
+        MaxStep = 200d;
+    }
+
+    /// <summary>
+    /// At the finest spacing, width / 66 gives 66 label slots. Lower zoom levels multiply the value
+    /// step and the position step by the same factor, so labels stay aligned with the values they
+    /// show. With a width of 1320 the offset is 0.
+    /// </summary>
+    internal override void DrawLabels(int level, double width)
+    {
+        Context.Window.HeaderText.Text = TitleText;
+        // Shifts labels in proportion to the width. At a width of 660 the offset is -5.
+        double offset = 10d * width / 1320d - 10d;
+        double value = 0d;
+        double position = 0d;
+        double valueStep = 0.25;
+        double positionStep = width / 66d;
+        bool fineFormat = false;
+        if (level < 5)
+        {
+            valueStep *= 8d;
+            positionStep *= 8d;
+        }
+        else if (level < 20)
+        {
+            valueStep *= 4d;
+            positionStep *= 4d;
+        }
+        else if (level < 35)
+        {
+            valueStep *= 2d;
+            positionStep *= 2d;
+        }
+        else
+        {
+            fineFormat = true;
+        }
+        using (DrawingContext dc = Context.LabelVisual.RenderOpen())
+        {
+            for (; position < width; value += valueStep, position += positionStep)
+            {
+                string format = fineFormat ? StringTable.Get(369356473) : StringTable.Get(369356444);
+                dc.DrawText(CreateLabel(value.ToString(format), FlowDirection.LeftToRight), new Point(position + offset, 2d));
+            }
+        }
+    }
+
+    /// <summary>
+    /// Labels are placed from the start position upward and stop once the position drops to 0 or
+    /// below.
+    /// </summary>
+    internal override void DrawVerticalLabels(int level, double height, double start)
+    {
+        Context.Window.FooterText.Text = UnitText;
+        double offset = -10d * height / 1320d - 7d;
+        double value = 0d;
+        double position = start;
+        double valueStep = 200d;
+        double positionStep = height / 66d;
+        if (level < 5)
+        {
+            valueStep *= 4d;
+            positionStep *= 4d;
+        }
+        else if (level < 25)
+        {
+            valueStep *= 2d;
+            positionStep *= 2d;
+        }
+        using (DrawingContext dc = Context.VerticalLabelVisual.RenderOpen())
+        {
+            // value starts at 0 on the bottom label, so the start position has to be the pixel of
+            // the zero line.
+            for (; position > 0d; value += valueStep, position -= positionStep)
+            {
+                dc.DrawText(CreateLabel(value.ToString(StringTable.Get(369356421)), FlowDirection.RightToLeft), new Point(36d, position + offset));
+            }
+        }
+    }
+
+    internal override Point ToPoint(StateVector vector)
+    {
+        // Entropy 6000 gives x = 490, and enthalpy 3,000,000 gives y = 880 - 300 - 10 = 570.
+        return new Point(vector.Rate * 0.08 + 10d, 880d - vector.Offset * 0.0001 - 10d);
+    }
+
+    internal override Point ToPoint(SteamState state)
+    {
+        return new Point(state.Entropy * 0.08 + 10d, 880d - state.Enthalpy * 0.0001 - 10d);
+    }
+
+    internal override Point[] ToPoints(SteamState[] states)
+    {
+        Point[] points = new Point[states.Length];
+        for (int i = 0; i < states.Length; i++)
+            points[i] = ToPoint(states[i]);
+        return points;
+    }
+
+    /// <summary>
+    /// Writes the points into the array in reverse order, so the path is traced from the last state
+    /// to the first.
+    /// </summary>
+    internal override Point[] ToPointsReversed(SteamState[] states)
+    {
+        Point[] points = new Point[states.Length];
+        for (int i = 0; i < states.Length; i++)
+            points[states.Length - 1 - i] = ToPoint(states[i]);
+        return points;
+    }
+
+    internal override SteamState ToDataPoint(Point point)
+    {
+        // The factors 10000 and 12.5 are the reciprocals of the 0.0001 and 0.08 used in ToPoint.
+        double enthalpy = (880d - point.Y) * 10000d;
+        double entropy = point.X * 12.5;
+        return SteamProperties.FindRegionByQuality(enthalpy, entropy);
+    }
+
+    internal override Segment[] GetTickSegments(SteamState state)
+    {
+        return SegmentBuilder.CombineEnthalpyEntropy(state.Enthalpy, state.Entropy);
+    }
+}
+
+internal sealed class PsAxis : CoordinateAxisBase
+{
+    internal PsAxis(DiagramContext h) : base(h)
+    {
+        Kind = DiagramKind.PressureEntropy;
+        TitleText = StringTable.Get(369356317);
+        UnitText = StringTable.Get(369356146);
+        MinStep = 0.25;
+        MaxStep = 2.5;
+    }
+
+    internal override void DrawLabels(int level, double width)
+    {
+        Context.Window.HeaderText.Text = TitleText;
+        double offset = 10d * width / 1320d - 10d;
+        double value = 0d;
+        double position = 0d;
+        double valueStep = 0.25;
+        double positionStep = width / 66d;
+        bool fineFormat = false;
+        if (level < 5)
+        {
+            valueStep *= 8d;
+            positionStep *= 8d;
+        }
+        else if (level < 20)
+        {
+            valueStep *= 4d;
+            positionStep *= 4d;
+        }
+        else if (level < 35)
+        {
+            valueStep *= 2d;
+            positionStep *= 2d;
+        }
+        else
+        {
+            fineFormat = true;
+        }
+        using (DrawingContext dc = Context.LabelVisual.RenderOpen())
+        {
+            for (; position < width; value += valueStep, position += positionStep)
+            {
+                string format = fineFormat ? StringTable.Get(369356473) : StringTable.Get(369356444);
+                dc.DrawText(CreateLabel(value.ToString(format), FlowDirection.LeftToRight), new Point(position + offset, 2d));
+            }
+        }
+    }
+
+    internal override void DrawVerticalLabels(int level, double height, double start)
+    {
+        Context.Window.FooterText.Text = UnitText;
+        double offset = -10d * height / 1320d - 7d;
+        double value = 0d;
+        double position = start;
+        double valueStep = 2.5;
+        double positionStep = height / 66d;
+        bool fineFormat = false;
+        if (level < 5)
+        {
+            valueStep *= 4d;
+            positionStep *= 4d;
+        }
+        else if (level < 25)
+        {
+            valueStep *= 2d;
+            positionStep *= 2d;
+        }
+        else
+        {
+            fineFormat = true;
+        }
+        using (DrawingContext dc = Context.VerticalLabelVisual.RenderOpen())
+        {
+            for (; position > 0d; value += valueStep, position -= positionStep)
+            {
+                string format = fineFormat ? StringTable.Get(369356444) : StringTable.Get(369356421);
+                dc.DrawText(CreateLabel(value.ToString(format), FlowDirection.RightToLeft), new Point(36d, position + offset));
+            }
+        }
+    }
+
+    internal override Point ToPoint(StateVector vector)
+    {
+        // Pressure 10,000,000 gives y = 880 - 80 - 10 = 790. The factor 125000 in ToDataPoint is 1
+        // / 8e-06.
+        return new Point(vector.Rate * 0.08 + 10d, 880d - vector.Magnitude * 8e-06 - 10d);
+    }
+
+    internal override Point ToPoint(SteamState state)
+    {
+        return new Point(state.Entropy * 0.08 + 10d, 880d - state.Pressure * 8e-06 - 10d);
+    }
+
+    internal override Point[] ToPoints(SteamState[] states)
+    {
+        Point[] points = new Point[states.Length];
+        for (int i = 0; i < states.Length; i++)
+            points[i] = ToPoint(states[i]);
+        return points;
+    }
+
+    internal override Point[] ToPointsReversed(SteamState[] states)
+    {
+        Point[] points = new Point[states.Length];
+        for (int i = 0; i < states.Length; i++)
+            points[states.Length - 1 - i] = ToPoint(states[i]);
+        return points;
+    }
+
+    internal override SteamState ToDataPoint(Point point)
+    {
+        double pressure = (880d - point.Y) * 125000d;
+        double entropy = point.X * 12.5;
+        return SteamProperties.FindRegionByTemperature(pressure, entropy);
+    }
+
+    internal override Segment[] GetTickSegments(SteamState state)
+    {
+        return SegmentBuilder.CombinePressureEntropy(state.Pressure, state.Entropy);
+    }
+}
+
+internal sealed class PtAxis : CoordinateAxisBase
+{
+    internal PtAxis(DiagramContext h) : base(h)
+    {
+        Kind = DiagramKind.PressureTemperature;
+        TitleText = StringTable.Get(369356119);
+        UnitText = StringTable.Get(369356146);
+        MinStep = 40d;
+        MaxStep = 2.5;
+    }
+
+    internal override void DrawLabels(int level, double width)
+    {
+        Context.Window.HeaderText.Text = TitleText;
+        double offset = 10d * width / 1320d - 10d;
+        double value = 0d;
+        double position = 0d;
+        double valueStep = 40d;
+        double positionStep = width / 66d;
+        if (level < 5)
+        {
+            valueStep *= 8d;
+            positionStep *= 8d;
+        }
+        else if (level < 20)
+        {
+            valueStep *= 4d;
+            positionStep *= 4d;
+        }
+        else if (level < 35)
+        {
+            valueStep *= 2d;
+            positionStep *= 2d;
+        }
+        using (DrawingContext dc = Context.LabelVisual.RenderOpen())
+        {
+            for (; position < width; value += valueStep, position += positionStep)
+            {
+                dc.DrawText(CreateLabel(value.ToString(StringTable.Get(369356421)), FlowDirection.LeftToRight), new Point(position + offset, 2d));
+            }
+        }
+    }
+
+    internal override void DrawVerticalLabels(int level, double height, double start)
+    {
+        Context.Window.FooterText.Text = UnitText;
+        double offset = -10d * height / 1320d - 7d;
+        double value = 0d;
+        double position = start;
+        double valueStep = 2.5;
+        double positionStep = height / 66d;
+        bool fineFormat = false;
+        if (level < 5)
+        {
+            valueStep *= 4d;
+            positionStep *= 4d;
+        }
+        else if (level < 25)
+        {
+            valueStep *= 2d;
+            positionStep *= 2d;
+        }
+        else
+        {
+            fineFormat = true;
+        }
+        using (DrawingContext dc = Context.VerticalLabelVisual.RenderOpen())
+        {
+            for (; position > 0d; value += valueStep, position -= positionStep)
+            {
+                string format = fineFormat ? StringTable.Get(369356444) : StringTable.Get(369356421);
+                dc.DrawText(CreateLabel(value.ToString(format), FlowDirection.RightToLeft), new Point(36d, position + offset));
+            }
+        }
+    }
+
+    internal override Point ToPoint(StateVector vector)
+    {
+        // Temperature is converted from kelvin to degrees Celsius, then scaled by 0.5. 373.15 K
+        // gives x = 100 * 0.5 + 10 = 60.
+        return new Point((vector.Scale - 273.15) * 0.5 + 10d, 880d - vector.Magnitude * 8e-06 - 10d);
+    }
+
+    internal override Point ToPoint(SteamState state)
+    {
+        return new Point((state.Temperature - 273.15) * 0.5 + 10d, 880d - state.Pressure * 8e-06 - 10d);
+    }
+
+    internal override Point[] ToPoints(SteamState[] states)
+    {
+        Point[] points = new Point[states.Length];
+        for (int i = 0; i < states.Length; i++)
+            points[i] = ToPoint(states[i]);
+        return points;
+    }
+
+    internal override Point[] ToPointsReversed(SteamState[] states)
+    {
+        Point[] points = new Point[states.Length];
+        for (int i = 0; i < states.Length; i++)
+            points[states.Length - 1 - i] = ToPoint(states[i]);
+        return points;
+    }
+
+    internal override SteamState ToDataPoint(Point point)
+    {
+        double pressure = (880d - point.Y) * 125000d;
+        // The factor 2 is the reciprocal of the 0.5 in ToPoint, and 273.15 converts degrees
+        // Celsius back to kelvin.
+        double temperature = point.X * 2d + 273.15;
+        return SteamProperties.FindRegion(pressure, temperature);
+    }
+
+    internal override Segment[] GetTickSegments(SteamState state)
+    {
+        return SegmentBuilder.CombinePressureTemperature(state.Pressure, state.Temperature);
+    }
+}

@@ -1,0 +1,637 @@
+internal static class SteamProperties
+{
+	/// <summary>
+	/// The two inputs are read as pressure and temperature, and the region number picks the formula
+	/// set.
+	/// </summary>
+	internal static SteamState FindRegion(double first, double second)
+	{
+		int region = RegionDetector.ClassifyRegion(first, second);
+		return CreateStateByPressureTemp(region, first, second);
+	}
+
+	/// <summary>
+	/// If the detector reports a boundary kind, the interpolator settles the region. A result of 0
+	/// rebuilds the state as the out-of-range placeholder.
+	/// </summary>
+	internal static SteamState FindRegionByPressure(double first, double second)
+	{
+		RegionKind kind;
+		int region = RegionDetector.ClassifyRegionByBoundaryA(first, second, out kind);
+		SteamState state = CreateStateByPressureEnthalpy(region, first, second);
+		if (kind == RegionKind.None)
+		{
+			return state;
+		}
+		// This overwrites the region code on the state already computed, so its other fields still
+		// come from the first region's formulas.
+		state.RegionCode = StateInterpolator.ResolveRegion(state, kind);
+		if (state.RegionCode == 0)
+		{
+			return CreateStateByPressureEnthalpy(0, first, second);
+		}
+		return state;
+	}
+
+	internal static SteamState FindRegionByTemperature(double first, double second)
+	{
+		RegionKind kind;
+		int region = RegionDetector.ClassifyRegionByBoundaryB(first, second, out kind);
+		SteamState state = CreateStateByPressureEntropy(region, first, second);
+		if (kind == RegionKind.None)
+		{
+			return state;
+		}
+		state.RegionCode = StateInterpolator.ResolveRegion(state, kind);
+		if (state.RegionCode == 0)
+		{
+			return CreateStateByPressureEntropy(0, first, second);
+		}
+		return state;
+	}
+
+	internal static SteamState FindRegionByEnthalpy(double first, double second)
+	{
+		RegionKind kind;
+		int region = RegionDetector.ClassifyRegionByBoundaryC(first, second, out kind);
+		SteamState state = CreateStateByTemperatureVolume(region, first, second);
+		if (kind == RegionKind.None)
+		{
+			return state;
+		}
+		state.RegionCode = StateInterpolator.ResolveRegion(state, kind);
+		if (state.RegionCode == 0)
+		{
+			return CreateStateByTemperatureVolume(0, first, second);
+		}
+		return state;
+	}
+
+	internal static SteamState FindRegionByEntropy(double first, double second)
+	{
+		RegionKind kind;
+		int region = RegionDetector.ClassifyRegionByLimitA(first, second, out kind);
+		SteamState state = CreateStateByTemperatureEnthalpy(region, first, second);
+		if (kind == RegionKind.None)
+		{
+			return state;
+		}
+		state.RegionCode = StateInterpolator.ResolveRegion(state, kind);
+		if (state.RegionCode == 0)
+		{
+			return CreateStateByTemperatureEnthalpy(0, first, second);
+		}
+		return state;
+	}
+
+	internal static SteamState FindRegionByVolume(double first, double second)
+	{
+		RegionKind kind;
+		int region = RegionDetector.ClassifyRegionByLimitB(first, second, out kind);
+		SteamState state = CreateStateByTemperatureEntropy(region, first, second);
+		if (kind == RegionKind.None)
+		{
+			return state;
+		}
+		state.RegionCode = StateInterpolator.ResolveRegion(state, kind);
+		if (state.RegionCode == 0)
+		{
+			return CreateStateByTemperatureEntropy(0, first, second);
+		}
+		return state;
+	}
+
+	internal static SteamState FindRegionByInternalEnergy(double first, double second)
+	{
+		RegionKind kind;
+		int region = RegionDetector.ClassifyRegionByLimitC(first, second, out kind);
+		SteamState state = CreateStateByEnthalpyEntropy(region, first, second);
+		if (kind == RegionKind.None)
+		{
+			return state;
+		}
+		state.RegionCode = StateInterpolator.ResolveRegion(state, kind);
+		if (state.RegionCode == 0)
+		{
+			return CreateStateByEnthalpyEntropy(0, first, second);
+		}
+		return state;
+	}
+
+	internal static SteamState FindRegionByGibbs(double first, double second)
+	{
+		RegionKind kind;
+		int region = RegionDetector.ClassifyRegionByUpperA(first, second, out kind);
+		SteamState state = CreateStateByVolumeEnergy(region, first, second);
+		if (kind == RegionKind.None)
+		{
+			return state;
+		}
+		state.RegionCode = StateInterpolator.ResolveRegion(state, kind);
+		if (state.RegionCode == 0)
+		{
+			return CreateStateByVolumeEnergy(0, first, second);
+		}
+		return state;
+	}
+
+	internal static SteamState FindRegionByHelmholtz(double first, double second)
+	{
+		RegionKind kind;
+		int region = RegionDetector.ClassifyRegionByUpperB(first, second, out kind);
+		SteamState state = CreateStateByVolumeEnthalpy(region, first, second);
+		if (kind == RegionKind.None)
+		{
+			return state;
+		}
+		state.RegionCode = StateInterpolator.ResolveRegion(state, kind);
+		if (state.RegionCode == 0)
+		{
+			return CreateStateByVolumeEnthalpy(0, first, second);
+		}
+		return state;
+	}
+
+	internal static SteamState FindRegionByQuality(double first, double second)
+	{
+		RegionKind kind;
+		int region = RegionDetector.ClassifyRegionByUpperC(first, second, out kind);
+		SteamState state = CreateStateByQualityPressure(region, first, second);
+		if (kind == RegionKind.None)
+		{
+			return state;
+		}
+		state.RegionCode = StateInterpolator.ResolveRegion(state, kind);
+		if (state.RegionCode == 0)
+		{
+			return CreateStateByQualityPressure(0, first, second);
+		}
+		return state;
+	}
+
+	/// <summary>
+	/// These saturation and boundary helpers only forward the value to SteamFormulas, and the
+	/// helper names do not always match the formula names.
+	/// </summary>
+	internal static double GetSaturationPressure(double value)
+	{
+		return SteamFormulas.BoundaryPressureFromEnthalpy(value);
+	}
+
+	internal static double GetSaturationTemperature(double value)
+	{
+		return SteamFormulas.BoundaryTemperatureFromPressure(value);
+	}
+
+	internal static double GetBoundaryEnthalpy(double value)
+	{
+		return SteamFormulas.SupercriticalPressureFromEnthalpy(value);
+	}
+
+	internal static double GetBoundaryEntropy(double value)
+	{
+		return SteamFormulas.SaturatedPressureFromEntropy(value);
+	}
+
+	internal static double GetSaturatedLiquidDensity(double value)
+	{
+		double result = SteamFormulas.RegionThreeDensityFromPressure(value);
+		return result;
+	}
+
+	internal static double GetSaturatedVaporDensity(double value)
+	{
+		double result = SteamFormulas.RegionTwoEntropyFromPressure(value);
+		return result;
+	}
+
+	internal static double GetSaturatedLiquidEnthalpy(double value)
+	{
+		double result = SteamFormulas.RegionFourBackwardPressure(value);
+		return result;
+	}
+
+	internal static double GetSaturatedVaporEnthalpy(double value)
+	{
+		double result = SteamFormulas.RegionFiveFromPressure(value);
+		return result;
+	}
+
+	internal static double GetSaturatedVaporEntropy(double value)
+	{
+		double result = SteamFormulas.RegionTwoEnthalpyFromPressure(value);
+		return result;
+	}
+
+	/// <summary>
+	/// Regions 1 to 5 each map to their own formula set. Any other code, including 0, gives a
+	/// placeholder state that keeps the inputs and fills the rest with fixed sentinels such as
+	/// enthalpy -80000, entropy -100 and volume 0.
+	/// </summary>
+	internal static SteamState CreateStateByPressureTemp(int region, double first, double second)
+	{
+		if (region == 1)
+		{
+			return SteamProperties3.ComputeStateFromPressureTemperature(first, second);
+		}
+		if (region == 2)
+		{
+			return CurveEvaluators.StateFromPressureTemperature(first, second);
+		}
+		if (region == 3)
+		{
+			return SteamProperties5.StateFromPressure(first, second);
+		}
+		if (region == 4)
+		{
+			return DerivedCurves.StateFromPressureTemperature(first, second);
+		}
+		if (region == 5)
+		{
+			return SteamProperties4.ComputeState(first, second);
+		}
+		// The region code of 0 marks this state as outside every region; callers test for it
+		// rather than checking the sentinel values.
+		return new SteamState
+		{
+			RegionCode = 0,
+			Pressure = first,
+			Temperature = second,
+			Enthalpy = -80000.0,
+			Entropy = -100.0,
+			SpecificVolume = 0.0
+		};
+	}
+
+	internal static SteamState CreateStateByPressureEnthalpy(int region, double first, double second)
+	{
+		if (region == 1)
+		{
+			return SteamProperties3.EstimateStateFromPressureEnthalpy(first, second);
+		}
+		if (region == 2)
+		{
+			return CurveEvaluators.StateFromPressureEnthalpy(first, second);
+		}
+		if (region == 3)
+		{
+			return SteamProperties5.StateByRegionPressure(first, second);
+		}
+		if (region == 4)
+		{
+			return DerivedCurves.StateFromPressureEnthalpy(first, second);
+		}
+		if (region == 5)
+		{
+			return SteamProperties4.StateAtPressureVariantA(first, second);
+		}
+		return new SteamState
+		{
+			RegionCode = 0,
+			Pressure = first,
+			Temperature = 258.15,
+			Enthalpy = second,
+			Entropy = -100.0,
+			SpecificVolume = 0.0
+		};
+	}
+
+	internal static SteamState CreateStateByPressureEntropy(int region, double first, double second)
+	{
+		if (region == 1)
+		{
+			return SteamProperties3.EstimateStateFromPressureEntropy(first, second);
+		}
+		if (region == 2)
+		{
+			return CurveEvaluators.StateFromPressureEntropy(first, second);
+		}
+		if (region == 3)
+		{
+			return SteamProperties5.StateByRegionEnthalpy(first, second);
+		}
+		if (region == 4)
+		{
+			return DerivedCurves.StateFromPressureEntropy(first, second);
+		}
+		if (region == 5)
+		{
+			return SteamProperties4.StateAtPressureVariantB(first, second);
+		}
+		return new SteamState
+		{
+			RegionCode = 0,
+			Pressure = first,
+			Temperature = 258.15,
+			Enthalpy = -80000.0,
+			Entropy = second,
+			SpecificVolume = 0.0
+		};
+	}
+
+	internal static SteamState CreateStateByTemperatureVolume(int region, double first, double second)
+	{
+		if (region == 1)
+		{
+			return SteamProperties3.StateFromPressureVolume(first, second);
+		}
+		if (region == 2)
+		{
+			return CurveEvaluators.StateFromPressureVolume(first, second);
+		}
+		if (region == 3)
+		{
+			return SteamProperties5.StateFromPressureVolume(first, second);
+		}
+		if (region == 4)
+		{
+			return DerivedCurves.StateFromPressureVolume(first, second);
+		}
+		if (region == 5)
+		{
+			return SteamProperties4.StateAtPressureVariantC(first, second);
+		}
+		return new SteamState
+		{
+			RegionCode = 0,
+			Pressure = first,
+			Temperature = 258.15,
+			Enthalpy = -80000.0,
+			Entropy = -100.0,
+			SpecificVolume = second
+		};
+	}
+
+	internal static SteamState CreateStateByTemperatureEnthalpy(int region, double first, double second)
+	{
+		if (region == 1)
+		{
+			return SteamProperties3.StateFromTemperatureEnthalpy(first, second);
+		}
+		if (region == 2)
+		{
+			return CurveEvaluators.StateFromTemperatureEnthalpy(first, second);
+		}
+		if (region == 3)
+		{
+			return SteamProperties5.StateFromTemperatureEnthalpy(first, second);
+		}
+		if (region == 4)
+		{
+			return DerivedCurves.StateFromTemperatureEnthalpy(first, second);
+		}
+		if (region == 5)
+		{
+			return SteamProperties4.StateAtTemperatureVariantA(first, second);
+		}
+		// With temperature known, the placeholder marks pressure as -1000000 instead of using the
+		// input.
+		return new SteamState
+		{
+			RegionCode = 0,
+			Pressure = -1000000.0,
+			Temperature = first,
+			Enthalpy = second,
+			Entropy = -100.0,
+			SpecificVolume = 0.0
+		};
+	}
+
+	internal static SteamState CreateStateByTemperatureEntropy(int region, double first, double second)
+	{
+		if (region == 1)
+		{
+			return SteamProperties3.StateFromTemperatureEntropy(first, second);
+		}
+		if (region == 2)
+		{
+			return CurveEvaluators.StateFromTemperatureEntropy(first, second);
+		}
+		if (region == 3)
+		{
+			return SteamProperties5.StateFromTemperatureEntropy(first, second);
+		}
+		if (region == 4)
+		{
+			return DerivedCurves.StateFromTemperatureEntropy(first, second);
+		}
+		if (region == 5)
+		{
+			return SteamProperties4.StateAtTemperatureVariantB(first, second);
+		}
+		return new SteamState
+		{
+			RegionCode = 0,
+			Pressure = -1000000.0,
+			Temperature = first,
+			Enthalpy = -80000.0,
+			Entropy = second,
+			SpecificVolume = 0.0
+		};
+	}
+
+	/// <summary>
+	/// Despite the name, this routes to the temperature-volume evaluators, so the first input is
+	/// temperature and the second is volume.
+	/// </summary>
+	internal static SteamState CreateStateByEnthalpyEntropy(int region, double first, double second)
+	{
+		if (region == 1)
+		{
+			return SteamProperties3.StateFromTemperatureVolume(first, second);
+		}
+		if (region == 2)
+		{
+			return CurveEvaluators.StateFromTemperatureVolume(first, second);
+		}
+		if (region == 3)
+		{
+			return SteamProperties5.StateFromDensityTemperature(first, second);
+		}
+		if (region == 4)
+		{
+			return DerivedCurves.StateFromTemperatureVolume(first, second);
+		}
+		if (region == 5)
+		{
+			return SteamProperties4.StateAtTemperatureVariantC(first, second);
+		}
+		return new SteamState
+		{
+			RegionCode = 0,
+			Pressure = -1000000.0,
+			Temperature = first,
+			Enthalpy = -80000.0,
+			Entropy = -100.0,
+			SpecificVolume = second
+		};
+	}
+
+	internal static SteamState CreateStateByVolumeEnergy(int region, double first, double second)
+	{
+		if (region == 1)
+		{
+			return SteamProperties3.StateFromVolumeEnthalpy(first, second);
+		}
+		if (region == 2)
+		{
+			return CurveEvaluators.StateFromVolumeEnthalpy(first, second);
+		}
+		if (region == 3)
+		{
+			return SteamProperties5.StateFromTemperatureSwapped(first, second);
+		}
+		if (region == 4)
+		{
+			return DerivedCurves.StateFromVolumeEnthalpy(first, second);
+		}
+		if (region == 5)
+		{
+			return SteamProperties4.StateBoundedVariantA(first, second);
+		}
+		return new SteamState
+		{
+			RegionCode = 0,
+			Pressure = -1000000.0,
+			Temperature = 258.15,
+			Enthalpy = second,
+			Entropy = -100.0,
+			SpecificVolume = first
+		};
+	}
+
+	internal static SteamState CreateStateByVolumeEnthalpy(int region, double first, double second)
+	{
+		if (region == 1)
+		{
+			return SteamProperties3.StateFromVolumeEntropy(first, second);
+		}
+		if (region == 2)
+		{
+			return CurveEvaluators.StateFromVolumeEntropy(first, second);
+		}
+		if (region == 3)
+		{
+			return SteamProperties5.StateFromTemperatureEnergy(first, second);
+		}
+		if (region == 4)
+		{
+			return DerivedCurves.StateFromVolumeEntropy(first, second);
+		}
+		if (region == 5)
+		{
+			return SteamProperties4.StateBoundedVariantB(first, second);
+		}
+		return new SteamState
+		{
+			RegionCode = 0,
+			Pressure = -1000000.0,
+			Temperature = 258.15,
+			Enthalpy = -80000.0,
+			Entropy = second,
+			SpecificVolume = first
+		};
+	}
+
+	/// <summary>
+	/// The region evaluators are called with enthalpy and entropy, and the placeholder stores first
+	/// as enthalpy and second as entropy.
+	/// </summary>
+	internal static SteamState CreateStateByQualityPressure(int region, double first, double second)
+	{
+		if (region == 1)
+		{
+			return SteamProperties3.EstimateStateFromEntropyPressure(first, second);
+		}
+		if (region == 2)
+		{
+			return CurveEvaluators.StateFromEnthalpyEntropy(first, second);
+		}
+		if (region == 3)
+		{
+			return SteamProperties5.StateByRegionEntropy(first, second);
+		}
+		if (region == 4)
+		{
+			return DerivedCurves.StateFromEnthalpyEntropy(first, second);
+		}
+		if (region == 5)
+		{
+			return SteamProperties4.StateBoundedVariantC(first, second);
+		}
+		return new SteamState
+		{
+			RegionCode = 0,
+			Pressure = -1000000.0,
+			Temperature = 258.15,
+			Enthalpy = first,
+			Entropy = second,
+			SpecificVolume = 0.0
+		};
+	}
+
+	/// <summary>
+	/// Outside region 4 this returns a default SteamState rather than null, so callers must check
+	/// its fields.
+	/// </summary>
+	internal static SteamState CreateSaturationPoint(double first, double second)
+	{
+		if (RegionDetector.IsInBackwardRange(first, second) != 4)
+		{
+			return new SteamState();
+		}
+		return DerivedCurves.SaturationPoint(first, second);
+	}
+
+	internal static SteamState CreateSaturationPointAlt(double first, double second)
+	{
+		if (RegionDetector.IsInSteamRange(first, second) != 4)
+		{
+			return new SteamState();
+		}
+		return DerivedCurves.SaturationPointAlt(first, second);
+	}
+
+	/// <summary>
+	/// Quality is clamped to the range 0 to 1 before the mixture is built; for example, 1.4 becomes
+	/// 1.0 and -0.2 becomes 0.0.
+	/// </summary>
+	internal static SteamState CreateMixtureByQuality(double quality, double second)
+	{
+		if (quality < 0.0)
+		{
+			quality = 0.0;
+		}
+		else if (quality > 1.0)
+		{
+			quality = 1.0;
+		}
+		return DerivedCurves.MixtureByQuality(quality, second);
+	}
+
+	internal static SteamState CreateMixtureByQualityAlt(double quality, double second)
+	{
+		if (quality < 0.0)
+		{
+			quality = 0.0;
+		}
+		else if (quality > 1.0)
+		{
+			quality = 1.0;
+		}
+		return DerivedCurves.MixtureByQualityAlt(quality, second);
+	}
+
+	internal static SteamState CreateMixtureByQualityB(double quality, double second)
+	{
+		if (quality < 0.0)
+		{
+			quality = 0.0;
+		}
+		else if (quality > 1.0)
+		{
+			quality = 1.0;
+		}
+		return DerivedCurves.MixtureByQualityB(quality, second);
+	}
+}
