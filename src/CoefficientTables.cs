@@ -1,5 +1,4 @@
 using System.Windows;
-using System.Windows.Controls;
 
 
 /// <summary>
@@ -714,7 +713,7 @@ static class CoefficientTables
             // the k-th Coefficients array and its ten Marker fields from Term(k), Term(k+4),
             // Term(k+8) and so on up to Term(k+36). For table 2 that is Term02, Term06, Term10, up
             // to Term38. Adding a fifth table would break this stride of four.
-            Data = RegionKind.Liquid,
+            Data = RegionKind.Tmin1,
             SegmentCount = 3,
             CurrentIndex = 1,
             FirstIndex = 1,
@@ -733,7 +732,7 @@ static class CoefficientTables
           },
           new SegmentTable()
           {
-            Data = RegionKind.Liquid,
+            Data = RegionKind.Tmin1,
             SegmentCount = 3,
             CurrentIndex = 1,
             FirstIndex = 1,
@@ -752,7 +751,7 @@ static class CoefficientTables
           },
           new SegmentTable()
           {
-            Data = RegionKind.Liquid,
+            Data = RegionKind.Tmin1,
             SegmentCount = 4,
             CurrentIndex = 1,
             FirstIndex = 1,
@@ -771,7 +770,7 @@ static class CoefficientTables
           },
           new SegmentTable()
           {
-            Data = RegionKind.Liquid,
+            Data = RegionKind.Tmin1,
             SegmentCount = 10,
             CurrentIndex = 1,
             FirstIndex = 1,

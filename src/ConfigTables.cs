@@ -327,9 +327,9 @@ internal static class ConfigTables
                 new SegmentTable()
                 {
                     // Both sets use the same CurrentIndex, FirstIndex and SecondIndex, and both
-                    // have Data set to RegionKind.Saturation; only SegmentCount, Markers and the
+                    // have Data set to RegionKind.Surmlt2; only SegmentCount, Markers and the
                     // ten terms differ between them.
-                    Data = RegionKind.Saturation,
+                    Data = RegionKind.Surmlt2,
                     SegmentCount = 30,
                     CurrentIndex = 3,
                     FirstIndex = 4,
@@ -348,7 +348,7 @@ internal static class ConfigTables
                 },
                 new SegmentTable()
                 {
-                    Data = RegionKind.Saturation,
+                    Data = RegionKind.Surmlt2,
                     SegmentCount = 6,
                     CurrentIndex = 3,
                     FirstIndex = 4,

@@ -281,7 +281,7 @@ internal static class HighTemperatureTables {
         SegmentTable[] regions;
         regions = new SegmentTable[1];
         table = new SegmentTable();
-        table.Data = RegionKind.HighTemperature;
+        table.Data = RegionKind.Hdplt;
         // Must equal HighTempPoints.Length (18); the count is stored separately from the array and
         // is never checked against it.
         table.SegmentCount = 18;

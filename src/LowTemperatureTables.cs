@@ -575,7 +575,7 @@ internal static class LowTemperatureTables {
         // order matches rising temperature.
         regions = new SegmentTable[2];
         lowTable = new SegmentTable();
-        lowTable.Data = RegionKind.Liquid;
+        lowTable.Data = RegionKind.Hhplt;
         // Must equal LowTempPoints.Length (10); the two are never checked against each other.
         lowTable.SegmentCount = 10;
         // CurrentIndex starts equal to FirstIndex (1) in both liquid tables.
@@ -597,7 +597,7 @@ internal static class LowTemperatureTables {
         lowTable.MarkerFive = CorrectionAf;
         regions[0] = lowTable;
         midTable = new SegmentTable();
-        midTable.Data = RegionKind.Liquid;
+        midTable.Data = RegionKind.Hhplt;
         // Must equal MidTempPoints.Length (30).
         midTable.SegmentCount = 30;
         midTable.CurrentIndex = 1;

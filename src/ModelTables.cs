@@ -176,7 +176,7 @@ internal static class ModelTables
         {
             new SegmentTable
             {
-                Data = RegionKind.Composite,
+                Data = RegionKind.Hpm,
                 SegmentCount = 14,
                 CurrentIndex = 5,
                 FirstIndex = 5,
@@ -195,7 +195,7 @@ internal static class ModelTables
             },
             new SegmentTable
             {
-                Data = RegionKind.Composite,
+                Data = RegionKind.Hpm,
                 SegmentCount = 30,
                 CurrentIndex = 5,
                 FirstIndex = 5,
@@ -214,7 +214,7 @@ internal static class ModelTables
             },
             new SegmentTable
             {
-                Data = RegionKind.Composite,
+                Data = RegionKind.Hpm,
                 SegmentCount = 30,
                 CurrentIndex = 5,
                 FirstIndex = 5,

@@ -88,27 +88,27 @@ internal static class RegionDetector
     }
     for (int i = 0; i < segments.Length; i++)
     {
-      double boundary = segments[i].Span.Pressure;
-      double upperMargin = boundary * segments[i].Source.EnthalpyUpperMargin.Pressure;
-      double lowerMargin = boundary * segments[i].Source.EnthalpyLowerMargin.Pressure;
+      double boundary = segments[i].Span.Magnitude;
+      double upperMargin = boundary * segments[i].Source.MarkerEight.Magnitude;
+      double lowerMargin = boundary * segments[i].Source.MarkerThree.Magnitude;
       double margin = Math.Max(upperMargin, -lowerMargin);
       if (pressure >= boundary - margin && pressure <= boundary + margin)
       {
-        region = segments[i].Source.Region;
+        region = segments[i].Source.Data;
         SteamState state = SteamSegments.CreatePrimarySegment(region, enthalpy);
         // A point exactly on the boundary is counted in the lower region.
         if (pressure <= state.Pressure)
         {
-          return segments[i].Span.LowerRegion;
+          return segments[i].Span.Index;
         }
-        return segments[i].Span.UpperRegion;
+        return segments[i].Span.Group;
       }
     }
     for (int j = 0; j < segments.Length; j++)
     {
-      if (pressure <= segments[j].Span.Pressure)
+      if (pressure <= segments[j].Span.Magnitude)
       {
-        return segments[j].Span.LowerRegion;
+        return segments[j].Span.Index;
       }
     }
     return 0;
@@ -124,26 +124,26 @@ internal static class RegionDetector
     }
     for (int i = 0; i < segments.Length; i++)
     {
-      double boundary = segments[i].Span.Pressure;
-      double upperMargin = boundary * segments[i].Source.EntropyUpperMargin.Pressure;
-      double lowerMargin = boundary * segments[i].Source.EntropyLowerMargin.Pressure;
+      double boundary = segments[i].Span.Magnitude;
+      double upperMargin = boundary * segments[i].Source.MarkerNine.Magnitude;
+      double lowerMargin = boundary * segments[i].Source.MarkerFour.Magnitude;
       double margin = Math.Max(upperMargin, -lowerMargin);
       if (pressure >= boundary - margin && pressure <= boundary + margin)
       {
-        region = segments[i].Source.Region;
+        region = segments[i].Source.Data;
         SteamState state = SteamSegments.CreateSecondarySegment(region, entropy);
         if (pressure <= state.Pressure)
         {
-          return segments[i].Span.LowerRegion;
+          return segments[i].Span.Index;
         }
-        return segments[i].Span.UpperRegion;
+        return segments[i].Span.Group;
       }
     }
     for (int j = 0; j < segments.Length; j++)
     {
-      if (pressure <= segments[j].Span.Pressure)
+      if (pressure <= segments[j].Span.Magnitude)
       {
-        return segments[j].Span.LowerRegion;
+        return segments[j].Span.Index;
       }
     }
     return 0;
@@ -159,26 +159,26 @@ internal static class RegionDetector
     }
     for (int i = 0; i < segments.Length; i++)
     {
-      double boundary = segments[i].Span.Pressure;
-      double upperMargin = boundary * segments[i].Source.VolumeUpperMargin.Pressure;
-      double lowerMargin = boundary * segments[i].Source.VolumeLowerMargin.Pressure;
+      double boundary = segments[i].Span.Magnitude;
+      double upperMargin = boundary * segments[i].Source.MarkerTen.Magnitude;
+      double lowerMargin = boundary * segments[i].Source.MarkerFive.Magnitude;
       double margin = Math.Max(upperMargin, -lowerMargin);
       if (pressure >= boundary - margin && pressure <= boundary + margin)
       {
-        region = segments[i].Source.Region;
+        region = segments[i].Source.Data;
         SteamState state = SteamSegments.CreateTertiarySegment(region, volume);
         if (pressure <= state.Pressure)
         {
-          return segments[i].Span.LowerRegion;
+          return segments[i].Span.Index;
         }
-        return segments[i].Span.UpperRegion;
+        return segments[i].Span.Group;
       }
     }
     for (int j = 0; j < segments.Length; j++)
     {
-      if (pressure <= segments[j].Span.Pressure)
+      if (pressure <= segments[j].Span.Magnitude)
       {
-        return segments[j].Span.LowerRegion;
+        return segments[j].Span.Index;
       }
     }
     return 0;
@@ -198,26 +198,26 @@ internal static class RegionDetector
     }
     for (int i = 0; i < segments.Length; i++)
     {
-      double boundary = segments[i].Span.Temperature;
-      double upperMargin = boundary * segments[i].Source.EnthalpyUpperMargin.Temperature;
-      double lowerMargin = boundary * segments[i].Source.EnthalpyLowerMargin.Temperature;
+      double boundary = segments[i].Span.Scale;
+      double upperMargin = boundary * segments[i].Source.MarkerEight.Scale;
+      double lowerMargin = boundary * segments[i].Source.MarkerThree.Scale;
       double margin = Math.Max(upperMargin, -lowerMargin);
       if (temperature >= boundary - margin && temperature <= boundary + margin)
       {
-        region = segments[i].Source.Region;
+        region = segments[i].Source.Data;
         SteamState state = SteamSegments.CreatePrimarySegment(region, enthalpy);
         if (temperature < state.Temperature)
         {
-          return segments[i].Span.LowerRegion;
+          return segments[i].Span.Index;
         }
-        return segments[i].Span.UpperRegion;
+        return segments[i].Span.Group;
       }
     }
     for (int j = 0; j < segments.Length; j++)
     {
-      if (temperature < segments[j].Span.Temperature)
+      if (temperature < segments[j].Span.Scale)
       {
-        return segments[j].Span.LowerRegion;
+        return segments[j].Span.Index;
       }
     }
     return 0;
@@ -233,26 +233,26 @@ internal static class RegionDetector
     }
     for (int i = 0; i < segments.Length; i++)
     {
-      double boundary = segments[i].Span.Temperature;
-      double upperMargin = boundary * segments[i].Source.EntropyUpperMargin.Temperature;
-      double lowerMargin = boundary * segments[i].Source.EntropyLowerMargin.Temperature;
+      double boundary = segments[i].Span.Scale;
+      double upperMargin = boundary * segments[i].Source.MarkerNine.Scale;
+      double lowerMargin = boundary * segments[i].Source.MarkerFour.Scale;
       double margin = Math.Max(upperMargin, -lowerMargin);
       if (temperature >= boundary - margin && temperature <= boundary + margin)
       {
-        region = segments[i].Source.Region;
+        region = segments[i].Source.Data;
         SteamState state = SteamSegments.CreateSecondarySegment(region, entropy);
         if (temperature < state.Temperature)
         {
-          return segments[i].Span.LowerRegion;
+          return segments[i].Span.Index;
         }
-        return segments[i].Span.UpperRegion;
+        return segments[i].Span.Group;
       }
     }
     for (int j = 0; j < segments.Length; j++)
     {
-      if (temperature < segments[j].Span.Temperature)
+      if (temperature < segments[j].Span.Scale)
       {
-        return segments[j].Span.LowerRegion;
+        return segments[j].Span.Index;
       }
     }
     return 0;
@@ -268,26 +268,26 @@ internal static class RegionDetector
     }
     for (int i = 0; i < segments.Length; i++)
     {
-      double boundary = segments[i].Span.Temperature;
-      double upperMargin = boundary * segments[i].Source.VolumeUpperMargin.Temperature;
-      double lowerMargin = boundary * segments[i].Source.VolumeLowerMargin.Temperature;
+      double boundary = segments[i].Span.Scale;
+      double upperMargin = boundary * segments[i].Source.MarkerTen.Scale;
+      double lowerMargin = boundary * segments[i].Source.MarkerFive.Scale;
       double margin = Math.Max(upperMargin, -lowerMargin);
       if (temperature >= boundary - margin && temperature <= boundary + margin)
       {
-        region = segments[i].Source.Region;
+        region = segments[i].Source.Data;
         SteamState state = SteamSegments.CreateTertiarySegment(region, volume);
         if (temperature < state.Temperature)
         {
-          return segments[i].Span.LowerRegion;
+          return segments[i].Span.Index;
         }
-        return segments[i].Span.UpperRegion;
+        return segments[i].Span.Group;
       }
     }
     for (int j = 0; j < segments.Length; j++)
     {
-      if (temperature < segments[j].Span.Temperature)
+      if (temperature < segments[j].Span.Scale)
       {
-        return segments[j].Span.LowerRegion;
+        return segments[j].Span.Index;
       }
     }
     return 0;
@@ -307,26 +307,26 @@ internal static class RegionDetector
     }
     for (int i = 0; i < segments.Length; i++)
     {
-      double boundary = segments[i].Span.Volume;
-      double upperMargin = boundary * segments[i].Source.EnthalpyUpperMargin.Volume;
-      double lowerMargin = boundary * segments[i].Source.EnthalpyLowerMargin.Volume;
+      double boundary = segments[i].Span.Coefficient;
+      double upperMargin = boundary * segments[i].Source.MarkerEight.Coefficient;
+      double lowerMargin = boundary * segments[i].Source.MarkerThree.Coefficient;
       double margin = Math.Max(upperMargin, -lowerMargin);
       if (volume >= boundary - margin && volume <= boundary + margin)
       {
-        region = segments[i].Source.Region;
+        region = segments[i].Source.Data;
         SteamState state = SteamSegments.CreatePrimarySegment(region, enthalpy);
         if (volume > state.SpecificVolume)
         {
-          return segments[i].Span.LowerRegion;
+          return segments[i].Span.Index;
         }
-        return segments[i].Span.UpperRegion;
+        return segments[i].Span.Group;
       }
     }
     for (int j = 0; j < segments.Length; j++)
     {
-      if (volume > segments[j].Span.Volume)
+      if (volume > segments[j].Span.Coefficient)
       {
-        return segments[j].Span.LowerRegion;
+        return segments[j].Span.Index;
       }
     }
     return 0;
@@ -342,26 +342,26 @@ internal static class RegionDetector
     }
     for (int i = 0; i < segments.Length; i++)
     {
-      double boundary = segments[i].Span.Volume;
-      double upperMargin = boundary * segments[i].Source.EntropyUpperMargin.Volume;
-      double lowerMargin = boundary * segments[i].Source.EntropyLowerMargin.Volume;
+      double boundary = segments[i].Span.Coefficient;
+      double upperMargin = boundary * segments[i].Source.MarkerNine.Coefficient;
+      double lowerMargin = boundary * segments[i].Source.MarkerFour.Coefficient;
       double margin = Math.Max(upperMargin, -lowerMargin);
       if (volume >= boundary - margin && volume <= boundary + margin)
       {
-        region = segments[i].Source.Region;
+        region = segments[i].Source.Data;
         SteamState state = SteamSegments.CreateSecondarySegment(region, entropy);
         if (volume > state.SpecificVolume)
         {
-          return segments[i].Span.LowerRegion;
+          return segments[i].Span.Index;
         }
-        return segments[i].Span.UpperRegion;
+        return segments[i].Span.Group;
       }
     }
     for (int j = 0; j < segments.Length; j++)
     {
-      if (volume > segments[j].Span.Volume)
+      if (volume > segments[j].Span.Coefficient)
       {
-        return segments[j].Span.LowerRegion;
+        return segments[j].Span.Index;
       }
     }
     return 0;
@@ -381,26 +381,26 @@ internal static class RegionDetector
     }
     for (int i = 0; i < segments.Length; i++)
     {
-      double boundary = segments[i].Span.Enthalpy;
-      double upperMargin = boundary * segments[i].Source.EntropyUpperMargin.Enthalpy;
-      double lowerMargin = boundary * segments[i].Source.EntropyLowerMargin.Enthalpy;
+      double boundary = segments[i].Span.Offset;
+      double upperMargin = boundary * segments[i].Source.MarkerNine.Offset;
+      double lowerMargin = boundary * segments[i].Source.MarkerFour.Offset;
       double margin = Math.Max(upperMargin, -lowerMargin);
       if (enthalpy >= boundary - margin && enthalpy <= boundary + margin)
       {
-        region = segments[i].Source.Region;
+        region = segments[i].Source.Data;
         SteamState state = SteamSegments.CreateSecondarySegment(region, entropy);
         if (enthalpy < state.Enthalpy)
         {
-          return segments[i].Span.LowerRegion;
+          return segments[i].Span.Index;
         }
-        return segments[i].Span.UpperRegion;
+        return segments[i].Span.Group;
       }
     }
     for (int j = 0; j < segments.Length; j++)
     {
-      if (enthalpy < segments[j].Span.Enthalpy)
+      if (enthalpy < segments[j].Span.Offset)
       {
-        return segments[j].Span.LowerRegion;
+        return segments[j].Span.Index;
       }
     }
     return 0;

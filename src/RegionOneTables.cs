@@ -150,7 +150,7 @@ internal static class RegionOneTables {
         // The index values here differ from those in RegionTwoTables, so each region's model keeps
         // its own settings and they should not be copied across.
         SegmentTable model = new SegmentTable();
-        model.Data = RegionKind.HighTemperatureGas;
+        model.Data = RegionKind.Hdplo;
         // Must equal StateTable.Length (18); it is set by hand and is not derived from the array.
         model.SegmentCount = 18;
         model.CurrentIndex = 5;

@@ -138,7 +138,7 @@ internal static class RegionTwoTables {
             Bias = 0d,
         };
         SegmentTable model = new SegmentTable();
-        model.Data = RegionKind.BoundaryIsotherm;
+        model.Data = RegionKind.Usv;
         // Must equal StateTableTwo.Length (10); it is set by hand and is not derived from the
         // array.
         model.SegmentCount = 10;

@@ -322,7 +322,7 @@ internal static class SaturationTables {
             // listed here (MarkerSix, MarkerOne, MarkerSeven, MarkerTwo and so on). Which field
             // lands in which slot is set by this list, not by the order the fields are declared.
             segment = new SegmentTable() {
-                Data = RegionKind.TriplePoint,
+                Data = RegionKind.Hlplo,
                 SegmentCount = 20,
                 CurrentIndex = 4,
                 FirstIndex = 0,

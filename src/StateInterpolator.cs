@@ -196,75 +196,75 @@ internal static class StateInterpolator
 	/// </summary>
 	internal static int ResolveRegion(SteamState state, RegionKind kind)
 	{
-		if (kind == RegionKind.TT && state.Pressure > 1E+08)
+		if (kind == RegionKind.Hhplt && state.Pressure > 1E+08)
 		{
 			return 0;
 		}
-		if (kind == RegionKind.TV && state.Pressure > 1E+08)
+		if (kind == RegionKind.Hvplt && state.Pressure > 1E+08)
 		{
 			return 0;
 		}
-		if (kind == RegionKind.TU && state.Pressure > 1E+08)
+		if (kind == RegionKind.Hlplt && state.Pressure > 1E+08)
 		{
 			return 0;
 		}
-		if (kind == RegionKind.TW && state.Pressure > 1E+08)
+		if (kind == RegionKind.Hdplt && state.Pressure > 1E+08)
 		{
 			return 0;
 		}
-		if (kind == RegionKind.TY && state.Pressure < 611.213)
+		if (kind == RegionKind.Hvplo && state.Pressure < 611.213)
 		{
 			return 0;
 		}
-		if (kind == RegionKind.TX && state.Pressure < 611.213)
+		if (kind == RegionKind.Hlplo && state.Pressure < 611.213)
 		{
 			return 0;
 		}
-		if (kind == RegionKind.TZ && state.Pressure < 611.213)
+		if (kind == RegionKind.Hdplo && state.Pressure < 611.213)
 		{
 			return 0;
 		}
-		if ((kind == RegionKind.Ua || kind == RegionKind.Ub) && state.Temperature < 273.15)
+		if ((kind == RegionKind.Tmin1 || kind == RegionKind.Tmin2) && state.Temperature < 273.15)
 		{
 			return 0;
 		}
-		if (kind == RegionKind.Uc && state.Temperature > 623.15)
+		if (kind == RegionKind.Usv && state.Temperature > 623.15)
 		{
 			return 3;
 		}
-		if (kind == RegionKind.Ud && state.Temperature > 1073.15)
+		if (kind == RegionKind.Tmax1 && state.Temperature > 1073.15)
 		{
 			return 0;
 		}
-		if (kind == RegionKind.Ue && state.Temperature > 1073.15)
+		if (kind == RegionKind.Tmax2 && state.Temperature > 1073.15)
 		{
 			return 5;
 		}
-		if (kind == RegionKind.Uf && state.Temperature > 2273.15)
+		if (kind == RegionKind.Hpm && state.Temperature > 2273.15)
 		{
 			return 0;
 		}
 		// A quality below 0 or above 1 lies outside the two-phase range. These kinds are sent to a
 		// fixed region code instead of being dropped.
-		if (kind == RegionKind.Ug && state.Quality < 0.0)
+		if (kind == RegionKind.Surplt1 && state.Quality < 0.0)
 		{
 			return 1;
 		}
-		if (kind == RegionKind.Uh && state.Quality < 0.0)
+		if (kind == RegionKind.Surglt1 && state.Quality < 0.0)
 		{
 			return 3;
 		}
-		if ((kind == RegionKind.Ui || kind == RegionKind.Uj) && state.Quality > 1.0)
+		if ((kind == RegionKind.Surplt2 || kind == RegionKind.Surglt2) && state.Quality > 1.0)
 		{
 			return 2;
 		}
-		if (kind == RegionKind.Uk && state.Quality > 1.0)
+		if (kind == RegionKind.Surmlt2 && state.Quality > 1.0)
 		{
 			return 3;
 		}
 		// For these kinds the limit depends on the state's Temperature, through
 		// BoundaryPressureFromEnthalpy. Every other check compares against a fixed constant.
-		if ((kind == RegionKind.Ul || kind == RegionKind.Um || kind == RegionKind.Un || kind == RegionKind.Uo || kind == RegionKind.Up) && state.Pressure > SteamFormulas.BoundaryPressureFromEnthalpy(state.Temperature))
+		if ((kind == RegionKind.Surplt3 || kind == RegionKind.Surglt3 || kind == RegionKind.K2 || kind == RegionKind.K3 || kind == RegionKind.K4) && state.Pressure > SteamFormulas.BoundaryPressureFromEnthalpy(state.Temperature))
 		{
 			return 3;
 		}

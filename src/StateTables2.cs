@@ -119,7 +119,7 @@ internal static class StateTables2 {
                 // The two tables pair their vectors the same way. A, C, E and G go to the first
                 // table and B, D, F and H to the second, and each one takes the same marker slot
                 // in both tables.
-                Data = RegionKind.Saturation,
+                Data = RegionKind.Surglt1,
                 SegmentCount = 30,
                 CurrentIndex = 3,
                 FirstIndex = 4,
@@ -137,7 +137,7 @@ internal static class StateTables2 {
                 MarkerFive = ResidualC
             },
             new SegmentTable() {
-                Data = RegionKind.Saturation,
+                Data = RegionKind.Surglt1,
                 SegmentCount = 6,
                 CurrentIndex = 3,
                 FirstIndex = 4,

@@ -424,11 +424,11 @@ internal static class SteamTables {
   };
   // Each section points at the same arrays and StateVector objects held in the static fields, so a
   // later change to a row or reference state through either path is seen through the other. The
-  // three sections share one layout: Data is RegionKind.Saturation, CurrentIndex 1, FirstIndex 4
+  // three sections share one layout: Data is RegionKind.Surplt1, CurrentIndex 1, FirstIndex 4
   // and SecondIndex 1. They differ only in SegmentCount, Markers and the ten reference states.
   SegmentTable[] sections = new SegmentTable[3];
   steamTable = new SegmentTable();
-  steamTable.Data = RegionKind.Saturation;
+  steamTable.Data = RegionKind.Surplt1;
   steamTable.SegmentCount = 10;
   steamTable.CurrentIndex = 1;
   steamTable.FirstIndex = 4;
@@ -453,7 +453,7 @@ internal static class SteamTables {
   steamTable.MarkerFive = ReferenceStateAB;
   sections[0] = steamTable;
   boundaryTable = new SegmentTable();
-  boundaryTable.Data = RegionKind.Saturation;
+  boundaryTable.Data = RegionKind.Surplt1;
   boundaryTable.SegmentCount = 5;
   boundaryTable.CurrentIndex = 1;
   boundaryTable.FirstIndex = 4;
@@ -471,7 +471,7 @@ internal static class SteamTables {
   boundaryTable.MarkerFive = ReferenceStateAC;
   sections[1] = boundaryTable;
   saturationTable = new SegmentTable();
-  saturationTable.Data = RegionKind.Saturation;
+  saturationTable.Data = RegionKind.Surplt1;
   saturationTable.SegmentCount = 60;
   saturationTable.CurrentIndex = 1;
   saturationTable.FirstIndex = 4;

@@ -199,19 +199,19 @@ internal static class ThermoTables
     /// for regions 1 and 5 and 3,2 for regions 2 to 4, and CurrentIndex is 2 in every region.
     /// </summary>
     internal static SegmentTable[] Regions = new SegmentTable[] {
-        new SegmentTable(){Data=RegionKind.BoundarySegment1,SegmentCount=6,CurrentIndex=2,FirstIndex=2,SecondIndex=3,Markers=PrimaryCurve,
+        new SegmentTable(){Data=RegionKind.Surplt3,SegmentCount=6,CurrentIndex=2,FirstIndex=2,SecondIndex=3,Markers=PrimaryCurve,
             MarkerSix=CoefficientSet01,MarkerOne=CoefficientSet06,MarkerSeven=CoefficientSet11,MarkerTwo=CoefficientSet16,MarkerEight=CoefficientSet21,
             MarkerThree=CoefficientSet26,MarkerNine=CoefficientSet31,MarkerFour=CoefficientSet36,MarkerTen=CoefficientSet41,MarkerFive=CoefficientSet46},
-        new SegmentTable(){Data=RegionKind.BoundarySegment2,SegmentCount=4,CurrentIndex=2,FirstIndex=3,SecondIndex=2,Markers=SecondaryCurve,
+        new SegmentTable(){Data=RegionKind.Surglt3,SegmentCount=4,CurrentIndex=2,FirstIndex=3,SecondIndex=2,Markers=SecondaryCurve,
             MarkerSix=CoefficientSet02,MarkerOne=CoefficientSet07,MarkerSeven=CoefficientSet12,MarkerTwo=CoefficientSet17,MarkerEight=CoefficientSet22,
             MarkerThree=CoefficientSet27,MarkerNine=CoefficientSet32,MarkerFour=CoefficientSet37,MarkerTen=CoefficientSet42,MarkerFive=CoefficientSet47},
-        new SegmentTable(){Data=RegionKind.BoundarySegment3,SegmentCount=20,CurrentIndex=2,FirstIndex=3,SecondIndex=2,Markers=TertiaryCurve,
+        new SegmentTable(){Data=RegionKind.K2,SegmentCount=20,CurrentIndex=2,FirstIndex=3,SecondIndex=2,Markers=TertiaryCurve,
             MarkerSix=CoefficientSet03,MarkerOne=CoefficientSet08,MarkerSeven=CoefficientSet13,MarkerTwo=CoefficientSet18,MarkerEight=CoefficientSet23,
             MarkerThree=CoefficientSet28,MarkerNine=CoefficientSet33,MarkerFour=CoefficientSet38,MarkerTen=CoefficientSet43,MarkerFive=CoefficientSet48},
-        new SegmentTable(){Data=RegionKind.BoundarySegment4,SegmentCount=12,CurrentIndex=2,FirstIndex=3,SecondIndex=2,Markers=QuaternaryCurve,
+        new SegmentTable(){Data=RegionKind.K3,SegmentCount=12,CurrentIndex=2,FirstIndex=3,SecondIndex=2,Markers=QuaternaryCurve,
             MarkerSix=CoefficientSet04,MarkerOne=CoefficientSet09,MarkerSeven=CoefficientSet14,MarkerTwo=CoefficientSet19,MarkerEight=CoefficientSet24,
             MarkerThree=CoefficientSet29,MarkerNine=CoefficientSet34,MarkerFour=CoefficientSet39,MarkerTen=CoefficientSet44,MarkerFive=CoefficientSet49},
-        new SegmentTable(){Data=RegionKind.BoundarySegment5,SegmentCount=12,CurrentIndex=2,FirstIndex=2,SecondIndex=3,Markers=QuinaryCurve,
+        new SegmentTable(){Data=RegionKind.K4,SegmentCount=12,CurrentIndex=2,FirstIndex=2,SecondIndex=3,Markers=QuinaryCurve,
             MarkerSix=CoefficientSet05,MarkerOne=CoefficientSet10,MarkerSeven=CoefficientSet15,MarkerTwo=CoefficientSet20,MarkerEight=CoefficientSet25,
             MarkerThree=CoefficientSet30,MarkerNine=CoefficientSet35,MarkerFour=CoefficientSet40,MarkerTen=CoefficientSet45,MarkerFive=CoefficientSet50}
     };

@@ -364,19 +364,19 @@ internal static class ThermoTables2
 				// SegmentCount is taken from the array length so it matches Markers. The arrays
 				// are 10, 4 and 18 long. CurrentIndex = 1 with FirstIndex = 0 and SecondIndex = 1
 				// starts each table on the first pair of neighbouring entries.
-				Data = RegionKind.Water, SegmentCount = LowRangeStates.Length, CurrentIndex = 1, FirstIndex = 0, SecondIndex = 1, 	Markers = LowRangeStates,
+				Data = RegionKind.Tmin2, SegmentCount = LowRangeStates.Length, CurrentIndex = 1, FirstIndex = 0, SecondIndex = 1, 	Markers = LowRangeStates,
 				MarkerOne = PressureTermOne, MarkerTwo = ResidualFour, MarkerThree = CorrectionFour, MarkerFour = CrossTermFour, MarkerFive = TailTermOne,
 				MarkerSix = DeltaPrimary, MarkerSeven = ResidualOne, MarkerEight = CorrectionOne, MarkerNine = CrossTermOne, MarkerTen = LimitTermOne
 			},
 			new SegmentTable
 			{
-				Data = RegionKind.Water, SegmentCount = MidRangeStates.Length, CurrentIndex = 1, FirstIndex = 0, SecondIndex = 1, 	Markers = MidRangeStates,
+				Data = RegionKind.Tmin2, SegmentCount = MidRangeStates.Length, CurrentIndex = 1, FirstIndex = 0, SecondIndex = 1, 	Markers = MidRangeStates,
 				MarkerOne = PressureTermTwo, MarkerTwo = ResidualFive, MarkerThree = CorrectionFive, MarkerFour = CrossTermFive, MarkerFive = TailTermTwo,
 				MarkerSix = DeltaSecondary, MarkerSeven = ResidualTwo, MarkerEight = CorrectionTwo, MarkerNine = CrossTermTwo, MarkerTen = LimitTermTwo
 			},
 			new SegmentTable
 			{
-				Data = RegionKind.Water, SegmentCount = HighRangeStates.Length, CurrentIndex = 1, FirstIndex = 0, SecondIndex = 1, 	Markers = HighRangeStates,
+				Data = RegionKind.Tmin2, SegmentCount = HighRangeStates.Length, CurrentIndex = 1, FirstIndex = 0, SecondIndex = 1, 	Markers = HighRangeStates,
 				MarkerOne = PressureTermThree, MarkerTwo = ResidualSix, MarkerThree = CorrectionSix, MarkerFour = CrossTermSix, MarkerFive = TailTermThree,
 				MarkerSix = DeltaTertiary, MarkerSeven = ResidualThree, MarkerEight = CorrectionThree, MarkerNine = CrossTermThree, MarkerTen = LimitTermThree
 			}

@@ -1,8 +1,5 @@
 using System;
 using System.Windows;
-using System.Windows.Controls;
-using NorriVio.DiagramHSCore.v2_4;
-using NorriVio.PublicLibs.Base.Win;
 
 namespace NorriVio.DiagramHS.v2_4
 {

@@ -1,10 +1,5 @@
 using System.Windows;
-using System.Windows.Controls;
-using NorriVio.DiagramHSCore.v2_4;
-using NorriVio.PublicLibs.Base.Win;
 
-namespace NorriVio.DiagramHS.v2_4
-{
   internal sealed class SegmentTable
   {
     public SegmentTable()
@@ -45,7 +40,7 @@ namespace NorriVio.DiagramHS.v2_4
       return result;
     } // FindSegment
 
-    internal RegionKind Data = null;
+    internal RegionKind Data;
 
     internal int SegmentCount;
     internal StateVector[] Markers;
@@ -67,4 +62,3 @@ namespace NorriVio.DiagramHS.v2_4
     internal StateVector MarkerTen = new StateVector();
 
   } // SegmentTable
-} // ns
