@@ -109,19 +109,19 @@ sealed class ReportPrinter
     {
         drawHLine(dc, 20);
 
-        ConstantKind specId = f_zw.getSpecID();
-        SteamState a1 = AppContext.getAnchor();
+        ConstantKind specId = f_zw.GetActiveStyle();
+        SteamState a1 = AppContext.GetCurrentItem();
 
         // RegionCode indexes temodes directly, so it must lie between 0 and 5 or this throws.
         cols_str[0] = temodes[a1.RegionCode];
         cols_str[1] = printSpecIdName(specId);
         // Pressure is shown in MPa (Pa × 1e-6) and temperature in °C (K - 273.15). Enthalpy and
         // entropy are divided by 1000, and volume is printed as stored.
-        cols_str[2] = AppContext.printd2(a1.Pressure*1e-6);
-        cols_str[3] = AppContext.printd2(a1.Temperature - 273.15);
-        cols_str[4] = AppContext.printd2(a1.Enthalpy * 1e-3);
-        cols_str[5] = AppContext.printd2(a1.Entropy * 1e-3);
-        cols_str[6] = AppContext.printd2(a1.SpecificVolume);
+        cols_str[2] = AppContext.FormatLongValue(a1.Pressure*1e-6);
+        cols_str[3] = AppContext.FormatLongValue(a1.Temperature - 273.15);
+        cols_str[4] = AppContext.FormatLongValue(a1.Enthalpy * 1e-3);
+        cols_str[5] = AppContext.FormatLongValue(a1.Entropy * 1e-3);
+        cols_str[6] = AppContext.FormatLongValue(a1.SpecificVolume);
         cols_str[7] = printd3(a1.Quality);
 
         drawData(dc, 1, "",FENVOTIA.DS33, cols_str);
@@ -187,12 +187,12 @@ sealed class ReportPrinter
     private void addCols(SteamState v)
     {
         cols_str[0] = temodes[v.RegionCode];
-        cols_str[1] = printSpecIdName(f_zw.getSpecID());
-        cols_str[2] = AppContext.printd2(v.Pressure*1e-6);
-        cols_str[3] = AppContext.printd2(v.Temperature-273.15);
-        cols_str[4] = AppContext.printd2(v.Enthalpy*1e-3);
-        cols_str[5] = AppContext.printd2(v.Entropy*1e-3);
-        cols_str[6] = AppContext.printd2(v.SpecificVolume);
+        cols_str[1] = printSpecIdName(f_zw.GetActiveStyle());
+        cols_str[2] = AppContext.FormatLongValue(v.Pressure*1e-6);
+        cols_str[3] = AppContext.FormatLongValue(v.Temperature-273.15);
+        cols_str[4] = AppContext.FormatLongValue(v.Enthalpy*1e-3);
+        cols_str[5] = AppContext.FormatLongValue(v.Entropy*1e-3);
+        cols_str[6] = AppContext.FormatLongValue(v.SpecificVolume);
         cols_str[7] = printd3(v.Quality);
     }
     /// <summary>
@@ -248,16 +248,16 @@ sealed class ReportPrinter
     {
         drawHLine(dc, 20);
 
-        ConstantKind specId = f_zw.getSpecID();
-        SteamState a1 = AppContext.getAnchor();
+        ConstantKind specId = f_zw.GetActiveStyle();
+        SteamState a1 = AppContext.GetCurrentItem();
 
         cols_str[0] = temodes[a1.RegionCode];
         cols_str[1] = printSpecIdName(specId);
-        cols_str[2] = AppContext.printd2(a1.Pressure * 1e-6);
-        cols_str[3] = AppContext.printd2(a1.Temperature - 273.15);
-        cols_str[4] = AppContext.printd2(a1.Enthalpy * 1e-3);
-        cols_str[5] = AppContext.printd2(a1.Entropy * 1e-3);
-        cols_str[6] = AppContext.printd2(a1.SpecificVolume);
+        cols_str[2] = AppContext.FormatLongValue(a1.Pressure * 1e-6);
+        cols_str[3] = AppContext.FormatLongValue(a1.Temperature - 273.15);
+        cols_str[4] = AppContext.FormatLongValue(a1.Enthalpy * 1e-3);
+        cols_str[5] = AppContext.FormatLongValue(a1.Entropy * 1e-3);
+        cols_str[6] = AppContext.FormatLongValue(a1.SpecificVolume);
         cols_str[7] = printd3(a1.Quality);
 
         drawData(dc, 1, "", FENVOTIA.DS33, cols_str);
@@ -319,11 +319,11 @@ sealed class ReportPrinter
         // Uses the node's stored Mode, not the session's current spec id as the array overload
         // does.
         cols_str[1] = printSpecIdName(v.Mode);
-        cols_str[2] = AppContext.printd2(v.State.Pressure*1e-6);
-        cols_str[3] = AppContext.printd2(v.State.Temperature - 273.15);
-        cols_str[4] = AppContext.printd2(v.State.Enthalpy * 1e-3);
-        cols_str[5] = AppContext.printd2(v.State.Entropy * 1e-3);
-        cols_str[6] = AppContext.printd2(v.State.SpecificVolume);
+        cols_str[2] = AppContext.FormatLongValue(v.State.Pressure*1e-6);
+        cols_str[3] = AppContext.FormatLongValue(v.State.Temperature - 273.15);
+        cols_str[4] = AppContext.FormatLongValue(v.State.Enthalpy * 1e-3);
+        cols_str[5] = AppContext.FormatLongValue(v.State.Entropy * 1e-3);
+        cols_str[6] = AppContext.FormatLongValue(v.State.SpecificVolume);
         cols_str[7] = printd3(v.State.Quality);
     }
 
@@ -368,7 +368,7 @@ sealed class ReportPrinter
 
     private void printPstatic(DrawingContext dc)
     {
-        String tubeName = FENVOTIA.DS12 + AppContext.Diagram.Settings.Kind.ToString();
+        String tubeName = FENVOTIA.DS12 + AppContext.Diagram.ActiveAxis.Kind.ToString();
 
         FormattedText fText1 = new FormattedText(tubeName, System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight,
             new Typeface(FENVOTIA.DS9), 20, Brushes.Black);

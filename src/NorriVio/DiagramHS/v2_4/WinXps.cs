@@ -1,5 +1,5 @@
+using System;
 namespace NorriVio.DiagramHS.v2_4 {
-    using System;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Markup;
@@ -44,7 +44,9 @@ namespace NorriVio.DiagramHS.v2_4 {
 
             this.packageStream = new MemoryStream();
             this.package = Package.Open(this.packageStream, FileMode.Create, FileAccess.ReadWrite);
-            this.packageUri = StringTable.Get(369353883);
+            // PackageStore takes absolute URIs only, so the package's name goes under the pack
+            // scheme.
+            this.packageUri = PackUriHelper.UriSchemePack + Uri.SchemeDelimiter + StringTable.Get(369353883);
             // The package is registered under this URI so the XpsDocument and the viewer can
             // resolve its parts. PackageStore rejects a URI that is already registered, so
             // OnClosed must remove it before another preview window opens.
@@ -55,18 +57,18 @@ namespace NorriVio.DiagramHS.v2_4 {
 
             this.printer = new ReportPrinter(mainWindow.Controller);
 
-            // The pages are filled from the shared application data, not from anything passed in
-            // by the caller.
-            AppContext.CycleData cycle = AppContext.Data.Cycle;
+            // The state pages are filled from the active mode's line points, not from anything
+            // passed in by the caller.
+            DiagramRenderer cycle = AppContext.activeMode.State;
             
-            SteamState[] states = cycle.States;
+            SteamState[] states = cycle.CurvePoints;
             // A null state array leaves every state page empty. Page one is still rendered, with
             // no rows.
             if (states != null) {
                 this.SplitStates(states);
             }
             
-            List<DiagramSnapshot> snapshots = mainWindow.Controller.GetSnapshots();
+            List<DiagramSnapshot> snapshots = mainWindow.Controller.GetAllItems();
             // Both lists are always split, even though BuildDocument prints only one of them
             // depending on the panel kind.
             this.SplitSnapshots(snapshots);
@@ -160,14 +162,13 @@ namespace NorriVio.DiagramHS.v2_4 {
         private void BuildDocument(WinMain mainWindow) {
             XpsDocumentWriter writer = XpsDocument.CreateXpsDocumentWriter(this.xpsDocument);
             VisualsToXpsDocument collator = (VisualsToXpsDocument)writer.CreateVisualsCollator();
-            // Both views are marked busy while the pages render, and released after the viewer has
-            // its document.
-            AppContext.Views.MainView.BeginBusy();
-            AppContext.Views.DiagramView.BeginBusy();
+            // The isoline layer the chart draws is made opaque while the pages render, and
+            // translucent again after the viewer has its document.
+            AppContext.Diagram.GridLayer.SetOpaque();
 
             // Only one data set is printed, chosen by the current panel kind. Page one is always
             // written, even when it is empty; pages two and three only when they have entries.
-            if (mainWindow.Controller.GetPanelKind() == PanelKind.StateTable) {
+            if (mainWindow.Controller.GetCurrentMode() == PanelKind.HSTblg) {
                 // Reverse works in place, so each state page prints last-first while the page
                 // order stays the same. A second call on the same lists would undo it.
                 this.statesPage1.Reverse();
@@ -203,8 +204,7 @@ namespace NorriVio.DiagramHS.v2_4 {
             // gets an unfinished document.
             collator.EndBatchWrite();
             this.documentViewer.Document = (IDocumentPaginatorSource)this.xpsDocument.GetFixedDocumentSequence();
-            AppContext.Views.MainView.EndBusy();
-            AppContext.Views.DiagramView.EndBusy();
+            AppContext.Diagram.GridLayer.SetTranslucent();
         }
 
         /// <summary>
