@@ -48,14 +48,14 @@ internal sealed class AppContext
     MainWindow = window;
     Diagram = new DiagramContext(window);
     // The layers are static and shared, so any later window is handed these same visual objects.
-    window.ChartSurface.aab(baseLayer);
-    window.ChartSurface.aab(axisLayer);
-    window.ChartSurface.aab(labelLayer);
-    window.ChartSurface.aab(gridLayer);
-    window.ChartSurface.aab(highlightLayer);
-    window.ChartSurface.aab(seriesLayer);
-    window.ChartSurface.aab(markerLayer);
-    window.ChartSurface.aab(cursorLayer);
+    window.ChartSurface.AddVisual(baseLayer);
+    window.ChartSurface.AddVisual(axisLayer);
+    window.ChartSurface.AddVisual(labelLayer);
+    window.ChartSurface.AddVisual(gridLayer);
+    window.ChartSurface.AddVisual(highlightLayer);
+    window.ChartSurface.AddVisual(seriesLayer);
+    window.ChartSurface.AddVisual(markerLayer);
+    window.ChartSurface.AddVisual(cursorLayer);
     defaultMode = new DefaultViewMode();
     secondMode = new SliderDragTool(dataStore);
     thirdMode = new ModeController(dataStore);
@@ -122,14 +122,14 @@ internal sealed class AppContext
     }
     activeMode.Update();
     // Reapplies the style the new mode already holds, the same value GetActiveStyle returns.
-    activeMode.HandleEvent(activeMode.State.aha);
+    activeMode.HandleEvent(activeMode.State.Mode);
     RefreshLayers();
   }
   internal void ApplySettings(ConstantKind kind) {
     activeMode.HandleEvent(kind);
   }
   internal void ApplyLayout(DiagramKind kind) {
-    Diagram.xs(kind);
+    Diagram.SetDiagramKind(kind);
     activeMode.SetAxisKind(kind);
     // The zoom is notified only after the diagram kind and axis kind change, and centering comes
     // last.
@@ -149,26 +149,26 @@ internal sealed class AppContext
   //   show:
   //     Need to show
   internal void SetGridOption(EnumSetka element, bool show) {
-    activeMode.State.ahr(element, show);
+    activeMode.State.ApplyGridSetting(element, show);
   }
   internal void ClearHover(System.Windows.Point point) {
     // The point is not used, so hover is cleared wherever it is.
-    activeMode.State.ahu();
+    activeMode.State.SaveCurrentState();
   }
   internal void SelectAtPoint(System.Windows.Point point) {
     // Selection maps with ScaleDownWithOffset, while the hit tests below use ScaleDown. Keep each
     // pairing when editing.
     System.Windows.Point scaled = zoom.ScaleDownWithOffset(point);
-    SteamState state = Diagram.ActiveAxis.yu(scaled);
+    SteamState state = Diagram.ActiveAxis.ToDataPoint(scaled);
     activeMode.SelectPoint(state);
   }
   internal bool TryHoverAt(System.Windows.Point point) {
     System.Windows.Point scaled = zoom.ScaleDown(point);
-    return activeMode.State.ahr(scaled);
+    return activeMode.State.IsNearCurrentPoint(scaled);
   }
   internal bool TrySelectItem(System.Windows.Point point) {
     System.Windows.Point scaled = zoom.ScaleDown(point);
-    int index = Diagram.ActiveAxis.ym(scaled);
+    int index = Diagram.ActiveAxis.HitTestVertex(scaled);
     // Hit-test indices outside the region list, including negative misses, select nothing.
     if (index >= 0 && index < allRegions.Count) {
       ShowState(allRegions[index]);
@@ -179,7 +179,7 @@ internal sealed class AppContext
   internal bool TrySelectVisible(System.Windows.Point point) {
     System.Windows.Point scaled = zoom.ScaleDown(point);
     int index = activeMode.HitTestIndex(scaled);
-    SteamState[] points = activeMode.State.ahb;
+    SteamState[] points = activeMode.State.CurvePoints;
     if (points != null && index >= 0 && index < points.Length) {
       ShowState(points[index]);
       return true;
@@ -205,11 +205,11 @@ internal sealed class AppContext
   }
   internal void ShowDetailsAt(System.Windows.Point point) {
     System.Windows.Point scaled = zoom.ScaleDownWithOffset(point);
-    SteamState state = Diagram.ActiveAxis.yu(scaled);
+    SteamState state = Diagram.ActiveAxis.ToDataPoint(scaled);
     ShowState(state);
     // The marker goes at the state's own position, mapped back from the state, not at the clicked
     // point.
-    System.Windows.Point marker = Diagram.ActiveAxis.yu(state);
+    System.Windows.Point marker = Diagram.ActiveAxis.ToPoint(state);
     DrawMarker(marker);
   }
   void ShowState(SteamState state) {
@@ -269,11 +269,11 @@ internal sealed class AppContext
   // Returns:
   //     Current element
   internal static SteamState GetCurrentItem() {
-    return activeMode.State.ahr();
+    return activeMode.State.GetCurrentState();
   }
   
   internal static System.Windows.Point GetViewCenter() {
-    return activeMode.State.clv();
+    return activeMode.State.GetCurrentPoint();
   }
   // Summary:
   //     Gets the current state of the display
@@ -299,7 +299,7 @@ internal sealed class AppContext
   // Returns:
   //     The current reference properties
   internal ConstantKind GetActiveStyle() {
-    return activeMode.State.aha;
+    return activeMode.State.Mode;
   }
   // Summary:
   //     Gets the current cursor
@@ -337,67 +337,67 @@ internal sealed class AppContext
   /// their effect depends on the mode chosen by SetMode.
   /// </summary>
   internal void SetZoomX(double value) {
-    activeMode.State.ahr(value);
+    activeMode.State.SetPressure(value);
   }
   internal void SetZoomY(double value) {
-    activeMode.State.ahs(value);
+    activeMode.State.SetTemperature(value);
   }
   internal void SetOffsetX(double value) {
-    activeMode.State.aht(value);
+    activeMode.State.SetEnthalpy(value);
   }
   internal void SetOffsetY(double value) {
-    activeMode.State.ahu(value);
+    activeMode.State.SetEntropy(value);
   }
   internal void SetScaleX(double value) {
-    activeMode.State.ahv(value);
+    activeMode.State.SetVolume(value);
   }
   internal void SetScaleY(double value) {
-    activeMode.State.ahw(value);
+    activeMode.State.SetVapourFraction(value);
   }
   internal void SetZoomXY(double first, double second) {
-    activeMode.State.ahr(first, second);
+    activeMode.State.SetStateFromPressureEnthalpy(first, second);
   }
   internal void SetPanXY(double first, double second) {
-    activeMode.State.ahs(first, second);
+    activeMode.State.SetStateFromPressureEntropy(first, second);
   }
   internal void SetOffsetXY(double first, double second) {
-    activeMode.State.aht(first, second);
+    activeMode.State.SetStateFromTemperatureEntropy(first, second);
   }
   internal void SetScaleXY(double first, double second) {
-    activeMode.State.ahu(first, second);
+    activeMode.State.SetStateFromPressureVolume(first, second);
   }
   internal void SetRotationXY(double first, double second) {
-    activeMode.State.ahv(first, second);
+    activeMode.State.SetStateFromTemperatureVolume(first, second);
   }
   internal void SetSkewXY(double first, double second) {
-    activeMode.State.ahw(first, second);
+    activeMode.State.SetStateFromTemperatureEnthalpy(first, second);
   }
   internal void SetStretchXY(double first, double second) {
-    activeMode.State.ahx(first, second);
+    activeMode.State.SetStateFromPressureTemperature(first, second);
   }
   internal void SetShiftXY(double first, double second) {
-    activeMode.State.ahy(first, second);
+    activeMode.State.SetStateFromEnthalpyPressure(first, second);
   }
   internal void SetTiltXY(double first, double second) {
-    activeMode.State.ahz(first, second);
+    activeMode.State.SetStateFromEntropyTemperature(first, second);
   }
   internal void SetBiasXY(double first, double second) {
-    activeMode.State.aia(first, second);
+    activeMode.State.SetStateFromEnthalpyEntropy(first, second);
   }
   internal void SetGainXY(double first, double second) {
-    activeMode.State.aib(first, second);
+    activeMode.State.SetStateFromPressureQuality(first, second);
   }
   internal void SetLimitXY(double first, double second) {
-    activeMode.State.aic(first, second);
+    activeMode.State.SetStateFromTemperatureQuality(first, second);
   }
   internal void SetMarginXY(double first, double second) {
-    activeMode.State.aid(first, second);
+    activeMode.State.SetStateFromEntropyQuality(first, second);
   }
   internal void SetPaddingXY(double first, double second) {
-    activeMode.State.aie(first, second);
+    activeMode.State.SetStateFromVolumeTemperature(first, second);
   }
   internal void SetAnchorXY(double first, double second) {
-    activeMode.State.aif(first, second);
+    activeMode.State.SetStateFromVolumeQuality(first, second);
   }
   internal void MoveTo(double first, double second) {
     activeMode.MoveBy(first, second);

@@ -18,15 +18,15 @@ internal sealed class ChartAxisRenderer : ChartStyleBase
 
     internal override Cursor GetCursor(DiagramKind kind)
     {
-        if (kind == DiagramKind.Vconst__getMinMax)
+        if (kind == DiagramKind.EnthalpyEntropy)
         {
             // The quality cut-offs 0.36 and 0.57 choose the cursor; every other diagram kind gets
             // ScrollNS.
-            if ((AppContext.cks().Quality < 0.36))
+            if ((AppContext.GetCurrentItem().Quality < 0.36))
             {
                 return Cursors.ScrollNS;
             }
-            else if ((AppContext.cks().Quality < 0.57))
+            else if ((AppContext.GetCurrentItem().Quality < 0.57))
             {
                 return Cursors.SizeNWSE;
             }

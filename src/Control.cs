@@ -47,6 +47,40 @@ internal abstract partial class ChartStyleBase
     {
         InitializeStyle();
     }
+
+    /// <summary>
+    /// Each pen wraps the brush created just before it, so the opacity set on a brush also applies
+    /// to that pen. The pairs follow the kinds in ScaleRegistry order, P, T, h, s, v, x and All,
+    /// and the six constant kinds take the colours of their grid families (Blue, Red, Indigo,
+    /// Black, Green, Violet in EnumSetka order), so a moving line matches its grid. All has no
+    /// grid family and takes OrangeRed. All pens are 1.0 wide, so they stand out from the 0.3 grid.
+    /// </summary>
+    private void InitializeStyle()
+    {
+        BackgroundBrush = new SolidColorBrush(Colors.Blue);
+        GridPen = new Pen(BackgroundBrush, 1.0);
+        GridBrush = new SolidColorBrush(Colors.Red);
+        AxisPen = new Pen(GridBrush, 1.0);
+        AxisBrush = new SolidColorBrush(Colors.Indigo);
+        CurvePen = new Pen(AxisBrush, 1.0);
+        TextBrush = new SolidColorBrush(Colors.Black);
+        DashedPen = new Pen(TextBrush, 1.0);
+        HighlightBrush = new SolidColorBrush(Colors.Green);
+        MarkerPen = new Pen(HighlightBrush, 1.0);
+        FillBrush = new SolidColorBrush(Colors.DarkViolet);
+        SelectionPen = new Pen(FillBrush, 1.0);
+        AccentBrush = new SolidColorBrush(Colors.OrangeRed);
+        OutlinePen = new Pen(AccentBrush, 1.0);
+        // Styles draw at half opacity on screen. The print paths clone the pen and set the clone's
+        // brush opacity to 1, so these shared brushes stay translucent.
+        BackgroundBrush.Opacity = 0.5;
+        GridBrush.Opacity = 0.5;
+        AxisBrush.Opacity = 0.5;
+        TextBrush.Opacity = 0.5;
+        HighlightBrush.Opacity = 0.5;
+        FillBrush.Opacity = 0.5;
+        AccentBrush.Opacity = 0.5;
+    }
 }
 
 internal sealed partial class DefaultChartStyle : ChartStyleBase
@@ -54,11 +88,324 @@ internal sealed partial class DefaultChartStyle : ChartStyleBase
     public DefaultChartStyle()
     {
     }
+
+    internal override Pen GetPen()
+    {
+        return OutlinePen;
+    }
+
+    /// <summary>
+    /// With nothing held constant the point moves freely in both chart directions, so every chart
+    /// kind gets the four-way cursor.
+    /// </summary>
+    internal override Cursor GetCursor(DiagramKind kind)
+    {
+        return Cursors.SizeAll;
+    }
+
+    /// <summary>
+    /// The All kind has no constant line, so there is no base line: the result is null, which
+    /// FindNearest, Smooth, Simplify and the curve drawing all take as nothing to draw.
+    /// </summary>
+    internal override SteamState[] SplitPath(SteamState fix)
+    {
+        return null;
+    }
+
+    /// <summary>
+    /// There is no base line to cut, so the collection comes back as it was given.
+    /// </summary>
+    internal override SteamState[] BuildPath(SteamState[] collection, SteamState first, SteamState last)
+    {
+        return collection;
+    }
+
+    /// <summary>
+    /// There is no line to snap to, so the state stays where it is.
+    /// </summary>
+    internal override SteamState FindNearest(SteamState[] collect, SteamState fix)
+    {
+        return fix;
+    }
+
+    /// <summary>
+    /// A straight segment needs no inserted points, so the collection comes back as it was given.
+    /// </summary>
+    internal override SteamState[] Smooth(SteamState[] collection)
+    {
+        return collection;
+    }
+
+    internal override SteamState[] Simplify(SteamState[] collection)
+    {
+        return collection;
+    }
+
+    /// <summary>
+    /// An All segment is a straight line on the chart between its two end states. SliderDragTool
+    /// interpolates the marker along it, and the route draws it as a two-point polyline.
+    /// </summary>
+    internal override SteamState[] Connect(SteamState first, SteamState last)
+    {
+        return new SteamState[] { first, last };
+    }
+
+    /// <summary>
+    /// A straight segment has no vertices strictly between its ends, so there are no control
+    /// points.
+    /// </summary>
+    internal override SteamState[] Interpolate(SteamState fix, SteamState last)
+    {
+        return new SteamState[0];
+    }
+
+    /// <summary>
+    /// Recomputes the state from its enthalpy and entropy, the pair the start state and the h-s
+    /// free move use, so a loaded point is placed from two of its own properties.
+    /// </summary>
+    internal override SteamState GetNeighbor(SteamState value)
+    {
+        return SteamProperties.FindRegionByQuality(value.Enthalpy, value.Entropy);
+    }
+
+    /// <summary>
+    /// The per-segment queries move a state along a constant line, which the All kind does not
+    /// have. Each one constructs the error object, which throws, so the returns are never reached.
+    /// </summary>
+    internal override SteamState ScaleSegment(SteamState[] collect, SteamState value, double factor)
+    {
+        new ScaleUnsupportedError(MinMaxQuery.All__getMinMax);
+        return new SteamState();
+    }
+
+    internal override SteamState OffsetSegment(SteamState[] collect, SteamState value, double factor)
+    {
+        new ScaleUnsupportedError(MinMaxQuery.All__getMinMax);
+        return new SteamState();
+    }
+
+    internal override SteamState RotateSegment(SteamState[] collect, SteamState value, double factor)
+    {
+        new ScaleUnsupportedError(MinMaxQuery.All__getMinMax);
+        return new SteamState();
+    }
+
+    internal override SteamState MirrorSegment(SteamState[] collect, SteamState value, double factor)
+    {
+        new ScaleUnsupportedError(MinMaxQuery.All__getMinMax);
+        return new SteamState();
+    }
+
+    internal override SteamState StretchSegment(SteamState[] collect, SteamState value, double factor)
+    {
+        new ScaleUnsupportedError(MinMaxQuery.All__getMinMax);
+        return new SteamState();
+    }
+
+    internal override SteamState ClampSegment(SteamState[] collect, SteamState value, double factor)
+    {
+        new ScaleUnsupportedError(MinMaxQuery.All__getMinMax);
+        return new SteamState();
+    }
 }
 
+/// <summary>
+/// The plain viewing mode (panel P1): the state point moves on the line of the chosen constant
+/// kind. It forwards to its own State as ModeController does, but it has no route.
+/// </summary>
 internal sealed partial class DefaultViewMode : ViewModeBase
 {
     public DefaultViewMode()
+    {
+    }
+
+    /// <summary>
+    /// Gives the renderer its start state and draws the cursor layers.
+    /// </summary>
+    internal override void Enter()
+    {
+        this.State.ResetToDefaultState();
+    }
+
+    /// <summary>
+    /// The default mode draws no route or guide line, so it leaves nothing behind to clear. The
+    /// curve and cursor layers are shared, and the next mode redraws them.
+    /// </summary>
+    internal override void Exit()
+    {
+    }
+
+    /// <summary>
+    /// Checks the constant-kind radios for the kind this mode holds.
+    /// </summary>
+    internal override void Update()
+    {
+        AppContext.MainWindow.ApplyViewFilter(this.State.Mode);
+    }
+
+    internal override void HandleEvent(ConstantKind kind)
+    {
+        this.State.ChangeMode(kind);
+    }
+
+    internal override void SetAxisKind(DiagramKind kind)
+    {
+        this.State.UpdateForDiagram(kind);
+    }
+
+    internal override void SelectPoint(SteamState state)
+    {
+        this.State.HandleStateChange(state);
+    }
+
+    internal override int HitTestIndex(Point point)
+    {
+        return this.State.FindNearestPointIndex(point);
+    }
+
+    /// <summary>
+    /// There are no route nodes in this mode, so nothing is hit.
+    /// </summary>
+    internal override int HitTestSegment(Point point)
+    {
+        return -1;
+    }
+
+    /// <summary>
+    /// There are no route control points in this mode, so nothing is hit.
+    /// </summary>
+    internal override int HitTestHandle(Point point)
+    {
+        return -1;
+    }
+
+    internal override List<SteamState> GetVisiblePoints()
+    {
+        return new List<SteamState>();
+    }
+
+    internal override List<SteamState> GetSelectedPoints()
+    {
+        return new List<SteamState>();
+    }
+
+    internal override Cursor GetHoverCursor()
+    {
+        return this.State.GetCursor();
+    }
+
+    /// <summary>
+    /// The info window's two-value calculations: each builds the line of one of the two values and
+    /// finds the state on it at the other value.
+    /// </summary>
+    internal override void MoveBy(double x, double y)
+    {
+        this.State.SetIsolineAlongTemperature(x, y);
+    }
+
+    internal override void ResizeBy(double x, double y)
+    {
+        this.State.SetIsolineAlongPressure(x, y);
+    }
+
+    internal override void ZoomAt(double x, double y)
+    {
+        this.State.SetIsolineAlongVolume(x, y);
+    }
+
+    internal override void PanTo(double x, double y)
+    {
+        this.State.SetIsolineAlongEntropy(x, y);
+    }
+
+    internal override void RotateBy(double x, double y)
+    {
+        this.State.SetIsolineAlongPressureAlt(x, y);
+    }
+
+    internal override void SkewBy(double x, double y)
+    {
+        this.State.SetIsolineAlongVolumeAlt(x, y);
+    }
+
+    internal override void ScaleTo(double x, double y)
+    {
+        this.State.SetIsolineAlongEntropyAlt(x, y);
+    }
+
+    internal override void BeginDrag(double x, double y)
+    {
+        this.State.SetIsolineAlongVolumeDensity(x, y);
+    }
+
+    internal override void EndDrag(double x, double y)
+    {
+        this.State.SetIsolineAlongTemperatureFixed(x, y);
+    }
+
+    internal override void DragTo(double x, double y)
+    {
+        this.State.SetIsolineAlongVolumeFixed(x, y);
+    }
+
+    internal override void DrawOverlay(double x, double y)
+    {
+        this.State.SetQualityIsolineA(x, y);
+    }
+
+    internal override void DrawGuides(double x, double y)
+    {
+        this.State.SetQualityIsolineB(x, y);
+    }
+
+    internal override void DrawHandles(double x, double y)
+    {
+        this.State.SetQualityIsolineC(x, y);
+    }
+
+    internal override void DrawSelection(double x, double y)
+    {
+        this.State.SetQualityIsolineD(x, y);
+    }
+
+    internal override void DrawPreview(double x, double y)
+    {
+        this.State.SetQualityIsolineE(x, y);
+    }
+
+    internal override void Commit()
+    {
+        this.State.StepDown();
+    }
+
+    internal override void Cancel()
+    {
+        this.State.StepUp();
+    }
+
+    internal override void Undo()
+    {
+        this.State.StepEnthalpyUp();
+    }
+
+    internal override void Redo()
+    {
+        this.State.StepEnthalpyDown();
+    }
+
+    /// <summary>
+    /// Save adds a route node in the editing mode. The default mode has no route, so there is no
+    /// node to add and the route is left alone.
+    /// </summary>
+    internal override void Save()
+    {
+    }
+
+    /// <summary>
+    /// Load removes the last route node in the editing mode. The default mode has no route, so
+    /// there is no node to remove and the route is left alone.
+    /// </summary>
+    internal override void Load()
     {
     }
 }

@@ -772,50 +772,50 @@ internal sealed class ModeController : ViewModeBase
 
     internal override void Enter()
     {
-        this.State.Reset();
+        this.State.ResetToDefaultState();
     }
 
     internal override void Update()
     {
-        AppContext.MainWindow.EnableEdit(true);
-        AppContext.MainWindow.EnableNodeEdit(false);
+        AppContext.MainWindow.SetP1Available(true);
+        AppContext.MainWindow.SetP3Available(false);
         // An index of 99 turns editing off, which caps the route in length. A value above 0 means
-        // that an earlier node exists to remove.
+        // that the route has a segment, so printing is on.
         if (this.model.GetLastIndex() == 99)
         {
-            AppContext.MainWindow.EnableEdit(false);
+            AppContext.MainWindow.SetP1Available(false);
         }
         if (this.model.GetLastIndex() > 0)
         {
-            AppContext.MainWindow.EnableRemove(true);
+            AppContext.MainWindow.SetPrintEnabled(true);
         }
         else
         {
-            AppContext.MainWindow.EnableRemove(false);
+            AppContext.MainWindow.SetPrintEnabled(false);
         }
         // With no last node, editing starts from the editor's own selected point and segment type;
         // otherwise it starts from the last node's state, and the route is redrawn.
         if (this.model.GetLastIndex() == -1)
         {
-            this.State.Reset(this.model.GetSelectedPoint());
-            this.State.Kind = this.model.GetSelectedSegmentType();
+            this.State.SetCurrentState(this.model.GetSelectedPoint());
+            this.State.Mode = this.model.GetSelectedSegmentType();
         }
         else
         {
-            AppContext.MainWindow.EnableNodeEdit(true);
-            this.State.Reset(this.model.Nodes[this.model.GetLastIndex()].State);
+            AppContext.MainWindow.SetP3Available(true);
+            this.State.SetCurrentState(this.model.Nodes[this.model.GetLastIndex()].State);
             this.model.RenderRoute();
         }
-        AppContext.MainWindow.SelectConstantKind(this.State.Kind);
+        AppContext.MainWindow.ApplyViewFilter(this.State.Mode);
     }
 
 
     internal override void Exit()
     {
-        AppContext.MainWindow.EnableEdit(false);
-        AppContext.MainWindow.EnableNodeEdit(false);
-        this.model.ClearVisual(AppContext.RouteVisual);
-        this.model.ClearVisual(AppContext.GuideVisual);
+        AppContext.MainWindow.SetP1Available(false);
+        AppContext.MainWindow.SetP3Available(false);
+        this.model.ClearVisual(AppContext.labelLayer);
+        this.model.ClearVisual(AppContext.baseLayer);
     }
 
 
@@ -823,23 +823,23 @@ internal sealed class ModeController : ViewModeBase
     {
         if (this.model.GetLastIndex() != -1)
         {
-            this.State.Reset(this.model.Nodes[this.model.GetLastIndex()].State);
+            this.State.SetCurrentState(this.model.Nodes[this.model.GetLastIndex()].State);
             // The X-constant kind is only allowed when the last node is in region 4. Otherwise the
             // toolbar is moved to V-constant, and that selection is expected to call back here.
             if (this.model.Nodes[this.model.GetLastIndex()].State.RegionCode != 4 && kind == ConstantKind.Xconst)
             {
-                AppContext.MainWindow.SelectConstantKind(ConstantKind.Vconst);
+                AppContext.MainWindow.ApplyViewFilter(ConstantKind.Vconst);
                 return;
             }
         }
-        this.State.SetConstantKind(kind);
-        this.model.ClearVisual(AppContext.GuideVisual);
+        this.State.ChangeMode(kind);
+        this.model.ClearVisual(AppContext.baseLayer);
     }
 
 
     internal override void SetAxisKind(DiagramKind kind)
     {
-        this.State.SetAxisKind(kind);
+        this.State.UpdateForDiagram(kind);
         this.model.RenderRoute();
         this.SyncSelection();
     }
@@ -847,15 +847,15 @@ internal sealed class ModeController : ViewModeBase
 
     internal override void SelectPoint(SteamState state)
     {
-        this.State.SelectPoint(state);
+        this.State.HandleStateChange(state);
         // Region code 0 marks a point with no valid state, so editing is turned off for it.
-        if (this.State.GetSelectedPoint().RegionCode == 0)
+        if (this.State.GetCurrentState().RegionCode == 0)
         {
-            AppContext.MainWindow.EnableEdit(false);
+            AppContext.MainWindow.SetP1Available(false);
         }
         else
         {
-            AppContext.MainWindow.EnableEdit(true);
+            AppContext.MainWindow.SetP1Available(true);
         }
         this.SyncSelection();
     }
@@ -865,16 +865,16 @@ internal sealed class ModeController : ViewModeBase
     {
         int index = this.model.GetLastIndex();
         // In All mode, the reference follows the last node after each edit step.
-        if (this.State.Kind == ConstantKind.All && index >= 0)
+        if (this.State.Mode == ConstantKind.All && index >= 0)
         {
-            this.State.SetReference(this.model.Nodes[this.model.GetLastIndex()].State);
+            this.State.DrawLineToPoint(this.model.Nodes[this.model.GetLastIndex()].State);
         }
     }
 
 
     internal override int HitTestIndex(Point point)
     {
-        return this.State.HitTestIndex(point);
+        return this.State.FindNearestPointIndex(point);
     }
 
 
@@ -904,146 +904,146 @@ internal sealed class ModeController : ViewModeBase
 
     internal override System.Windows.Input.Cursor GetHoverCursor()
     {
-        return this.State.GetHoverCursor();
+        return this.State.GetCursor();
     }
 
 
     internal override void MoveBy(double x, double y)
     {
-        this.State.MoveBy(x, y);
+        this.State.SetIsolineAlongTemperature(x, y);
         this.SyncSelection();
     }
 
 
     internal override void ResizeBy(double x, double y)
     {
-        this.State.ResizeBy(x, y);
+        this.State.SetIsolineAlongPressure(x, y);
         this.SyncSelection();
     }
 
 
     internal override void ZoomAt(double x, double y)
     {
-        this.State.ZoomAt(x, y);
+        this.State.SetIsolineAlongVolume(x, y);
         this.SyncSelection();
     }
 
 
     internal override void PanTo(double x, double y)
     {
-        this.State.PanTo(x, y);
+        this.State.SetIsolineAlongEntropy(x, y);
         this.SyncSelection();
     }
 
 
     internal override void RotateBy(double x, double y)
     {
-        this.State.RotateBy(x, y);
+        this.State.SetIsolineAlongPressureAlt(x, y);
         this.SyncSelection();
     }
 
 
     internal override void SkewBy(double x, double y)
     {
-        this.State.SkewBy(x, y);
+        this.State.SetIsolineAlongVolumeAlt(x, y);
         this.SyncSelection();
     }
 
 
     internal override void ScaleTo(double x, double y)
     {
-        this.State.ScaleTo(x, y);
+        this.State.SetIsolineAlongEntropyAlt(x, y);
         this.SyncSelection();
     }
 
 
     internal override void BeginDrag(double x, double y)
     {
-        this.State.BeginDrag(x, y);
+        this.State.SetIsolineAlongVolumeDensity(x, y);
         this.SyncSelection();
     }
 
 
     internal override void EndDrag(double x, double y)
     {
-        this.State.EndDrag(x, y);
+        this.State.SetIsolineAlongTemperatureFixed(x, y);
         this.SyncSelection();
     }
 
 
     internal override void DragTo(double x, double y)
     {
-        this.State.DragTo(x, y);
+        this.State.SetIsolineAlongVolumeFixed(x, y);
         this.SyncSelection();
     }
 
 
     internal override void DrawOverlay(double x, double y)
     {
-        this.State.DrawOverlay(x, y);
+        this.State.SetQualityIsolineA(x, y);
         this.SyncSelection();
     }
 
 
     internal override void DrawGuides(double x, double y)
     {
-        this.State.DrawGuides(x, y);
+        this.State.SetQualityIsolineB(x, y);
         this.SyncSelection();
     }
 
 
     internal override void DrawHandles(double x, double y)
     {
-        this.State.DrawHandles(x, y);
+        this.State.SetQualityIsolineC(x, y);
         this.SyncSelection();
     }
 
 
     internal override void DrawSelection(double x, double y)
     {
-        this.State.DrawSelection(x, y);
+        this.State.SetQualityIsolineD(x, y);
         this.SyncSelection();
     }
 
 
     internal override void DrawPreview(double x, double y)
     {
-        this.State.DrawPreview(x, y);
+        this.State.SetQualityIsolineE(x, y);
         this.SyncSelection();
     }
 
 
     internal override void Commit()
     {
-        this.State.Commit();
+        this.State.StepDown();
         this.SyncSelection();
     }
 
 
     internal override void Cancel()
     {
-        this.State.Cancel();
+        this.State.StepUp();
         this.SyncSelection();
     }
 
 
     internal override void Undo()
     {
-        this.State.Undo();
+        this.State.StepEnthalpyUp();
         this.SyncSelection();
     }
 
 
     internal override void Redo()
     {
-        this.State.Redo();
+        this.State.StepEnthalpyDown();
         this.SyncSelection();
     }
 
 
     /// <summary>
-    /// Adds the current state as a node. The first node only resets the constant kind; saving is
-    /// enabled only once a route has two or more nodes.
+    /// Adds the current state as a node. The first node only resets the constant kind; printing and
+    /// the slide panel are enabled only once a route has two or more nodes.
     /// </summary>
     internal override void Save()
     {
@@ -1051,13 +1051,13 @@ internal sealed class ModeController : ViewModeBase
         this.model.RenderRoute();
         if (this.model.GetLastIndex() > 0)
         {
-            AppContext.MainWindow.EnableRemove(true);
-            AppContext.MainWindow.EnableSave(true);
+            AppContext.MainWindow.SetPrintEnabled(true);
+            AppContext.MainWindow.SetP2Available(true);
         }
         else
         {
-            this.HandleEvent(this.State.Kind);
-            AppContext.MainWindow.EnableSave(false);
+            this.HandleEvent(this.State.Mode);
+            AppContext.MainWindow.SetP2Available(false);
         }
         this.SyncSelection();
     }
@@ -1073,10 +1073,10 @@ internal sealed class ModeController : ViewModeBase
         this.model.RenderRoute();
         if (this.model.GetLastIndex() <= 0)
         {
-            AppContext.MainWindow.EnableRemove(false);
-            AppContext.MainWindow.EnableSave(false);
+            AppContext.MainWindow.SetPrintEnabled(false);
+            AppContext.MainWindow.SetP2Available(false);
         }
-        this.HandleEvent(this.State.Kind);
+        this.HandleEvent(this.State.Mode);
         this.SyncSelection();
     }
 }

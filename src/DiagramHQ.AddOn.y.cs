@@ -71,7 +71,7 @@ internal sealed class PressureAxisView : CoordinateAxisBase
     // 縦グリッド線に対する単位の描画
     internal override void DrawLabels(int level, double length)
     {
-        this.Context.Window.HorizontalAxisTitle.Text = this.TitleText;
+        this.Context.Window.HeaderText.Text = this.TitleText;
         // The offset shifts labels with the chart width; at a width of 1320 it is 0.
         double offset = 10.0 * length / 1320.0 - 10.0;
         int indexStep = 1;
@@ -101,7 +101,7 @@ internal sealed class PressureAxisView : CoordinateAxisBase
             int index = 0;
             while (position < length)
             {
-                string text = AppContext.FormatNumber(value);
+                string text = AppContext.FormatTinyValue(value);
                 drawingContext.DrawText(new FormattedText(text, CultureInfo.GetCultureInfo(StringTable.GetString(369356454)), System.Windows.FlowDirection.LeftToRight, new Typeface(StringTable.GetString(369356434)), 12.0, Brushes.Black), new Point(position + offset, 2.0));
                 position += spacing;
                 index += indexStep;
@@ -114,7 +114,7 @@ internal sealed class PressureAxisView : CoordinateAxisBase
     // 横グリッド線に対する単位の描画
     internal override void DrawVerticalLabels(int level, double length, double height)
     {
-        this.Context.Window.VerticalAxisTitle.Text = this.UnitText;
+        this.Context.Window.FooterText.Text = this.UnitText;
         double offset = -10.0 * length / 1320.0 - 7.0;
         double value = 0.0;
         double position = height;
@@ -251,7 +251,7 @@ internal sealed class TemperatureAxisView : CoordinateAxisBase
     // 縦グリッド線に対する単位の描画
     internal override void DrawLabels(int level, double length)
     {
-        this.Context.Window.HorizontalAxisTitle.Text = this.TitleText;
+        this.Context.Window.HeaderText.Text = this.TitleText;
         double offset = 10.0 * length / 1320.0 - 10.0;
         double value = 0.0;
         double position = 0.0;
@@ -299,7 +299,7 @@ internal sealed class TemperatureAxisView : CoordinateAxisBase
     // 横グリッド線に対する単位の描画
     internal override void DrawVerticalLabels(int level, double length, double height)
     {
-        this.Context.Window.VerticalAxisTitle.Text = this.UnitText;
+        this.Context.Window.FooterText.Text = this.UnitText;
         double offset = -10.0 * length / 1320.0 - 7.0;
         double value = 0.0;
         double position = height;

@@ -119,7 +119,7 @@ internal sealed class DiagramRenderer
   // Изменение параметра линии
   internal void ApplyGridSetting(NorriVio.DiagramHS.v2_4.EnumSetka t, bool f)
   {
-    AppContext.aai.xs(t, f);
+    AppContext.Diagram.SetGridOption(t, f);
   }
 
 
@@ -152,7 +152,7 @@ internal sealed class DiagramRenderer
 
     using (StreamGeometryContext m11_ctx = m11.Open())
     {
-      // The cross is drawn around (0,0) with arms of ±10 and is positioned by the transform abb,
+      // The cross is drawn around (0,0) with arms of ±10 and is positioned by the transform cursorTransform,
       // so it is built only once.
       m11_ctx.BeginFigure(new Point(-10, 0), true /* is filled */, false /* is closed */);
       m11_ctx.LineTo(new Point(10, 0), true /* is stroked */, true /* is smooth join */);
@@ -161,9 +161,9 @@ internal sealed class DiagramRenderer
     }
     m11.Freeze();
 
-    using (DrawingContext dc_m11 = AppContext.aas.RenderOpen())
+    using (DrawingContext dc_m11 = AppContext.seriesLayer.RenderOpen())
     {
-      dc_m11.PushTransform(AppContext.abb);
+      dc_m11.PushTransform(AppContext.cursorTransform);
       dc_m11.DrawGeometry(null, this.crossPen, m11);
       dc_m11.DrawEllipse(this.cursorFill, this.cursorPen, new System.Windows.Point(0, 0), this.cursorRadius, this.cursorRadius);
       dc_m11.Pop();
@@ -175,14 +175,14 @@ internal sealed class DiagramRenderer
     {
       m21_ctx.BeginFigure(new Point(0, 0), true /* is filled */, false /* is closed */);
       // Lengths of 1320 and 880 are fixed and span the level lines across the plot; the transforms
-      // aba and aaz only shift them.
+      // zoomTransform and panTransform only shift them.
       m21_ctx.LineTo(new Point(1320, 0), true /* is stroked */, true /* is smooth join */);
     }
     m21.Freeze();
 
-    using (DrawingContext dc_m21 = AppContext.aay.RenderOpen())
+    using (DrawingContext dc_m21 = AppContext.highlightLayer.RenderOpen())
     {
-      dc_m21.PushTransform(AppContext.aba);
+      dc_m21.PushTransform(AppContext.zoomTransform);
       dc_m21.DrawGeometry(null, this.levelPen, m21);
       dc_m21.Pop();
     }
@@ -196,9 +196,9 @@ internal sealed class DiagramRenderer
     }
     m12.Freeze();
 
-    using (DrawingContext dc_m12 = AppContext.aax.RenderOpen())
+    using (DrawingContext dc_m12 = AppContext.gridLayer.RenderOpen())
     {
-      dc_m12.PushTransform(AppContext.aaz);
+      dc_m12.PushTransform(AppContext.panTransform);
       dc_m12.DrawGeometry(null, this.levelPen, m12);
       dc_m12.Pop();
     }
@@ -219,7 +219,7 @@ internal sealed class DiagramRenderer
   // Задание новых физических координат
   internal void HandleStateChange(SteamState c)
   {     
-    if (AppContext.aai.xb.xu == DiagramKind.EnthalpyEntropy)
+    if (AppContext.Diagram.ActiveAxis.Kind == DiagramKind.EnthalpyEntropy)
     {
       if (Mode == ConstantKind.All)
       {
@@ -247,7 +247,7 @@ internal sealed class DiagramRenderer
           {
             if (c.RegionCode == 0)
             {
-              AppContext.aah.cia.Cursor = System.Windows.Input.Cursors.No;
+              AppContext.MainWindow.MainViewbox.Cursor = System.Windows.Input.Cursors.No;
               // Returns before any state change, so the current point stays where it was.
               return; // выход из процедуры
             }
@@ -255,9 +255,9 @@ internal sealed class DiagramRenderer
             {
               // The "No" cursor is reset only when it is showing, so a cursor chosen elsewhere is
               // left alone.
-              if (AppContext.aah.cia.Cursor == System.Windows.Input.Cursors.No)
+              if (AppContext.MainWindow.MainViewbox.Cursor == System.Windows.Input.Cursors.No)
               {
-                AppContext.aah.cia.Cursor = System.Windows.Input.Cursors.SizeNWSE;
+                AppContext.MainWindow.MainViewbox.Cursor = System.Windows.Input.Cursors.SizeNWSE;
               }
               SetPressure(c.Pressure);
               return; // выход из процедуры
@@ -274,7 +274,7 @@ internal sealed class DiagramRenderer
         SetEntropy(c.Entropy);
       }
     }
-    else if (AppContext.aai.xb.xu == DiagramKind.TemperatureEntropy)
+    else if (AppContext.Diagram.ActiveAxis.Kind == DiagramKind.TemperatureEntropy)
     {
       if (this.Mode == ConstantKind.All)
       {
@@ -294,7 +294,7 @@ internal sealed class DiagramRenderer
         SetEntropy(c.Entropy);
       }
     }
-    else if (AppContext.aai.xb.xu == DiagramKind.PressureEntropy)
+    else if (AppContext.Diagram.ActiveAxis.Kind == DiagramKind.PressureEntropy)
     {
       if (this.Mode == ConstantKind.All)
       {
@@ -310,7 +310,7 @@ internal sealed class DiagramRenderer
         SetPressure(c.Pressure);
       }
     }
-    else if (AppContext.aai.xb.xu == DiagramKind.PressureTemperature) // PT
+    else if (AppContext.Diagram.ActiveAxis.Kind == DiagramKind.PressureTemperature) // PT
     {
       if (this.Mode == ConstantKind.All)
       {
@@ -326,7 +326,7 @@ internal sealed class DiagramRenderer
         SetPressure(c.Pressure);
       }
     }
-    else if (AppContext.aai.xb.xu == DiagramKind.PressureVolume) // PV
+    else if (AppContext.Diagram.ActiveAxis.Kind == DiagramKind.PressureVolume) // PV
     {
       if (this.Mode == ConstantKind.All)
       {
@@ -386,9 +386,9 @@ internal sealed class DiagramRenderer
     // The result is -1 when nothing matches.
     for (int i = 0; i < a.Length; i++)
     {
-      if (System.Math.Abs(p.X - a[i].X) < AppContext.abd)
+      if (System.Math.Abs(p.X - a[i].X) < AppContext.hitTolerance)
       {
-        if (System.Math.Abs(p.Y - a[i].Y) < AppContext.abd)
+        if (System.Math.Abs(p.Y - a[i].Y) < AppContext.hitTolerance)
         {
           r = i;
         }
@@ -403,22 +403,22 @@ internal sealed class DiagramRenderer
   // Отрисовка точек участков для текущего состояния
   internal void DrawStatePoints()
   {
-    Segment[] q = AppContext.aai.xb.__n012014437b38b58a1fc58457(this.currentState);
+    Segment[] q = AppContext.Diagram.ActiveAxis.GetTickSegments(this.currentState);
 
     if (q.Length == 0)
     {
       // Opening and closing the layer with no drawing erases the earlier markers.
-      using (AppContext.aau.RenderOpen())
+      using (AppContext.cursorLayer.RenderOpen())
       {
       } 
       return;
     }
 
-    using (System.Windows.Media.DrawingContext dc_1 = AppContext.aau.RenderOpen())
+    using (System.Windows.Media.DrawingContext dc_1 = AppContext.cursorLayer.RenderOpen())
     {
       foreach (Segment s in q)
       {
-        System.Windows.Point p = AppContext.aai.xb.yu(s.Span);
+        System.Windows.Point p = AppContext.Diagram.ActiveAxis.ToPoint(s.Span);
         dc_1.DrawEllipse(System.Windows.Media.Brushes.Gray, null, p, 0.5, 0.5);
       }
     }
@@ -433,18 +433,18 @@ internal sealed class DiagramRenderer
 
     if (q.Length == 0)
     {
-      using (AppContext.aau.RenderOpen())
+      using (AppContext.cursorLayer.RenderOpen())
       {
       }
       return;
     }
 
-    using (System.Windows.Media.DrawingContext dc_1 = AppContext.aau.RenderOpen())
+    using (System.Windows.Media.DrawingContext dc_1 = AppContext.cursorLayer.RenderOpen())
     {
 
       foreach (SteamState q_s in q)
       {
-        System.Windows.Point p = AppContext.aai.xb.yu(new StateVector(q_s));
+        System.Windows.Point p = AppContext.Diagram.ActiveAxis.ToPoint(new StateVector(q_s));
         dc_1.DrawEllipse(System.Windows.Media.Brushes.Gray, null, p, 0.5, 0.5);
       }
     }
@@ -477,13 +477,13 @@ internal sealed class DiagramRenderer
     }
     // The screen point is computed after clamping, so the hit test and the crosshair transforms
     // agree with the stored state.
-    this.currentPoint = AppContext.aai.xb.yu(GetCurrentState());     // для контроля попадания в зоны чувствительности
+    this.currentPoint = AppContext.Diagram.ActiveAxis.ToPoint(GetCurrentState());     // для контроля попадания в зоны чувствительности
     // The vertical level line moves only in X, the horizontal one only in Y, and the cross moves
     // in both.
-    AppContext.aaz.X = currentPoint.X;
-    AppContext.aba.Y = currentPoint.Y;
-    AppContext.abb.X = currentPoint.X;
-    AppContext.abb.Y = currentPoint.Y;
+    AppContext.panTransform.X = currentPoint.X;
+    AppContext.zoomTransform.Y = currentPoint.Y;
+    AppContext.cursorTransform.X = currentPoint.X;
+    AppContext.cursorTransform.Y = currentPoint.Y;
   }
 
 
@@ -496,7 +496,7 @@ internal sealed class DiagramRenderer
     // earlier curve.
     if (p == null || l == null || this.Model is DefaultChartStyle || this.IsSuppressed)
     {
-      using (AppContext.aav.RenderOpen())
+      using (AppContext.axisLayer.RenderOpen())
       {
       }
       return;
@@ -504,12 +504,12 @@ internal sealed class DiagramRenderer
 
     // PlottedPoints is refreshed only when the curve is drawn, so after a cleared draw the hit
     // test still sees the old points.
-    this.PlottedPoints = AppContext.aai.xb.yu(p);                                  // для контроля попадания в зоны координат точки
-    System.Windows.Point[] m42 = AppContext.aai.xb.yu(l);
+    this.PlottedPoints = AppContext.Diagram.ActiveAxis.ToPoints(p);                                  // для контроля попадания в зоны координат точки
+    System.Windows.Point[] m42 = AppContext.Diagram.ActiveAxis.ToPoints(l);
     System.Windows.Media.StreamGeometry dgm0 = new System.Windows.Media.StreamGeometry();
     BuildGeometry(dgm0, m42);
 
-    using (System.Windows.Media.DrawingContext dc_1 = AppContext.aav.RenderOpen())
+    using (System.Windows.Media.DrawingContext dc_1 = AppContext.axisLayer.RenderOpen())
     {
       dc_1.DrawGeometry(null, this.Model.GetPen() /* geometry pen*/, dgm0);
 
@@ -525,8 +525,8 @@ internal sealed class DiagramRenderer
   // Отрисовка линии от текущего состояния до заданного
   internal void DrawLineToPoint(SteamState p)
   {
-    System.Windows.Point p1 = AppContext.aai.xb.yu(p);
-    using (System.Windows.Media.DrawingContext dc_3 = AppContext.aar.RenderOpen())
+    System.Windows.Point p1 = AppContext.Diagram.ActiveAxis.ToPoint(p);
+    using (System.Windows.Media.DrawingContext dc_3 = AppContext.baseLayer.RenderOpen())
     {
       dc_3.DrawLine(this.Model.GetPen(), this.currentPoint, p1);
     }
@@ -539,9 +539,9 @@ internal sealed class DiagramRenderer
   // Отрисовка линии между границами диапазона
   internal void DrawRangeLine()
   {
-    System.Windows.Point p = AppContext.aai.xb.yu(RangeUpper);
-    System.Windows.Point l = AppContext.aai.xb.yu(RangeLower);
-    using (System.Windows.Media.DrawingContext dc_3 = AppContext.aar.RenderOpen())
+    System.Windows.Point p = AppContext.Diagram.ActiveAxis.ToPoint(RangeUpper);
+    System.Windows.Point l = AppContext.Diagram.ActiveAxis.ToPoint(RangeLower);
+    using (System.Windows.Media.DrawingContext dc_3 = AppContext.baseLayer.RenderOpen())
     {
       dc_3.DrawLine(new System.Windows.Media.Pen(System.Windows.Media.Brushes.Gray, 2), p, l);
     }
@@ -589,7 +589,7 @@ internal sealed class DiagramRenderer
     }
 
     // The pressure-volume chart uses Simplify; every other chart uses Smooth.
-    if (AppContext.aai.xb.xu == DiagramKind.PressureVolume)
+    if (AppContext.Diagram.ActiveAxis.Kind == DiagramKind.PressureVolume)
     {
       this.Envelope = this.Model.Simplify(this.CurvePoints);
     }
@@ -620,11 +620,11 @@ internal sealed class DiagramRenderer
   // Отрисовка точек участков для текущего состояния
   private void DrawSegmentPoints(System.Windows.Media.DrawingContext dc_1)
   {
-    Segment[] q = AppContext.aai.xb.__n012014437b38b58a1fc58457(this.currentState);
+    Segment[] q = AppContext.Diagram.ActiveAxis.GetTickSegments(this.currentState);
 
     foreach (Segment q_s in q)
     {
-      System.Windows.Point p = AppContext.aai.xb.yu(q_s.Span);
+      System.Windows.Point p = AppContext.Diagram.ActiveAxis.ToPoint(q_s.Span);
       dc_1.DrawEllipse(System.Windows.Media.Brushes.Gray, null, p, 0.5, 0.5);
     }
   }
@@ -645,7 +645,7 @@ internal sealed class DiagramRenderer
     }
     dgm5_1.Freeze();
 
-    dc_1.PushTransform(AppContext.abb);
+    dc_1.PushTransform(AppContext.cursorTransform);
     dc_1.DrawGeometry(null, this.crossPen, dgm5_1);
 
     dc_1.DrawEllipse(null, this.cursorPen, new Point(0, 0), this.cursorRadius, this.cursorRadius);
@@ -662,7 +662,7 @@ internal sealed class DiagramRenderer
       ctx_5_2.LineTo(new Point(1320, 0), true /* is stroked */, true /* is smooth join */);
     }
     dgm5_2.Freeze();
-    dc_1.PushTransform(AppContext.aba);
+    dc_1.PushTransform(AppContext.zoomTransform);
     dc_1.DrawGeometry(null, this.levelPen, dgm5_2);
     dc_1.Pop();
 
@@ -674,7 +674,7 @@ internal sealed class DiagramRenderer
       ctx_5_3.LineTo(new Point(0, 880), true /* is stroked */, true /* is smooth join */);
     }
     dgm5_3.Freeze();
-    dc_1.PushTransform(AppContext.aaz);
+    dc_1.PushTransform(AppContext.panTransform);
     dc_1.DrawGeometry(null, this.levelPen, dgm5_3);
     dc_1.Pop();
   }
@@ -684,8 +684,8 @@ internal sealed class DiagramRenderer
   // Отрисовка линии постоянного параметра в заданном контексте
   private void DrawCurve(SteamState[] c, SteamState[] m42, System.Windows.Media.DrawingContext dc_1)
   {
-    this.PlottedPoints = AppContext.aai.xb.yu(c);        // для контроля попадания в зоны координат точки
-    System.Windows.Point[] m42_1 = AppContext.aai.xb.yu(m42);
+    this.PlottedPoints = AppContext.Diagram.ActiveAxis.ToPoints(c);        // для контроля попадания в зоны координат точки
+    System.Windows.Point[] m42_1 = AppContext.Diagram.ActiveAxis.ToPoints(m42);
 
     System.Windows.Media.StreamGeometry dgm = new System.Windows.Media.StreamGeometry();
     BuildGeometry(dgm, m42_1);
@@ -966,7 +966,7 @@ internal sealed class DiagramRenderer
   // Шаг вниз по оси ординат
   internal void StepDown()
   {
-    DiagramKind k = AppContext.aai.xb.xu;
+    DiagramKind k = AppContext.Diagram.ActiveAxis.Kind;
 
     if (k == DiagramKind.EnthalpyEntropy || k == DiagramKind.TemperatureEntropy || k == DiagramKind.PressureEntropy)
     {
@@ -1044,7 +1044,7 @@ internal sealed class DiagramRenderer
   // Шаг вверх по оси ординат
   internal void StepUp()
   {
-    DiagramKind k = AppContext.aai.xb.xu;
+    DiagramKind k = AppContext.Diagram.ActiveAxis.Kind;
 
     if (k == DiagramKind.EnthalpyEntropy || k == DiagramKind.TemperatureEntropy || k == DiagramKind.PressureEntropy)
     {
@@ -1118,7 +1118,7 @@ internal sealed class DiagramRenderer
   // Шаг вверх по оси абсцисс
   internal void StepEnthalpyUp()
   {
-    DiagramKind k = AppContext.aai.xb.xu;
+    DiagramKind k = AppContext.Diagram.ActiveAxis.Kind;
 
     if (k == DiagramKind.EnthalpyEntropy)
     {
@@ -1191,7 +1191,7 @@ internal sealed class DiagramRenderer
   // Шаг вниз по оси абсцисс
   internal void StepEnthalpyDown()
   {
-    DiagramKind k = AppContext.aai.xb.xu;
+    DiagramKind k = AppContext.Diagram.ActiveAxis.Kind;
 
     if (k == DiagramKind.EnthalpyEntropy)
     {
@@ -1264,6 +1264,6 @@ internal sealed class DiagramRenderer
   // Курсор для текущей диаграммы
   internal System.Windows.Input.Cursor GetCursor()
   {
-    return this.Model.GetCursor(AppContext.aai.xb.xu);
+    return this.Model.GetCursor(AppContext.Diagram.ActiveAxis.Kind);
   }
 }

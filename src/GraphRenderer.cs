@@ -11,6 +11,7 @@ using System.Windows.Automation.Peers;
 using System.Windows.Markup;
 using Microsoft.Win32;
 using System.Windows.Ink;
+using NorriVio.DiagramHS.v2_4;
 
 
 /// <summary>
@@ -66,7 +67,7 @@ internal sealed class GraphRenderer {
     /// clamped so it never starts before cell 0 and never runs past column 66 or row 44.
     /// </summary>
     private void ComputeViewport() {
-        Point center = AppContext.ckt();
+        Point center = AppContext.GetViewCenter();
         // The centre is converted to a cell index. X is shifted by -10 and Y by 10, and the result
         // is truncated toward zero.
         int centerColumn = (int)(((center.X - -10) / 20));
@@ -131,20 +132,20 @@ internal sealed class GraphRenderer {
         // Scaling is pushed last, so content drawn after it is in unzoomed units. The clip and
         // translation above it stay in zoomed pixel units.
         drawingContext.PushTransform(new ScaleTransform(this.zoom, this.zoom));
-        AppContext.aai.xb.yu(drawingContext);
-        AppContext.aai.xh.zo(drawingContext, AppContext.aai.xr);
+        AppContext.Diagram.ActiveAxis.RenderGrid(drawingContext);
+        AppContext.Diagram.GridLayer.DrawLayers(drawingContext, AppContext.Diagram.EnabledLayers);
         // Both checks compare the same current series against the two owner series. The extra
         // layer and the alternate draw call apply only to those two.
-        if (((AppContext.aal == this.owner.aao) 
-                    || (AppContext.aal == this.owner.aap))) {
-            this.owner.aaj.agw(drawingContext);
+        if (((AppContext.activeMode == this.owner.secondMode) 
+                    || (AppContext.activeMode == this.owner.thirdMode))) {
+            this.owner.dataStore.DrawRoute(drawingContext);
         }
-        if (((AppContext.aal == this.owner.aao) 
-                    || (AppContext.aal == this.owner.aap))) {
-            AppContext.aal.xa.ahs(drawingContext);
+        if (((AppContext.activeMode == this.owner.secondMode) 
+                    || (AppContext.activeMode == this.owner.thirdMode))) {
+            AppContext.activeMode.State.RenderOverlay(drawingContext);
         }
         else {
-            AppContext.aal.xa.ahr(drawingContext);
+            AppContext.activeMode.State.RenderDiagram(drawingContext);
         }
         // The scale and clip are popped first. The frame rectangle is then drawn in the
         // translated, unclipped, unscaled space, matching viewRect.
@@ -160,7 +161,7 @@ internal sealed class GraphRenderer {
     /// zoom decreases, so text does not overlap.
     /// </summary>
     internal void DrawHorizontalAxis(DrawingContext drawingContext) {
-        string title = AppContext.aai.xb.xv;
+        string title = AppContext.Diagram.ActiveAxis.TitleText;
         // With right-to-left flow the title ends at the right edge of the plot.
         drawingContext.DrawText(new FormattedText(title, CultureInfo.GetCultureInfo(StringTable.bxn(369356454)), FlowDirection.RightToLeft, new Typeface(StringTable.bxn(369356434)), 11, System.Windows.Media.Brushes.Black), new Point(this.plotArea.Width, -40));
         double value = 0;
@@ -171,7 +172,7 @@ internal sealed class GraphRenderer {
         double spacing = cellSize;
         // Pressure–volume columns are not evenly spaced in value. Each label comes from
         // ScaleConverter, not from repeated addition.
-        if ((AppContext.aai.xb.xu == DiagramKind.PressureVolume)) {
+        if ((AppContext.Diagram.ActiveAxis.Kind == DiagramKind.PressureVolume)) {
             int columnIndex = this.firstColumn;
             int columnIncrement = 1;
             // skipCounter starts at 2. Below the first step (zoom 1.7) the first column is drawn
@@ -190,7 +191,7 @@ internal sealed class GraphRenderer {
                     }
                     else {
                         skipCounter = 0;
-                        drawingContext.DrawText(new FormattedText(AppContext.clg(value), CultureInfo.GetCultureInfo(StringTable.bxn(369356454)), FlowDirection.LeftToRight, new Typeface(StringTable.bxn(369356434)), 12, System.Windows.Media.Brushes.Black), new Point((position - 10), -20));
+                        drawingContext.DrawText(new FormattedText(AppContext.FormatTinyValue(value), CultureInfo.GetCultureInfo(StringTable.bxn(369356454)), FlowDirection.LeftToRight, new Typeface(StringTable.bxn(369356434)), 12, System.Windows.Media.Brushes.Black), new Point((position - 10), -20));
                     }
                 }
                 columnIndex = (columnIndex + columnIncrement);
@@ -202,11 +203,11 @@ internal sealed class GraphRenderer {
             // Sums the step once per hidden column, so the first visible label equals firstColumn
             // times the step, reached by the same additions as later labels.
             for (int column = 0; column < this.firstColumn; column++) {
-                value += AppContext.aai.xb.xx;
+                value += AppContext.Diagram.ActiveAxis.MinStep;
             }
-            double valueStep = AppContext.aai.xb.xx;
+            double valueStep = AppContext.Diagram.ActiveAxis.MinStep;
             double labelInterval;
-            if ((AppContext.aai.xb.xu == DiagramKind.PressureTemperature)) {
+            if ((AppContext.Diagram.ActiveAxis.Kind == DiagramKind.PressureTemperature)) {
                 if (this.zoom < this.horizontalZoomSteps[0]) {
                     labelInterval = 320;
                 }
@@ -280,7 +281,7 @@ internal sealed class GraphRenderer {
     /// upward from the bottom of the plot.
     /// </summary>
     internal void DrawVerticalAxis(DrawingContext drawingContext) {
-        string title = AppContext.aai.xb.xw;
+        string title = AppContext.Diagram.ActiveAxis.UnitText;
         Point titleOrigin = new Point(-60, this.plotArea.Height);
         // Rotates -90 degrees about the title's own origin, so the text reads bottom to top along
         // the left side.
@@ -295,10 +296,10 @@ internal sealed class GraphRenderer {
         double spacing = cellSize;
         // Builds the starting value for the lowest visible row by adding the step firstRow times.
         for (int row = 0; row < this.firstRow; row++) {
-            value = (value + AppContext.aai.xb.xy);
+            value = (value + AppContext.Diagram.ActiveAxis.MaxStep);
         }
-        double valueStep = AppContext.aai.xb.xy;
-        if ((AppContext.aai.xb.xu == DiagramKind.EnthalpyEntropy)) {
+        double valueStep = AppContext.Diagram.ActiveAxis.MaxStep;
+        if ((AppContext.Diagram.ActiveAxis.Kind == DiagramKind.EnthalpyEntropy)) {
             double enthalpyInterval;
             if (this.zoom < this.verticalZoomSteps[0]) {
                 enthalpyInterval = 800;
@@ -321,7 +322,7 @@ internal sealed class GraphRenderer {
             }
         }
         else {
-            if ((AppContext.aai.xb.xu == DiagramKind.TemperatureEntropy)) {
+            if ((AppContext.Diagram.ActiveAxis.Kind == DiagramKind.TemperatureEntropy)) {
                 double temperatureInterval;
                 if (this.zoom < this.verticalZoomSteps[0]) {
                     temperatureInterval = 200;

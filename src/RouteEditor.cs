@@ -92,7 +92,7 @@ sealed class RouteEditor
 
     internal void RenderRoute()
     {
-        using (DrawingContext ctx = AppContext.aaw.RenderOpen())
+        using (DrawingContext ctx = AppContext.labelLayer.RenderOpen())
         {
             for (int index = 0; index < lastIndex + 1; ++index)
             {
@@ -117,7 +117,7 @@ sealed class RouteEditor
                 // below.
                 if(points.Length > 0)
                 {
-                    Point[] _p = AppContext.aai.xb.yu(points);
+                    Point[] _p = AppContext.Diagram.ActiveAxis.ToPoints(points);
                     PolyLineSegment polysegment = new PolyLineSegment(new PointCollection(_p), true);
                     polysegment.Freeze();
 
@@ -150,7 +150,7 @@ sealed class RouteEditor
             {
                 var dpoint = Nodes[index].State;
 
-                Point p = (Point)AppContext.aai.xb.yu(dpoint);
+                Point p = (Point)AppContext.Diagram.ActiveAxis.ToPoint(dpoint);
                 ctx.DrawEllipse(MarkerBrush, null, p, 1, 1);
 
                 drawnNodes.Add(dpoint);
@@ -171,7 +171,7 @@ sealed class RouteEditor
                 {
                     foreach (var dpoint in strideviews)
                     {
-                        Point p = (Point)AppContext.aai.xb.yu(dpoint);
+                        Point p = (Point)AppContext.Diagram.ActiveAxis.ToPoint(dpoint);
                         ctx.DrawEllipse(MarkerBrush, null, p, 0.75, 0.75);
 
                         drawnControlPoints.Add(dpoint);
@@ -205,7 +205,7 @@ sealed class RouteEditor
 
             if (points.Length > 0)
             {
-                Point[] _p = AppContext.aai.xb.yu(points);
+                Point[] _p = AppContext.Diagram.ActiveAxis.ToPoints(points);
                 PolyLineSegment polysegment = new PolyLineSegment(new PointCollection(_p), true);
                 polysegment.Freeze();
 
@@ -235,7 +235,7 @@ sealed class RouteEditor
         {
             var dpoint = Nodes[index].State;
 
-            Point p = (Point)AppContext.aai.xb.yu(dpoint);
+            Point p = (Point)AppContext.Diagram.ActiveAxis.ToPoint(dpoint);
             ctx.DrawEllipse(MarkerBrush, null, p, 1, 1);
 
             drawnNodes.Add(dpoint);
@@ -254,7 +254,7 @@ sealed class RouteEditor
             {
                 foreach (var dpoint in strideviews)
                 {
-                    Point p = (Point)AppContext.aai.xb.yu(dpoint);
+                    Point p = (Point)AppContext.Diagram.ActiveAxis.ToPoint(dpoint);
                     ctx.DrawEllipse(MarkerBrush, null, p, 0.75, 0.75);
 
                     drawnControlPoints.Add(dpoint);
@@ -321,9 +321,9 @@ sealed class RouteEditor
         int result = -1;
         for(int i = 0;i< nodeScreenPoints.Count;++i)
         {
-            if(Math.Abs(value.X - nodeScreenPoints[i].X) < AppContext.abd)
+            if(Math.Abs(value.X - nodeScreenPoints[i].X) < AppContext.hitTolerance)
             {
-                if (Math.Abs(value.Y - nodeScreenPoints[i].Y) < AppContext.abd) result = i;
+                if (Math.Abs(value.Y - nodeScreenPoints[i].Y) < AppContext.hitTolerance) result = i;
             }
         }
         return result;
@@ -334,9 +334,9 @@ sealed class RouteEditor
         int result = -1;
         for (int i = 0; i < controlScreenPoints.Count; ++i)
         {
-            if (Math.Abs(value.X - controlScreenPoints[i].X) < AppContext.abd)
+            if (Math.Abs(value.X - controlScreenPoints[i].X) < AppContext.hitTolerance)
             {
-                if (Math.Abs(value.Y - controlScreenPoints[i].Y) < AppContext.abd) result = i;
+                if (Math.Abs(value.Y - controlScreenPoints[i].Y) < AppContext.hitTolerance) result = i;
             }
         }
         return result;
@@ -375,11 +375,11 @@ sealed class RouteEditor
             lastIndex++;
             Nodes[lastIndex] = _data;
             AllNodes.Add(_data);
-            AppContext.aah.cij(true);
+            AppContext.MainWindow.SetP3Available(true);
 
             if (lastIndex == 99)
             {
-                AppContext.aah.cii(false);
+                AppContext.MainWindow.SetP1Available(false);
             }
         }
     }
@@ -394,11 +394,11 @@ sealed class RouteEditor
         // Keeps the selection inside the live range, and it becomes -1 once the route is empty.
         if (selectedIndex > lastIndex) selectedIndex = lastIndex;
 
-        AppContext.aah.cii(true);
+        AppContext.MainWindow.SetP1Available(true);
 
         if (lastIndex == -1)
         {
-            AppContext.aah.cij(false);
+            AppContext.MainWindow.SetP3Available(false);
         }
     }
 

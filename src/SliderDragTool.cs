@@ -23,7 +23,7 @@ sealed class SliderDragTool : ViewModeBase
     internal bool lockPvMode;
 
     /// <summary>
-    /// Last fraction along the current segment, from 0 at SegmentStart to 1 at SegmentEnd.
+    /// Last fraction along the current segment, from 0 at RangeUpper to 1 at RangeLower.
     /// SetAxisKind reuses it to interpolate every property when the axes change.
     /// </summary>
     private double zwi;
@@ -37,9 +37,9 @@ sealed class SliderDragTool : ViewModeBase
 
     internal override void Update()
     {
-        ChartSession.ShowState(timeline.GetSelectedPoint());
-        ChartSession.ConstantMode = timeline.GetSelectedSegmentType();
-        ChartSession.IsEditing = true;
+        State.SetCurrentState(timeline.GetSelectedPoint());
+        State.Mode = timeline.GetSelectedSegmentType();
+        State.IsSuppressed = true;
 
         // Index 0 only anchors the route, so segments start at index 1. A route with no segments
         // hides the segment overlay.
@@ -48,21 +48,21 @@ sealed class SliderDragTool : ViewModeBase
             if (timeline.GetSelectedIndex() <= 0)
             {
                 timeline.SetSelectedIndex(1);
-                ChartSession.ShowState(timeline.GetSelectedPoint());
-                ChartSession.ConstantMode = timeline.GetSelectedSegmentType();
+                State.SetCurrentState(timeline.GetSelectedPoint());
+                State.Mode = timeline.GetSelectedSegmentType();
             }
-            ChartSession.HasSegment = true;
-            ChartSession.SegmentStart = timeline.GetSelectedControlPoint();
-            ChartSession.SegmentEnd = timeline.GetSelectedPoint();
-            AppContext.View.SetSegmentActive(true);
-            AppContext.View.SetSegmentVisible(true);
+            State.UseRange = true;
+            State.RangeUpper = timeline.GetSelectedControlPoint();
+            State.RangeLower = timeline.GetSelectedPoint();
+            AppContext.MainWindow.SetPrintEnabled(true);
+            AppContext.MainWindow.SetP2Available(true);
         }
         else
 
-            AppContext.View.SetSegmentVisible(false);
+            AppContext.MainWindow.SetP2Available(false);
 
         timeline.RenderRoute();
-        AppContext.View.SetLinePen(ChartSession.ConstantMode);
+        AppContext.MainWindow.ApplyViewFilter(State.Mode);
 
         timeline.Redraw();
         goTosaveState();
@@ -70,26 +70,26 @@ sealed class SliderDragTool : ViewModeBase
 
     internal override void Exit()
     {
-        timeline.SetOrigin(ChartSession.Current());
-        ChartSession.IsEditing = false;
-        ChartSession.HasSegment = false;
-        timeline.ClearVisual(AppContext.MarkerVisual);
-        timeline.ClearVisual(AppContext.SegmentVisual);
+        timeline.SetOrigin(State.GetCurrentState());
+        State.IsSuppressed = false;
+        State.UseRange = false;
+        timeline.ClearVisual(AppContext.markerLayer);
+        timeline.ClearVisual(AppContext.labelLayer);
     }
 
     internal override void HandleEvent(ConstantKind ta)
     {
-        ChartSession.Current(ta);
+        State.ChangeMode(ta);
     }
 
     internal override void SetAxisKind(DiagramKind p)
     {
-        ChartSession.Current(p);
+        State.UpdateForDiagram(p);
         timeline.RenderRoute();
 
-        // In region 4, with a T-constant or ALL_INC mode, the state is left as set by Current(p).
-        if (ChartSession.Current().RegionCode == 4 &&
-            (ChartSession.ConstantMode == ConstantKind.Tconst || ChartSession.ConstantMode == ConstantKind.ALL_INC))
+        // In region 4, with a T-constant or P-constant mode, the state is left as set by UpdateForDiagram(p).
+        if (State.GetCurrentState().RegionCode == 4 &&
+            (State.Mode == ConstantKind.Tconst || State.Mode == ConstantKind.Pconst))
         {
             return;
         }
@@ -97,26 +97,26 @@ sealed class SliderDragTool : ViewModeBase
         // In All mode the state is rebuilt linearly from the stored fraction. For example, zwi =
         // 0.25 with pressures 1 and 5 MPa gives 2 MPa. Specific volume goes through
         // ScaleConverter, which matches the chart's volume scale.
-        if (ChartSession.ConstantMode == ConstantKind.All)
+        if (State.Mode == ConstantKind.All)
         {
-            var p0 = ChartSession.SegmentStart;
-            var p1 = ChartSession.SegmentEnd;
-            ChartSession.Current().Pressure = p0.Pressure + zwi * (p1.Pressure - p0.Pressure);
-            ChartSession.Current().Temperature = p0.Temperature + zwi * (p1.Temperature - p0.Temperature);
-            ChartSession.Current().Enthalpy = p0.Enthalpy + zwi * (p1.Enthalpy - p0.Enthalpy);
-            ChartSession.Current().Entropy = p0.Entropy + zwi * (p1.Entropy - p0.Entropy);
-            ChartSession.Current().SpecificVolume = ScaleConverter.InterpolateValue(p0.SpecificVolume, p1.SpecificVolume, zwi);
+            var p0 = State.RangeUpper;
+            var p1 = State.RangeLower;
+            State.GetCurrentState().Pressure = p0.Pressure + zwi * (p1.Pressure - p0.Pressure);
+            State.GetCurrentState().Temperature = p0.Temperature + zwi * (p1.Temperature - p0.Temperature);
+            State.GetCurrentState().Enthalpy = p0.Enthalpy + zwi * (p1.Enthalpy - p0.Enthalpy);
+            State.GetCurrentState().Entropy = p0.Entropy + zwi * (p1.Entropy - p0.Entropy);
+            State.GetCurrentState().SpecificVolume = ScaleConverter.InterpolateValue(p0.SpecificVolume, p1.SpecificVolume, zwi);
 
-            ChartSession.Current(ChartSession.Current());
-            ChartSession.ShowState(ChartSession.Current());
+            State.HandleStateChange(State.GetCurrentState());
+            State.SetCurrentState(State.GetCurrentState());
             return;
         }
-        SelectPoint(ChartSession.Current());
+        SelectPoint(State.GetCurrentState());
     }   
 
     internal override void SelectPoint(SteamState p)
     {
-        ChartSession.Current(p);
+        State.HandleStateChange(p);
         bool na = checkAssumption();
         checkAssumptionFlags(na);
     }
@@ -129,9 +129,9 @@ sealed class SliderDragTool : ViewModeBase
     {
         bool ngw = false;
 
-        if (ChartSession.ConstantMode == ConstantKind.All)
+        if (State.Mode == ConstantKind.All)
         {
-            DiagramKind psta = AppContext.Diagram.Settings.Kind;
+            DiagramKind psta = AppContext.Diagram.ActiveAxis.Kind;
 
             if (psta == DiagramKind.EnthalpyEntropy)
             {
@@ -190,7 +190,7 @@ sealed class SliderDragTool : ViewModeBase
         if (timeline.GetSelectedIndex() <= 0) return;
 
         zwi = 0;
-        if (ChartSession.ConstantMode == ConstantKind.All)
+        if (State.Mode == ConstantKind.All)
         {
             zwi = calcZwischenWert(ngw);
         }
@@ -209,13 +209,13 @@ sealed class SliderDragTool : ViewModeBase
     /// </summary>
     private double zwik(bool ngw)
     {
-        SteamState v = ChartSession.Current();
-        SteamState k1 = ChartSession.SegmentStart;
-        SteamState k2 = ChartSession.SegmentEnd;
-        DiagramKind psta = AppContext.Diagram.Settings.Kind;
+        SteamState v = State.GetCurrentState();
+        SteamState k1 = State.RangeUpper;
+        SteamState k2 = State.RangeLower;
+        DiagramKind psta = AppContext.Diagram.ActiveAxis.Kind;
         double ygw = 0;
 
-        if (ChartSession.ConstantMode == ConstantKind.Sconst)
+        if (State.Mode == ConstantKind.Sconst)
         {
             if (psta == DiagramKind.TemperatureEntropy)
             {
@@ -226,7 +226,7 @@ sealed class SliderDragTool : ViewModeBase
                 ygw = (v.Enthalpy - k1.Enthalpy) / (k2.Enthalpy - k1.Enthalpy);
             }
         }
-        else if (ChartSession.ConstantMode == ConstantKind.Xconst)
+        else if (State.Mode == ConstantKind.Xconst)
         {
             ygw = (v.Temperature - k1.Temperature) / (k2.Temperature - k1.Temperature);
         }
@@ -239,13 +239,13 @@ sealed class SliderDragTool : ViewModeBase
         if (ygw <= 0)
         {
             ygw = 0;
-            ChartSession.ShowState(k1);
+            State.SetCurrentState(k1);
 
         }
         else if (ygw >= 1)
         {
             ygw = 1;
-            ChartSession.ShowState(k2);
+            State.SetCurrentState(k2);
         }
         return ygw;
     }
@@ -257,10 +257,10 @@ sealed class SliderDragTool : ViewModeBase
     /// </summary>
     private double calcZwischenWert(bool ngw)
     {
-        SteamState v = ChartSession.Current();
-        SteamState k1 = ChartSession.SegmentStart;
-        SteamState k2 = ChartSession.SegmentEnd;
-        DiagramKind psta = AppContext.Diagram.Settings.Kind;
+        SteamState v = State.GetCurrentState();
+        SteamState k1 = State.RangeUpper;
+        SteamState k2 = State.RangeLower;
+        DiagramKind psta = AppContext.Diagram.ActiveAxis.Kind;
         double ygw = 0;
         if (ngw)
         {
@@ -302,72 +302,72 @@ sealed class SliderDragTool : ViewModeBase
         if (ygw <= 0)
         {
             ygw = 0;
-            ChartSession.ShowState(k1);
+            State.SetCurrentState(k1);
         }
         else if (ygw >= 1)
         {
             ygw = 1;
-            ChartSession.ShowState(k2);
+            State.SetCurrentState(k2);
         }
 
         if (ngw)
         {
             if (psta == DiagramKind.EnthalpyEntropy)
             {
-                ChartSession.Current().Entropy = k1.Entropy + ygw * (k2.Entropy - k1.Entropy);
+                State.GetCurrentState().Entropy = k1.Entropy + ygw * (k2.Entropy - k1.Entropy);
             }
             else if (psta == DiagramKind.TemperatureEntropy)
             {
-                ChartSession.Current().Entropy = k1.Entropy + ygw * (k2.Entropy - k1.Entropy);
+                State.GetCurrentState().Entropy = k1.Entropy + ygw * (k2.Entropy - k1.Entropy);
             }
             else if (psta == DiagramKind.PressureEntropy)
             {
-                ChartSession.Current().Entropy = k1.Entropy + ygw * (k2.Entropy - k1.Entropy);
+                State.GetCurrentState().Entropy = k1.Entropy + ygw * (k2.Entropy - k1.Entropy);
             }
             else if (psta == DiagramKind.PressureTemperature)
             {
-                ChartSession.Current().Temperature = k1.Temperature + ygw * (k2.Temperature - k1.Temperature);
+                State.GetCurrentState().Temperature = k1.Temperature + ygw * (k2.Temperature - k1.Temperature);
             }
             else if (psta == DiagramKind.PressureVolume)
             {
-                ChartSession.Current().SpecificVolume = ScaleConverter.InterpolateValue(k1.SpecificVolume, k2.SpecificVolume, ygw);
+                State.GetCurrentState().SpecificVolume = ScaleConverter.InterpolateValue(k1.SpecificVolume, k2.SpecificVolume, ygw);
             }
         }
         else
         {
             if (psta == DiagramKind.EnthalpyEntropy)
             {
-                ChartSession.Current().Enthalpy = k1.Enthalpy + ygw * (k2.Enthalpy - k1.Enthalpy);
+                State.GetCurrentState().Enthalpy = k1.Enthalpy + ygw * (k2.Enthalpy - k1.Enthalpy);
             }
             else if (psta == DiagramKind.TemperatureEntropy)
             {
                 //T
-                ChartSession.Current().Temperature = k1.Temperature + ygw * (k2.Temperature - k1.Temperature);
+                State.GetCurrentState().Temperature = k1.Temperature + ygw * (k2.Temperature - k1.Temperature);
             }
             else if (psta == DiagramKind.PressureEntropy)
             {
-                ChartSession.Current().Pressure = k1.Pressure + ygw * (k2.Pressure - k1.Pressure);
+                State.GetCurrentState().Pressure = k1.Pressure + ygw * (k2.Pressure - k1.Pressure);
             }
             else if (psta == DiagramKind.PressureTemperature)
             {
-                ChartSession.Current().Pressure = k1.Pressure + ygw * (k2.Pressure - k1.Pressure);
+                State.GetCurrentState().Pressure = k1.Pressure + ygw * (k2.Pressure - k1.Pressure);
             }
             else if (psta == DiagramKind.PressureVolume)
             {
-                ChartSession.Current().Pressure = k1.Pressure + ygw * (k2.Pressure - k1.Pressure);
+                State.GetCurrentState().Pressure = k1.Pressure + ygw * (k2.Pressure - k1.Pressure);
             }
         }
         // Writes the state back through the setter so dependent values are recomputed before
         // display.
-        ChartSession.Current(ChartSession.Current());
-        ChartSession.ShowState(ChartSession.Current());
+        State.HandleStateChange(State.GetCurrentState());
+        State.SetCurrentState(State.GetCurrentState());
         return ygw;
     }
 
     private void checkZwischenWert(double f1)
     {
-        var va = ChartSession.SegmentStart;
-        var ba = ChartSession.SegmentEnd;
+        var va = State.RangeUpper;
+        var ba = State.RangeLower;
 
         // The results of these two calls are not used.
         timeline.GetPreviousSegmentType();
@@ -381,7 +381,7 @@ sealed class SliderDragTool : ViewModeBase
         {
             newAssumtion = true;
             f1 = 0;
-            ChartSession.ShowState(va);
+            State.SetCurrentState(va);
             timeline.SetSelectedIndex(timeline.GetSelectedIndex() - 1);
             if (timeline.GetSelectedIndex() < 1)
             {
@@ -397,7 +397,7 @@ sealed class SliderDragTool : ViewModeBase
         {
             topAssumption = true;
             f1 = 1;
-            ChartSession.ShowState(ba);
+            State.SetCurrentState(ba);
             timeline.SetSelectedIndex(timeline.GetSelectedIndex() + 1);
             if (timeline.GetSelectedIndex() > timeline.GetLastIndex())
             {
@@ -434,11 +434,11 @@ sealed class SliderDragTool : ViewModeBase
             lockPvMode = f0.ShowAxes;
         }
         ConstantKind specid = f0.Mode;
-        ChartSession.SegmentStart = timeline.GetSelectedControlPoint();
-        ChartSession.SegmentEnd = timeline.GetSelectedPoint();
+        State.RangeUpper = timeline.GetSelectedControlPoint();
+        State.RangeLower = timeline.GetSelectedPoint();
 
         //setLinePen
-        AppContext.View.SetLinePen(specid);
+        AppContext.MainWindow.ApplyViewFilter(specid);
 
         timeline.Redraw();
     }
@@ -446,7 +446,7 @@ sealed class SliderDragTool : ViewModeBase
     internal override System.Windows.Input.Cursor GetHoverCursor()
     {
         // A vertical or horizontal scroll cursor shows which axis drives the marker in All mode.
-        if (ChartSession.ConstantMode == ConstantKind.All)
+        if (State.Mode == ConstantKind.All)
         {
             bool ygw = checkAssumption();
             if (ygw)
@@ -458,140 +458,140 @@ sealed class SliderDragTool : ViewModeBase
                 return System.Windows.Input.Cursors.ScrollWE;
             }
         }
-        return ChartSession.GetDefaultCursor();
+        return State.GetCursor();
     }
 
     /// <summary>
-    /// Every input handler forwards to ChartSession, then recomputes the fraction so the marker
+    /// Every input handler forwards to State, then recomputes the fraction so the marker
     /// stays on the segment.
     /// </summary>
     internal override void MoveBy(double xil, double yil)
     {
-        ChartSession.MoveBy(xil, yil);
+        State.SetIsolineAlongTemperature(xil, yil);
         bool ngq = checkAssumption();
         checkAssumptionFlags(ngq);
     }
 
     internal override void ResizeBy(double xil, double yil)
     {
-        ChartSession.ResizeBy(xil, yil);
+        State.SetIsolineAlongPressure(xil, yil);
         bool ye = checkAssumption();
         checkAssumptionFlags(ye);
     }
 
     internal override void ZoomAt(double xil, double yil)
     {
-        ChartSession.ZoomAt(xil, yil);
+        State.SetIsolineAlongVolume(xil, yil);
         bool ys = checkAssumption();
         checkAssumptionFlags(ys);
     }
 
     internal override void PanTo(double xil, double yil)
     {
-        ChartSession.PanTo(xil, yil);
+        State.SetIsolineAlongEntropy(xil, yil);
         bool yz = checkAssumption();
         checkAssumptionFlags(yz);
     }
 
     internal override void RotateBy(double xil, double yil)
     {
-        ChartSession.RotateBy(xil, yil);
+        State.SetIsolineAlongPressureAlt(xil, yil);
         bool nga = checkAssumption();
         checkAssumptionFlags(nga);
     }
 
     internal override void SkewBy(double xil, double yil)
     {
-        ChartSession.SkewBy(xil, yil);
+        State.SetIsolineAlongVolumeAlt(xil, yil);
         bool y = checkAssumption();
         checkAssumptionFlags(y);
     }
 
     internal override void ScaleTo(double xil, double yil)
     {
-        ChartSession.ScaleTo(xil, yil);
+        State.SetIsolineAlongEntropyAlt(xil, yil);
         bool ngj = checkAssumption();
         checkAssumptionFlags(ngj);
     }
 
     internal override void BeginDrag(double xil, double yil)
     {
-        ChartSession.BeginDrag(xil, yil);
+        State.SetIsolineAlongVolumeDensity(xil, yil);
         bool yl = checkAssumption();
         checkAssumptionFlags(yl);
     }
 
     internal override void EndDrag(double xil, double yil)
     {
-        ChartSession.EndDrag(xil, yil);
+        State.SetIsolineAlongTemperatureFixed(xil, yil);
         bool yp = checkAssumption();
         checkAssumptionFlags(yp);
     }
 
     internal override void DragTo(double xil, double yil)
     {
-        ChartSession.DragTo(xil, yil);
+        State.SetIsolineAlongVolumeFixed(xil, yil);
         bool ngp = checkAssumption();
         checkAssumptionFlags(ngp);
     }
 
     internal override void DrawOverlay(double xil, double yil)
     {
-        ChartSession.DrawOverlay(xil, yil);
+        State.SetQualityIsolineA(xil, yil);
         bool ngs = checkAssumption();
         checkAssumptionFlags(ngs);
     }
 
     internal override void DrawGuides(double xil, double yil)
     {
-        ChartSession.DrawGuides(xil, yil);
+        State.SetQualityIsolineB(xil, yil);
         bool ngz = checkAssumption();
         checkAssumptionFlags(ngz);
     }
 
     internal override void DrawHandles(double xil, double yil)
     {
-        ChartSession.DrawHandles(xil, yil);
+        State.SetQualityIsolineC(xil, yil);
         bool ngb = checkAssumption();
         checkAssumptionFlags(ngb);
     }
 
     internal override void DrawSelection(double xil, double yil)
     {
-        ChartSession.DrawSelection(xil, yil);
+        State.SetQualityIsolineD(xil, yil);
         bool ykz = checkAssumption();
         checkAssumptionFlags(ykz);
     }
 
     internal override void DrawPreview(double xil, double yil)
     {
-        ChartSession.DrawPreview(xil, yil);
+        State.SetQualityIsolineE(xil, yil);
         bool ykb = checkAssumption();
         checkAssumptionFlags(ykb);
     }
 
     internal override void Commit()
     {
-        ChartSession.Commit();
+        State.StepDown();
         // Commit and Cancel recompute without the lock, while Undo and Redo recompute with it.
         checkAssumptionFlags(false);
     }
 
     internal override void Cancel()
     {
-        ChartSession.Cancel();
+        State.StepUp();
         checkAssumptionFlags(false);
     }
 
     internal override void Undo()
     {
-        ChartSession.Undo();
+        State.StepEnthalpyUp();
         checkAssumptionFlags(true);
     }
 
     internal override void Redo()
     {
-        ChartSession.Redo();
+        State.StepEnthalpyDown();
         checkAssumptionFlags(true);
     }
 

@@ -27,6 +27,14 @@ namespace NorriVio.DiagramHS.v2_4
         internal WinInfo()
         {
             InitializeComponent();
+            // SwitchInput and the calculate handler tell the tick boxes apart by comparing Name
+            // with these table strings, so each box carries its string as its name.
+            PressureCheck.Name = StringTable.bxn(369354335);
+            TemperatureCheck.Name = StringTable.bxn(369354316);
+            EnthalpyCheck.Name = StringTable.bxn(369354301);
+            EntropyCheck.Name = StringTable.bxn(369354258);
+            VolumeCheck.Name = StringTable.bxn(369354243);
+            QualityCheck.Name = StringTable.bxn(369354480);
         }
 
         internal static string[] PhaseNames = { StringTable.bxn(369354887)
@@ -48,18 +56,18 @@ namespace NorriVio.DiagramHS.v2_4
         internal void RefreshFromState() 
         {
             initializing(); // Tooltip- 초기화
-            SteamState state = AppContext.cks();
+            SteamState state = AppContext.GetCurrentItem();
             int region = state.RegionCode;
             // Display units differ from the stored ones: pressure Pa ×1e-6 gives MPa (101325 →
             // 0.101325), and temperature K −273.15 gives °C (373.15 → 100). Enthalpy and entropy
             // are scaled by 0.001. The calculate handler reverses each of these factors, so both
             // sides must change together.
-            PressureLabel.Content = PressureBox.Text = AppContext.cle(state.Pressure * 0.000001); //압력[MPa]
-            TemperatureLabel.Content = TemperatureBox.Text = AppContext.cle(state.Temperature - 273.15);   //온도[℃]
-            EnthalpyLabel.Content = EnthalpyBox.Text = AppContext.cle(state.Enthalpy * 0.001);
-            EntropyLabel.Content = EntropyBox.Text = AppContext.cle(state.Entropy * 0.001);
-            VolumeLabel.Content = VolumeBox.Text = AppContext.cle(state.SpecificVolume);
-            QualityLabel.Content = QualityBox.Text = AppContext.cle(state.Quality);
+            PressureLabel.Content = PressureBox.Text = AppContext.FormatLongValue(state.Pressure * 0.000001); //압력[MPa]
+            TemperatureLabel.Content = TemperatureBox.Text = AppContext.FormatLongValue(state.Temperature - 273.15);   //온도[℃]
+            EnthalpyLabel.Content = EnthalpyBox.Text = AppContext.FormatLongValue(state.Enthalpy * 0.001);
+            EntropyLabel.Content = EntropyBox.Text = AppContext.FormatLongValue(state.Entropy * 0.001);
+            VolumeLabel.Content = VolumeBox.Text = AppContext.FormatLongValue(state.SpecificVolume);
+            QualityLabel.Content = QualityBox.Text = AppContext.FormatLongValue(state.Quality);
             // RegionCode indexes PhaseNames directly, so it must stay within 0–5.
             PhaseLabel.Text  = PhaseNames[state.RegionCode];
 
@@ -71,19 +79,19 @@ namespace NorriVio.DiagramHS.v2_4
                 QualityLabel.Content = emptyValueText; // 건도는 2상에만 나타남.
             }
 
-            // These two controls are re-enabled only in region 4 and outside the process-info
+            // These two controls are re-enabled only in region 4 and outside the Phase
             // panel. initializing turns them off on every refresh.
-            if (region == 4 && AppContext.aam != PanelKind.ProcessInfo)
+            if (region == 4 && AppContext.currentMode != PanelKind.Phase)
             {
-                AppContext.aah.cgx.IsEnabled = true;
-                AppContext.aah.cfw.IsEnabled = true;
+                AppContext.MainWindow.XRadioCanvas.IsEnabled = true;
+                AppContext.MainWindow.XRadioMenu.IsEnabled = true;
             }
 
-            // This runs after initializing has passed true to cif, so the false here wins for
-            // region 0 and for the process-info panel.
-            if (region == 0 || AppContext.aam == PanelKind.ProcessInfo) //그림그리기 상태에서는 항상 비활성화
+            // This runs after initializing has passed true to SetModeItemsEnabled, so the false here wins for
+            // region 0 and for the Phase panel.
+            if (region == 0 || AppContext.currentMode == PanelKind.Phase) //그림그리기 상태에서는 항상 비활성화
             {
-                AppContext.aah.cif(false);
+                AppContext.MainWindow.SetModeItemsEnabled(false);
             }
 
             // This must come last. It hides tick boxes and blanks labels that were set just above,
@@ -132,14 +140,14 @@ namespace NorriVio.DiagramHS.v2_4
             VolumeCheck.IsChecked = false; 
             QualityCheck.IsChecked = false;
 
-            AppContext.aah.cif(true); 
-            AppContext.aah.cgx.IsEnabled = false;
-            AppContext.aah.cfw.IsEnabled = false;
+            AppContext.MainWindow.SetModeItemsEnabled(true); 
+            AppContext.MainWindow.XRadioCanvas.IsEnabled = false;
+            AppContext.MainWindow.XRadioMenu.IsEnabled = false;
         }
 
         private void ShowAvailableChecks(int region)
         {
-            ConstantKind kind = Host.ckv();
+            ConstantKind kind = Host.GetActiveStyle();
             // The enum value indexes KindNames, so the eight names must follow the enum order.
             PhaseNameText.Text = KindNames[(int)kind];
             switch (kind)
@@ -171,35 +179,35 @@ namespace NorriVio.DiagramHS.v2_4
                     // current diagram type, and the labels of the rest are blanked.
                     if (region == 0)//액체
                     {
-                        if (AppContext.aai.xb.xu == DiagramKind.PH)
+                        if (AppContext.Diagram.ActiveAxis.Kind == DiagramKind.EnthalpyEntropy)
                         {
                             PressureCheck.Visibility = Visibility.Hidden;
                             TemperatureCheck.Visibility = Visibility.Hidden;
                             VolumeCheck.Visibility = Visibility.Hidden;
                             PressureLabel.Content = TemperatureLabel.Content = VolumeLabel.Content = emptyValueText;
                         }
-                        else if (AppContext.aai.xb.xu == DiagramKind.TemperatureEntropy)
+                        else if (AppContext.Diagram.ActiveAxis.Kind == DiagramKind.TemperatureEntropy)
                         {
                             PressureCheck.Visibility = Visibility.Hidden;
                             EnthalpyCheck.Visibility = Visibility.Hidden;
                             VolumeCheck.Visibility = Visibility.Hidden;
                             PressureLabel.Content = EnthalpyLabel.Content = VolumeLabel.Content = emptyValueText;
                         }
-                        else if (AppContext.aai.xb.xu == DiagramKind.PressureEntropy)
+                        else if (AppContext.Diagram.ActiveAxis.Kind == DiagramKind.PressureEntropy)
                         {
                             TemperatureCheck.Visibility = Visibility.Hidden;
                             EnthalpyCheck.Visibility = Visibility.Hidden;
                             VolumeCheck.Visibility = Visibility.Hidden;
                             TemperatureLabel.Content = EnthalpyLabel.Content = VolumeLabel.Content = emptyValueText;
                         }
-                        else if (AppContext.aai.xb.xu == DiagramKind.PressureTemperature)
+                        else if (AppContext.Diagram.ActiveAxis.Kind == DiagramKind.PressureTemperature)
                         {
                             EnthalpyCheck.Visibility = Visibility.Hidden;
                             EntropyCheck.Visibility = Visibility.Hidden;
                             VolumeCheck.Visibility = Visibility.Hidden;
                             EnthalpyLabel.Content = EntropyLabel.Content = VolumeLabel.Content = emptyValueText;
                         }
-                        else if (AppContext.aai.xb.xu == DiagramKind.PressureVolume)
+                        else if (AppContext.Diagram.ActiveAxis.Kind == DiagramKind.PressureVolume)
                         {
                             TemperatureCheck.Visibility = Visibility.Hidden;
                             EnthalpyCheck.Visibility = Visibility.Hidden;
@@ -215,7 +223,7 @@ namespace NorriVio.DiagramHS.v2_4
         private void OnValueCheckClick(object sender, RoutedEventArgs e)
         {
             CheckBox box = (CheckBox)sender;
-            ConstantKind kind = Host.ckv(); // 경계조건_transfer
+            ConstantKind kind = Host.GetActiveStyle(); // 경계조건_transfer
             // With nothing held constant, two ticks are needed, so the two-selection logic takes
             // over.
             if (kind == ConstantKind.All) { SelectBoundaryCheck(box); return; } // 경계조건_transfer
@@ -292,7 +300,7 @@ namespace NorriVio.DiagramHS.v2_4
 
             // This is run after each tick or untick so that pressure and temperature are never
             // both chosen in the two-phase region.
-            if (AppContext.cks().RegionCode == 4) //2-phase일 때
+            if (AppContext.GetCurrentItem().RegionCode == 4) //2-phase일 때
             {
                 //압력 <-> 온도는 동시에 선택 불가
                 if (PressureCheck.IsChecked == true) { TemperatureCheck.Visibility = Visibility.Hidden; }
@@ -302,7 +310,7 @@ namespace NorriVio.DiagramHS.v2_4
 
         private void OnCalculateClick(object sender, RoutedEventArgs e) // 확인버튼
         {
-            ConstantKind kind = Host.ckv();
+            ConstantKind kind = Host.GetActiveStyle();
             if (kind == ConstantKind.All)
             {
                 // Two variables must be fixed when no property is held constant. With only one
@@ -317,60 +325,60 @@ namespace NorriVio.DiagramHS.v2_4
                     // example, 0.5 typed in the pressure box is passed on as 500000.
                     if (first.Name == StringTable.bxn(369354335) && second.Name == StringTable.bxn(369354316) ||
                         first.Name == StringTable.bxn(369354316) && second.Name == StringTable.bxn(369354335))
-                    { double pressure = Convert.ToDouble(PressureBox.Text); double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; Host.abu(pressure * 1000000, temperature); }
+                    { double pressure = Convert.ToDouble(PressureBox.Text); double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; Host.MoveTo(pressure * 1000000, temperature); }
                     else if (first.Name == StringTable.bxn(369354335) && second.Name == StringTable.bxn(369354301) ||
                              first.Name == StringTable.bxn(369354301) && second.Name == StringTable.bxn(369354335))
-                    { double pressure = Convert.ToDouble(PressureBox.Text); double enthalpy = Convert.ToDouble(EnthalpyBox.Text); Host.abv(pressure * 1000000, enthalpy * 1000); }
+                    { double pressure = Convert.ToDouble(PressureBox.Text); double enthalpy = Convert.ToDouble(EnthalpyBox.Text); Host.MoveBy(pressure * 1000000, enthalpy * 1000); }
                     else if (first.Name == StringTable.bxn(369354335) && second.Name == StringTable.bxn(369354258) ||
                              first.Name == StringTable.bxn(369354258) && second.Name == StringTable.bxn(369354335))
-                    { double pressure = Convert.ToDouble(PressureBox.Text); double entropy = Convert.ToDouble(EntropyBox.Text); Host.abw(pressure * 1000000, entropy * 1000); }
+                    { double pressure = Convert.ToDouble(PressureBox.Text); double entropy = Convert.ToDouble(EntropyBox.Text); Host.ResizeTo(pressure * 1000000, entropy * 1000); }
                     else if (first.Name == StringTable.bxn(369354335) && second.Name == StringTable.bxn(369354243) ||
                              first.Name == StringTable.bxn(369354243) && second.Name == StringTable.bxn(369354335))
-                    { double pressure = Convert.ToDouble(PressureBox.Text); double volume = Convert.ToDouble(VolumeBox.Text); Host.abx(pressure * 1e6, volume); }
+                    { double pressure = Convert.ToDouble(PressureBox.Text); double volume = Convert.ToDouble(VolumeBox.Text); Host.ResizeBy(pressure * 1e6, volume); }
 
                     else if (first.Name == StringTable.bxn(369354316) && second.Name == StringTable.bxn(369354301) ||
                              first.Name == StringTable.bxn(369354301) && second.Name == StringTable.bxn(369354316))
-                    { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; double enthalpy = Convert.ToDouble(EnthalpyBox.Text); Host.aby(temperature, enthalpy * 1000); }
+                    { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; double enthalpy = Convert.ToDouble(EnthalpyBox.Text); Host.SetBounds(temperature, enthalpy * 1000); }
                     else if (first.Name == StringTable.bxn(369354316) && second.Name == StringTable.bxn(369354258) ||
                              first.Name == StringTable.bxn(369354258) && second.Name == StringTable.bxn(369354316))
-                    { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; double entropy = Convert.ToDouble(EntropyBox.Text); Host.abz(temperature, entropy * 1000); }
+                    { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; double entropy = Convert.ToDouble(EntropyBox.Text); Host.SetRange(temperature, entropy * 1000); }
                     else if (first.Name == StringTable.bxn(369354316) && second.Name == StringTable.bxn(369354243) ||
                              first.Name == StringTable.bxn(369354243) && second.Name == StringTable.bxn(369354316))
-                    { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; double volume = Convert.ToDouble(VolumeBox.Text); Host.aca(temperature, volume); }
+                    { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; double volume = Convert.ToDouble(VolumeBox.Text); Host.SetWindow(temperature, volume); }
 
                     else if (first.Name == StringTable.bxn(369354301) && second.Name == StringTable.bxn(369354258) ||
                              first.Name == StringTable.bxn(369354258) && second.Name == StringTable.bxn(369354301))
-                    { double enthalpy = Convert.ToDouble(EnthalpyBox.Text); double entropy = Convert.ToDouble(EntropyBox.Text); Host.acb(enthalpy * 1000, entropy * 1000); }
+                    { double enthalpy = Convert.ToDouble(EnthalpyBox.Text); double entropy = Convert.ToDouble(EntropyBox.Text); Host.SetFrame(enthalpy * 1000, entropy * 1000); }
                     else if (first.Name == StringTable.bxn(369354301) && second.Name == StringTable.bxn(369354243) ||
                              first.Name == StringTable.bxn(369354243) && second.Name == StringTable.bxn(369354301))
-                    { double enthalpy = Convert.ToDouble(EnthalpyBox.Text); double volume = Convert.ToDouble(VolumeBox.Text); Host.acc(enthalpy * 1000, volume); }
+                    { double enthalpy = Convert.ToDouble(EnthalpyBox.Text); double volume = Convert.ToDouble(VolumeBox.Text); Host.SetCrop(enthalpy * 1000, volume); }
 
                     else if (first.Name == StringTable.bxn(369354258) && second.Name == StringTable.bxn(369354243) ||
                              first.Name == StringTable.bxn(369354243) && second.Name == StringTable.bxn(369354258))
-                    { double entropy = Convert.ToDouble(EntropyBox.Text); double volume = Convert.ToDouble(VolumeBox.Text); Host.acd(entropy * 1000, volume); }
+                    { double entropy = Convert.ToDouble(EntropyBox.Text); double volume = Convert.ToDouble(VolumeBox.Text); Host.SetClip(entropy * 1000, volume); }
 
                     else
                     {
                         // Outside region 4 the quality row has no value, so a pair that includes
                         // it gets no calculation. The method returns early and skips the re-check
                         // and the refresh below.
-                        if (AppContext.cks().RegionCode != 4) { return; }
+                        if (AppContext.GetCurrentItem().RegionCode != 4) { return; }
 
                         if (first.Name == StringTable.bxn(369354335) && second.Name == StringTable.bxn(369354480) ||
                                  first.Name == StringTable.bxn(369354480) && second.Name == StringTable.bxn(369354335))
-                        { double pressure = Convert.ToDouble(PressureBox.Text); double quality = Convert.ToDouble(QualityBox.Text); Host.ace(pressure * 1000000, quality); }
+                        { double pressure = Convert.ToDouble(PressureBox.Text); double quality = Convert.ToDouble(QualityBox.Text); Host.SetCenter(pressure * 1000000, quality); }
                         else if (first.Name == StringTable.bxn(369354316) && second.Name == StringTable.bxn(369354480) ||
                                  first.Name == StringTable.bxn(369354480) && second.Name == StringTable.bxn(369354316))
-                        { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; double quality = Convert.ToDouble(QualityBox.Text); Host.acf(temperature, quality); }
+                        { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; double quality = Convert.ToDouble(QualityBox.Text); Host.SetSpan(temperature, quality); }
                         else if (first.Name == StringTable.bxn(369354301) && second.Name == StringTable.bxn(369354480) ||
                                  first.Name == StringTable.bxn(369354480) && second.Name == StringTable.bxn(369354301))
-                        { double enthalpy = Convert.ToDouble(EnthalpyBox.Text); double quality = Convert.ToDouble(QualityBox.Text); Host.acg(enthalpy * 1000, quality); }
+                        { double enthalpy = Convert.ToDouble(EnthalpyBox.Text); double quality = Convert.ToDouble(QualityBox.Text); Host.SetStep(enthalpy * 1000, quality); }
                         else if (first.Name == StringTable.bxn(369354258) && second.Name == StringTable.bxn(369354480) ||
                                  first.Name == StringTable.bxn(369354480) && second.Name == StringTable.bxn(369354258))
-                        { double entropy = Convert.ToDouble(EntropyBox.Text); double quality = Convert.ToDouble(QualityBox.Text); Host.ach(entropy * 1000, quality); }
+                        { double entropy = Convert.ToDouble(EntropyBox.Text); double quality = Convert.ToDouble(QualityBox.Text); Host.SetInterval(entropy * 1000, quality); }
                         else if (first.Name == StringTable.bxn(369354243) && second.Name == StringTable.bxn(369354480) ||
                                  first.Name == StringTable.bxn(369354480) && second.Name == StringTable.bxn(369354243))
-                        { double volume = Convert.ToDouble(VolumeBox.Text); double quality = Convert.ToDouble(QualityBox.Text); Host.aci(volume, quality); }
+                        { double volume = Convert.ToDouble(VolumeBox.Text); double quality = Convert.ToDouble(QualityBox.Text); Host.SetCycle(volume, quality); }
                     }
                 }
             }
@@ -383,27 +391,27 @@ namespace NorriVio.DiagramHS.v2_4
                     CheckBox checkedBox = firstCheck;
                     string name = checkedBox.Name;
                     if (name == StringTable.bxn(369354335))
-                    { double pressure = Convert.ToDouble(PressureBox.Text); Host.abf(pressure * 1000000); }
+                    { double pressure = Convert.ToDouble(PressureBox.Text); Host.SetZoomX(pressure * 1000000); }
                     else if (name == StringTable.bxn(369354316))
-                    { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; Host.abg(temperature); }
+                    { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; Host.SetZoomY(temperature); }
                     else if (name == StringTable.bxn(369354301))
-                    { double enthalpy = Convert.ToDouble(EnthalpyBox.Text); Host.abh(enthalpy * 1000); }
+                    { double enthalpy = Convert.ToDouble(EnthalpyBox.Text); Host.SetOffsetX(enthalpy * 1000); }
                     else if (name == StringTable.bxn(369354258))
-                    { double entropy = Convert.ToDouble(EntropyBox.Text); Host.abi(entropy * 1000); }
+                    { double entropy = Convert.ToDouble(EntropyBox.Text); Host.SetOffsetY(entropy * 1000); }
                     else if (name == StringTable.bxn(369354243))
-                    { double volume = Convert.ToDouble(VolumeBox.Text); Host.abj(volume); }
+                    { double volume = Convert.ToDouble(VolumeBox.Text); Host.SetScaleX(volume); }
                     else if (name == StringTable.bxn(369354480))
                     {
                         // The quality value is only applied in the two-phase region. Elsewhere the
                         // click falls through to the re-check with no change.
-                        if (AppContext.cks().RegionCode == 4) { double quality = Convert.ToDouble(QualityBox.Text); Host.abk(quality); }
+                        if (AppContext.GetCurrentItem().RegionCode == 4) { double quality = Convert.ToDouble(QualityBox.Text); Host.SetScaleY(quality); }
                     }
                 }
             }
 
             // Runs after every branch. This includes the path where a two-phase-only pair is
             // picked outside region 4 and no setter is called.
-            Host.abu(); // 타당성 검토
+            Host.RefreshLayers(); // 타당성 검토
             // Resets the panel from the state the host now holds. A calculation never leaves the
             // typed text or the tick marks in place.
             RefreshFromState(); // Tooltip 초기화
@@ -503,20 +511,20 @@ namespace NorriVio.DiagramHS.v2_4
         internal void OnWindowPreviewKeyDown(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.Left) {
-				Host.abj();
+				Host.PanLeft();
                 FinishKey(e); return; 
             }
             if (e.Key == Key.Right) {
-				Host.abk();
+				Host.PanRight();
                 FinishKey(e); return; 
             }
             if (e.Key == Key.Up) {
-                Host.abh(); 
+                Host.ZoomIn(); 
                 FinishKey(e); return; 
             }
             if (e.Key == Key.Down)
             {
-                Host.abi();
+                Host.ZoomOut();
                 FinishKey(e); return; 
             }
         }

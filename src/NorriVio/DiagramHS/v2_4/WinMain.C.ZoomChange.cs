@@ -1,9 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using NorriVio.DiagramHSCore.v2_4;
-using NorriVio.PublicLibs.Base.Win;
-using NorriVio.TextEditorLib;
 
 
 namespace NorriVio.DiagramHS.v2_4
@@ -147,7 +144,7 @@ namespace NorriVio.DiagramHS.v2_4
     {
       // Selection centre in diagram units is scaled to screen units, then the offset puts it
       // mid-viewport.
-      Point scaled = ScaleUp(AppContext.ViewState.Selection.GetCenter());
+      Point scaled = ScaleUp(AppContext.GetViewCenter());
 
       double offsetX = scaled.X - window.MainScroll.ActualWidth * 0.5;      
 
@@ -189,12 +186,12 @@ namespace NorriVio.DiagramHS.v2_4
 
     internal void NotifyWidthChanged()
     {
-      AppContext.Services.RulerPainter.UpdateRulers(zoomIndex, ContentWidth);
+      AppContext.Diagram.ActiveAxis.DrawLabels(zoomIndex, ContentWidth);
     }
 
     internal void NotifySizeChanged()
     {
-      AppContext.Services.RulerPainter.UpdateRulers(zoomIndex, ContentWidth, ContentHeight);
+      AppContext.Diagram.ActiveAxis.DrawVerticalLabels(zoomIndex, ContentWidth, ContentHeight);
     }
 
   } // ZoomController

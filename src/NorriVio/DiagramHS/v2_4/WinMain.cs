@@ -1,5 +1,5 @@
+using System;
 namespace NorriVio.DiagramHS.v2_4 {
-    using System;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
@@ -171,19 +171,19 @@ namespace NorriVio.DiagramHS.v2_4 {
 
         private void UndoCmdExecuted(object sender, ExecutedRoutedEventArgs e)
             {
-            Controller.abl();
+            Controller.ShowMainPanel();
             winInfo.RefreshFromState();
             }
 
         private void RedoCmdExecuted(object sender, ExecutedRoutedEventArgs e)
             {
-            Controller.abm();
+            Controller.ShowSecondPanel();
             winInfo.RefreshFromState();
             }
 
         private void CopyCmdExecuted(object sender, ExecutedRoutedEventArgs e)
             {
-            Controller.abn();
+            Controller.ShowThirdPanel();
             }
 
         private void Close_Click(object sender, RoutedEventArgs e)
@@ -193,17 +193,17 @@ namespace NorriVio.DiagramHS.v2_4 {
 
         private void Return_Click(object sender, RoutedEventArgs e)
             {
-            Controller.abq();
+            Controller.StartDrag();
             }
 
         private void Clear_Click(object sender, RoutedEventArgs e)
             {
-            Controller.abr();
+            Controller.EndDrag();
             }
 
         private void Setka_Click(object sender, RoutedEventArgs e)
             {
-            Controller.abu();
+            Controller.RefreshLayers();
             }
 
         /// <summary>
@@ -232,37 +232,37 @@ namespace NorriVio.DiagramHS.v2_4 {
             // panel. Each click handler copies the new state to its twin before it tells the
             // controller. IsChecked.Value assumes a two-state box, and it would throw on null.
             PConstCanvasCheck.IsChecked = PConstMenuCheck.IsChecked;
-            Controller.abf(EnumSetka.Pconst, PConstMenuCheck.IsChecked.Value);
+            Controller.SetGridOption(EnumSetka.Pconst, PConstMenuCheck.IsChecked.Value);
             }
 
         private void ChangeCheckBoxB1(object sender, RoutedEventArgs e)
             {
             TConstCanvasCheck.IsChecked = TConstMenuCheck.IsChecked;
-            Controller.abf(EnumSetka.Tconst, TConstMenuCheck.IsChecked.Value);
+            Controller.SetGridOption(EnumSetka.Tconst, TConstMenuCheck.IsChecked.Value);
             }
 
         private void ChangeCheckBoxC1(object sender, RoutedEventArgs e)
             {
             HConstCanvasCheck.IsChecked = HConstMenuCheck.IsChecked;
-            Controller.abf(EnumSetka.Hconst, HConstMenuCheck.IsChecked.Value);
+            Controller.SetGridOption(EnumSetka.Hconst, HConstMenuCheck.IsChecked.Value);
             }
 
         private void ChangeCheckBoxD1(object sender, RoutedEventArgs e)
             {
             SConstCanvasCheck.IsChecked = SConstMenuCheck.IsChecked;
-            Controller.abf(EnumSetka.Sconst, SConstMenuCheck.IsChecked.Value);
+            Controller.SetGridOption(EnumSetka.Sconst, SConstMenuCheck.IsChecked.Value);
             }
 
         private void ChangeCheckBoxE1(object sender, RoutedEventArgs e)
             {
             VConstCanvasCheck.IsChecked = VConstMenuCheck.IsChecked;
-            Controller.abf(EnumSetka.Vconst, VConstMenuCheck.IsChecked.Value);
+            Controller.SetGridOption(EnumSetka.Vconst, VConstMenuCheck.IsChecked.Value);
             }
 
         private void ChangeCheckBoxF1(object sender, RoutedEventArgs e)
             {
             XConstCanvasCheck.IsChecked = XConstMenuCheck.IsChecked;
-            Controller.abf(EnumSetka.Xconst, XConstMenuCheck.IsChecked.Value);
+            Controller.SetGridOption(EnumSetka.Xconst, XConstMenuCheck.IsChecked.Value);
             }
 
         private void SectionChanged(object sender, SelectionChangedEventArgs e)
@@ -280,7 +280,7 @@ namespace NorriVio.DiagramHS.v2_4 {
             if (!firstStart)
                 {
                 PRadioCanvas.IsChecked = PRadioMenu.IsChecked;
-                Controller.abf(ConstantKind.Pconst);
+                Controller.ApplySettings(ConstantKind.Pconst);
                 winInfo.RefreshFromState();
                 }
             }
@@ -288,42 +288,42 @@ namespace NorriVio.DiagramHS.v2_4 {
         internal void OnTRadioMenuClick(object sender, RoutedEventArgs e)
             {
             TRadioCanvas.IsChecked = TRadioMenu.IsChecked;
-            Controller.abf(ConstantKind.Tconst);
+            Controller.ApplySettings(ConstantKind.Tconst);
             winInfo.RefreshFromState();
             }
 
         internal void OnHRadioMenuClick(object sender, RoutedEventArgs e)
             {
             HRadioCanvas.IsChecked = HRadioMenu.IsChecked;
-            Controller.abf(ConstantKind.Hconst);
+            Controller.ApplySettings(ConstantKind.Hconst);
             winInfo.RefreshFromState();
             }
 
         internal void OnSRadioMenuClick(object sender, RoutedEventArgs e)
             {
             SRadioCanvas.IsChecked = SRadioMenu.IsChecked;
-            Controller.abf(ConstantKind.Sconst);
+            Controller.ApplySettings(ConstantKind.Sconst);
             winInfo.RefreshFromState();
             }
 
         internal void OnVRadioMenuClick(object sender, RoutedEventArgs e)
             {
             VRadioCanvas.IsChecked = VRadioMenu.IsChecked;
-            Controller.abf(ConstantKind.Vconst);
+            Controller.ApplySettings(ConstantKind.Vconst);
             winInfo.RefreshFromState();
             }
 
         internal void OnXRadioMenuClick(object sender, RoutedEventArgs e)
             {
             XRadioCanvas.IsChecked = XRadioMenu.IsChecked;
-            Controller.abf(ConstantKind.Xconst);
+            Controller.ApplySettings(ConstantKind.Xconst);
             winInfo.RefreshFromState();
             }
 
         internal void OnAllRadioMenuClick(object sender, RoutedEventArgs e)
             {
             AllRadioCanvas.IsChecked = AllRadioMenu.IsChecked;
-            Controller.abf(ConstantKind.All);
+            Controller.ApplySettings(ConstantKind.All);
             winInfo.RefreshFromState();
             }
 
@@ -339,43 +339,43 @@ namespace NorriVio.DiagramHS.v2_4 {
                 {
                 PRadioMenu.IsChecked = true;
                 PRadioCanvas.IsChecked = true;
-                Controller.abf(ConstantKind.Pconst);
+                Controller.ApplySettings(ConstantKind.Pconst);
                 }
             else if (kind == ConstantKind.Tconst)
                 {
                 TRadioMenu.IsChecked = true;
                 TRadioCanvas.IsChecked = true;
-                Controller.abf(ConstantKind.Tconst);
+                Controller.ApplySettings(ConstantKind.Tconst);
                 }
             else if (kind == ConstantKind.Hconst)
                 {
                 HRadioMenu.IsChecked = true;
                 HRadioCanvas.IsChecked = true;
-                Controller.abf(ConstantKind.Hconst);
+                Controller.ApplySettings(ConstantKind.Hconst);
                 }
             else if (kind == ConstantKind.Sconst)
                 {
                 SRadioMenu.IsChecked = true;
                 SRadioCanvas.IsChecked = true;
-                Controller.abf(ConstantKind.Sconst);
+                Controller.ApplySettings(ConstantKind.Sconst);
                 }
             else if (kind == ConstantKind.Vconst)
                 {
                 VRadioMenu.IsChecked = true;
                 VRadioCanvas.IsChecked = true;
-                Controller.abf(ConstantKind.Vconst);
+                Controller.ApplySettings(ConstantKind.Vconst);
                 }
             else if (kind == ConstantKind.Xconst)
                 {
                 XRadioMenu.IsChecked = true;
                 XRadioCanvas.IsChecked = true;
-                Controller.abf(ConstantKind.Xconst);
+                Controller.ApplySettings(ConstantKind.Xconst);
                 }
             else if (kind == ConstantKind.All)
                 {
                 AllRadioMenu.IsChecked = true;
                 AllRadioCanvas.IsChecked = true;
-                Controller.abf(ConstantKind.All);
+                Controller.ApplySettings(ConstantKind.All);
                 }
             if (isMovingElement)
                 {
@@ -393,29 +393,29 @@ namespace NorriVio.DiagramHS.v2_4 {
                 {
                 P1RadioCanvas.IsChecked = P1RadioMenu.IsChecked;
                 }
-            Controller.abf(PanelKind.P1);
+            Controller.SetMode(PanelKind.HSTblg);
             }
 
         internal void OnP2RadioMenuClick(object sender, RoutedEventArgs e)
             {
             P2RadioCanvas.IsChecked = P2RadioMenu.IsChecked;
-            Controller.abf(PanelKind.P2);
+            Controller.SetMode(PanelKind.IsoParam);
             }
 
         internal void OnP3RadioMenuClick(object sender, RoutedEventArgs e)
             {
             P3RadioCanvas.IsChecked = P3RadioMenu.IsChecked;
-            Controller.abf(PanelKind.P3);
+            Controller.SetMode(PanelKind.Phase);
             }
 
         private void Start_Click(object sender, RoutedEventArgs e)
             {
-            Controller.abo();
+            Controller.FitToWindow();
             }
 
         private void Stop_Click(object sender, RoutedEventArgs e)
             {
-            Controller.abp();
+            Controller.ResetZoom();
             winInfo.RefreshFromState();
             }
 
@@ -428,37 +428,37 @@ namespace NorriVio.DiagramHS.v2_4 {
         private void ChangeCheckBoxA2(object sender, RoutedEventArgs e)
             {
             PConstMenuCheck.IsChecked = PConstCanvasCheck.IsChecked;
-            Controller.abf(EnumSetka.Pconst, PConstCanvasCheck.IsChecked.Value);
+            Controller.SetGridOption(EnumSetka.Pconst, PConstCanvasCheck.IsChecked.Value);
             }
 
         private void ChangeCheckBoxB2(object sender, RoutedEventArgs e)
             {
             TConstMenuCheck.IsChecked = TConstCanvasCheck.IsChecked;
-            Controller.abf(EnumSetka.Tconst, TConstCanvasCheck.IsChecked.Value);
+            Controller.SetGridOption(EnumSetka.Tconst, TConstCanvasCheck.IsChecked.Value);
             }
 
         private void ChangeCheckBoxC2(object sender, RoutedEventArgs e)
             {
             HConstMenuCheck.IsChecked = HConstCanvasCheck.IsChecked;
-            Controller.abf(EnumSetka.Hconst, HConstCanvasCheck.IsChecked.Value);
+            Controller.SetGridOption(EnumSetka.Hconst, HConstCanvasCheck.IsChecked.Value);
             }
 
         private void ChangeCheckBoxD2(object sender, RoutedEventArgs e)
             {
             SConstMenuCheck.IsChecked = SConstCanvasCheck.IsChecked;
-            Controller.abf(EnumSetka.Sconst, SConstCanvasCheck.IsChecked.Value);
+            Controller.SetGridOption(EnumSetka.Sconst, SConstCanvasCheck.IsChecked.Value);
             }
 
         private void ChangeCheckBoxE2(object sender, RoutedEventArgs e)
             {
             VConstMenuCheck.IsChecked = VConstCanvasCheck.IsChecked;
-            Controller.abf(EnumSetka.Vconst, VConstCanvasCheck.IsChecked.Value);
+            Controller.SetGridOption(EnumSetka.Vconst, VConstCanvasCheck.IsChecked.Value);
             }
 
         private void ChangeCheckBoxF2(object sender, RoutedEventArgs e)
             {
             XConstMenuCheck.IsChecked = XConstCanvasCheck.IsChecked;
-            Controller.abf(EnumSetka.Xconst, XConstCanvasCheck.IsChecked.Value);
+            Controller.SetGridOption(EnumSetka.Xconst, XConstCanvasCheck.IsChecked.Value);
             }
 
         private void RS2P_Click(object sender, RoutedEventArgs e)
@@ -466,7 +466,7 @@ namespace NorriVio.DiagramHS.v2_4 {
             if (!firstStart)
                 {
                 PRadioMenu.IsChecked = PRadioCanvas.IsChecked;
-                Controller.abf(ConstantKind.Pconst);
+                Controller.ApplySettings(ConstantKind.Pconst);
                 winInfo.RefreshFromState();
                 }
             }
@@ -474,42 +474,42 @@ namespace NorriVio.DiagramHS.v2_4 {
         private void RS2T_Click(object sender, RoutedEventArgs e)
             {
             TRadioMenu.IsChecked = TRadioCanvas.IsChecked;
-            Controller.abf(ConstantKind.Tconst);
+            Controller.ApplySettings(ConstantKind.Tconst);
             winInfo.RefreshFromState();
             }
 
         private void RS2H_Click(object sender, RoutedEventArgs e)
             {
             HRadioMenu.IsChecked = HRadioCanvas.IsChecked;
-            Controller.abf(ConstantKind.Hconst);
+            Controller.ApplySettings(ConstantKind.Hconst);
             winInfo.RefreshFromState();
             }
 
         private void RS2S_Click(object sender, RoutedEventArgs e)
             {
             SRadioMenu.IsChecked = SRadioCanvas.IsChecked;
-            Controller.abf(ConstantKind.Sconst);
+            Controller.ApplySettings(ConstantKind.Sconst);
             winInfo.RefreshFromState();
             }
 
         private void RS2V_Click(object sender, RoutedEventArgs e)
             {
             VRadioMenu.IsChecked = VRadioCanvas.IsChecked;
-            Controller.abf(ConstantKind.Vconst);
+            Controller.ApplySettings(ConstantKind.Vconst);
             winInfo.RefreshFromState();
             }
 
         private void RS2X_Click(object sender, RoutedEventArgs e)
             {
             XRadioMenu.IsChecked = XRadioCanvas.IsChecked;
-            Controller.abf(ConstantKind.Xconst);
+            Controller.ApplySettings(ConstantKind.Xconst);
             winInfo.RefreshFromState();
             }
 
         private void RS2All_Click(object sender, RoutedEventArgs e)
             {
             AllRadioMenu.IsChecked = AllRadioCanvas.IsChecked;
-            Controller.abf(ConstantKind.All);
+            Controller.ApplySettings(ConstantKind.All);
             winInfo.RefreshFromState();
             }
 
@@ -519,21 +519,21 @@ namespace NorriVio.DiagramHS.v2_4 {
                 {
                 P1RadioMenu.IsChecked = P1RadioCanvas.IsChecked;
                 }
-            Controller.abf(PanelKind.P1);
+            Controller.SetMode(PanelKind.HSTblg);
             winInfo.RefreshFromState();
             }
 
         private void RS3P2_Click(object sender, RoutedEventArgs e)
             {
             P2RadioMenu.IsChecked = P2RadioCanvas.IsChecked;
-            Controller.abf(PanelKind.P2);
+            Controller.SetMode(PanelKind.IsoParam);
             winInfo.RefreshFromState();
             }
 
         private void RS3P3_Click(object sender, RoutedEventArgs e)
             {
             P3RadioMenu.IsChecked = P3RadioCanvas.IsChecked;
-            Controller.abf(PanelKind.P3);
+            Controller.SetMode(PanelKind.Phase);
             winInfo.RefreshFromState();
             }
 
@@ -609,31 +609,31 @@ namespace NorriVio.DiagramHS.v2_4 {
 
         private void HS_Click(object sender, RoutedEventArgs e)
             {
-            Controller.abf(DiagramKind.EnthalpyEntropy);
+            Controller.ApplyLayout(DiagramKind.EnthalpyEntropy);
             winInfo.RefreshFromState();
             }
 
         private void TS_Click(object sender, RoutedEventArgs e)
             {
-            Controller.abf(DiagramKind.TemperatureEntropy);
+            Controller.ApplyLayout(DiagramKind.TemperatureEntropy);
             winInfo.RefreshFromState();
             }
 
         private void PS_Click(object sender, RoutedEventArgs e)
             {
-            Controller.abf(DiagramKind.PressureEntropy);
+            Controller.ApplyLayout(DiagramKind.PressureEntropy);
             winInfo.RefreshFromState();
             }
 
         private void PT_Click(object sender, RoutedEventArgs e)
             {
-            Controller.abf(DiagramKind.PressureTemperature);
+            Controller.ApplyLayout(DiagramKind.PressureTemperature);
             winInfo.RefreshFromState();
             }
 
         private void PV_Click(object sender, RoutedEventArgs e)
             {
-            Controller.abf(DiagramKind.PressureVolume);
+            Controller.ApplyLayout(DiagramKind.PressureVolume);
             winInfo.RefreshFromState();
             }
 
@@ -653,7 +653,7 @@ namespace NorriVio.DiagramHS.v2_4 {
                 isMovingElement = true;
                 // In move mode the press position goes to the controller in RootPanel coordinates.
                 // The drag updates in Image_MouseMove pass MainViewbox coordinates instead.
-                Controller.abf(pm);
+                Controller.ClearHover(pm);
                 }
             // Перемещение точки отображения
             else
@@ -693,7 +693,7 @@ namespace NorriVio.DiagramHS.v2_4 {
             else if (isMovingElement)
                 {
                 Point pm = e.GetPosition(MainViewbox);
-                Controller.abg(pm);
+                Controller.SelectAtPoint(pm);
                 winInfo.RefreshFromState();
                 }
             else
@@ -703,7 +703,7 @@ namespace NorriVio.DiagramHS.v2_4 {
                 // tooltip cases, and only then the hand cursor for panning. The result also sets
                 // isMovingMode, which the next left press reads to choose between moving an item
                 // and panning.
-                isMovingMode = Controller.ckz(pm);
+                isMovingMode = Controller.TryHoverAt(pm);
                 if (isMovingMode)
                     {
                     RefreshCursor();
@@ -712,19 +712,19 @@ namespace NorriVio.DiagramHS.v2_4 {
                     MapToolTip.Opacity = 0.0;
                     MapToolTip.IsOpen = false;
                     }
-                else if (Controller.cla(pm))
+                else if (Controller.TrySelectItem(pm))
                     {
                     MainViewbox.Cursor = Cursors.Arrow;
                     MapToolTip.Opacity = 0.95;
                     MapToolTip.IsOpen = true;
                     }
-                else if (Controller.abh(pm))
+                else if (Controller.TrySelectVisible(pm))
                     {
                     MainViewbox.Cursor = Cursors.Arrow;
                     MapToolTip.Opacity = 0.95;
                     MapToolTip.IsOpen = true;
                     }
-                else if (Controller.abi(pm))
+                else if (Controller.TrySelectAny(pm))
                     {
                     MainViewbox.Cursor = Cursors.Arrow;
                     MapToolTip.Opacity = 0.95;
@@ -741,7 +741,7 @@ namespace NorriVio.DiagramHS.v2_4 {
 
         internal void RefreshCursor()
             {
-            MainViewbox.Cursor = Controller.ckw();
+            MainViewbox.Cursor = Controller.GetCursor();
             }
 
         /// <summary>
@@ -756,7 +756,7 @@ namespace NorriVio.DiagramHS.v2_4 {
 
         /// <summary>
         /// During a right-button press the mouse is captured and the tooltip stays visible until
-        /// the release. The release calls the controller's argument-less abg.
+        /// the release. The release calls the controller's ClearMarker.
         /// </summary>
         private void Image_MouseRightButtonDown(object sender, MouseButtonEventArgs e)
             {
@@ -764,14 +764,14 @@ namespace NorriVio.DiagramHS.v2_4 {
             MainViewbox.CaptureMouse();
             // Получением координаты курсора мыши
             Point pm = e.GetPosition(MainViewbox);
-            Controller.clb(pm);
+            Controller.ShowDetailsAt(pm);
             MapToolTip.Opacity = 0.95;
             MapToolTip.IsOpen = true;
             }
 
         private void Image_MouseRightButtonUp(object sender, MouseButtonEventArgs e)
             {
-            Controller.abg();
+            Controller.ClearMarker();
             MainViewbox.Cursor = Cursors.Hand;
             MainViewbox.ReleaseMouseCapture();
             MapToolTip.Opacity = 0;
@@ -891,25 +891,25 @@ namespace NorriVio.DiagramHS.v2_4 {
 
         private void btn10_Event(object sender, EventArgs e)
             {
-            Controller.abh();
+            Controller.ZoomIn();
             winInfo.RefreshFromState();
             }
 
         private void btn11_Event(object sender, EventArgs e)
             {
-            Controller.abi();
+            Controller.ZoomOut();
             winInfo.RefreshFromState();
             }
 
         private void btn20_Event(object sender, EventArgs e)
             {
-            Controller.abj();
+            Controller.PanLeft();
             winInfo.RefreshFromState();
             }
 
         private void btn21_Event(object sender, EventArgs e)
             {
-            Controller.abk();
+            Controller.PanRight();
             winInfo.RefreshFromState();
             }
 
@@ -928,7 +928,7 @@ namespace NorriVio.DiagramHS.v2_4 {
             // the zoom slider do nothing.
             if (firstStart)
                 {
-                Controller.abf();
+                Controller.ResetView();
                 winInfo.RefreshFromState();
                 firstStart = false;
                 }
@@ -947,13 +947,13 @@ namespace NorriVio.DiagramHS.v2_4 {
             if (clampedMousePoint.Y < 0) clampedMousePoint.Y = 0;
             else if (clampedMousePoint.Y > ChartBorder.ActualHeight) clampedMousePoint.Y = ChartBorder.ActualHeight;
 
-            // Only the sign of Delta is used, so each wheel notch is one step of abs or abt
+            // Only the sign of Delta is used, so each wheel notch is one step of RefreshCanvas or ClearCanvas
             // whatever its size. A Delta of zero does nothing.
-            if (e.Delta > 0) { Controller.abs(); }
-            else if (e.Delta < 0) { Controller.abt(); }
+            if (e.Delta > 0) { Controller.RefreshCanvas(); }
+            else if (e.Delta < 0) { Controller.ClearCanvas(); }
 
             // Marking the event handled stops the ScrollViewer from also scrolling on the wheel,
-            // so a wheel turn only goes to abs or abt.
+            // so a wheel turn only goes to RefreshCanvas or ClearCanvas.
             e.Handled = true;
             }
 
@@ -965,7 +965,7 @@ namespace NorriVio.DiagramHS.v2_4 {
             int z = (int)slider.Value;
             if (!firstStart)
                 {
-                Controller.abf(z);
+                Controller.SetCursorIndex(z);
                 }
             }
 
@@ -977,7 +977,7 @@ namespace NorriVio.DiagramHS.v2_4 {
         // Обработка изменения размера окна
         private void Image_SizeChanged(object sender, SizeChangedEventArgs e)
             {
-            Controller.abu();
+            Controller.RefreshLayers();
             }
 
         private void MainWindow_LocationChanged(object sender, EventArgs e)
