@@ -226,14 +226,14 @@ internal static class SteamProperties5
     {
         double v1 = 113.62433067069826;
         double v2 = 762.3345577040091;
-        double t = NumericSolver.FindRoot(PressureDifference, p, h, v1, v2, 1E-18);
+        double t = NumericSolver.Solve(PressureDifference, p, h, v1, v2, 1E-18);
         return t;
     }
     private static double DensityFromPressureLow(double h, double p)
     {
         double v1 = 113.62433067069826;
         double v2 = 574.6896860120479;
-        double t = NumericSolver.FindRoot(PressureDifference, p, h, v1, v2, 1E-18);
+        double t = NumericSolver.Solve(PressureDifference, p, h, v1, v2, 1E-18);
         return t;
     }
     /// <summary>
@@ -244,19 +244,19 @@ internal static class SteamProperties5
     {
         double v1 = 623.15;
         double v2 = SteamFormulas.BoundaryTemperatureFromPressure(h);
-        double t = NumericSolver.FindRoot(PressureDifferenceSwapped, p, h, v1, v2, 1E-18);
+        double t = NumericSolver.Solve(PressureDifferenceSwapped, p, h, v1, v2, 1E-18);
         return t;
     }
     private static double DensityFromTemperatureEnthalpy(double h, double p)
     {
         double v1 = 0.0001;
         double v2 = 765;
-        double t = NumericSolver.FindRoot(EnthalpyDifference, h, p, v1, v2, 1E-18);
+        double t = NumericSolver.Solve(EnthalpyDifference, h, p, v1, v2, 1E-18);
         return t;
     }
     private static double DensityFromTemperatureEntropy(double h, double p)
     {
-        double t = NumericSolver.FindRoot(EntropyDifference, h, p, 0.0001, 765, 1E-18);
+        double t = NumericSolver.Solve(EntropyDifference, h, p, 0.0001, 765, 1E-18);
         return t;
     }
     /// <summary>
@@ -267,14 +267,14 @@ internal static class SteamProperties5
     {
         double v1 = 623.15;
         double v2 = 863.15;
-        double t = NumericSolver.FindRoot(EnthalpyDifferenceSwapped, h, p, v1, v2, 1E-18);
+        double t = NumericSolver.Solve(EnthalpyDifferenceSwapped, h, p, v1, v2, 1E-18);
         return t;
     }
     private static double TemperatureFromDensityEntropy(double h, double p)
     {
         double v1 = 623.15;
         double v2 = 863.15;
-        double t = NumericSolver.FindRoot(EntropyDifferenceSwapped, h, p, v1, v2, 1E-18);
+        double t = NumericSolver.Solve(EntropyDifferenceSwapped, h, p, v1, v2, 1E-18);
         return t;
     }
     /// <summary>

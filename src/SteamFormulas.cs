@@ -1822,16 +1822,16 @@ internal static class SteamFormulas {
     }
 
     /// <summary>
-    /// Identical to SolveVolumeWithPropertiesThree, except that CurveEvaluators.bur supplies the
+    /// Identical to SolveVolumeWithPropertiesThree, except that CurveEvaluators.StateByPressureTemperature supplies the
     /// state. The two can differ only through that evaluator.
     /// </summary>
     private static double SolveVolumeWithCurves(double target, double lower, double upper, double tolerance) {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        SteamState previousState = CurveEvaluators.bur(previous, SaturatedPressureFromEntropy(previous));
+        SteamState previousState = CurveEvaluators.StateByPressureTemperature(previous, SaturatedPressureFromEntropy(previous));
         double previousResidual = previousState.SpecificVolume - target;
-        SteamState currentState = CurveEvaluators.bur(current, SaturatedPressureFromEntropy(current));
+        SteamState currentState = CurveEvaluators.StateByPressureTemperature(current, SaturatedPressureFromEntropy(current));
         double currentResidual = currentState.SpecificVolume - target;
         double contra = previous;
         double contraResidual = previousResidual;
@@ -1893,7 +1893,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentState = CurveEvaluators.bur(current, SaturatedPressureFromEntropy(current));
+            currentState = CurveEvaluators.StateByPressureTemperature(current, SaturatedPressureFromEntropy(current));
             currentResidual = currentState.SpecificVolume - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
                 contra = previous;
@@ -2017,7 +2017,7 @@ internal static class SteamFormulas {
     }
 
     /// <summary>
-    /// The residual is the enthalpy of CurveEvaluators.bur at (p,
+    /// The residual is the enthalpy of CurveEvaluators.StateByPressureTemperature at (p,
     /// BoundaryTemperatureFromPressure(p)). This keeps every probe on the curve that that function
     /// defines. Below its valid pressure the square root yields NaN, and the solver then stops only
     /// at the cap.
@@ -2026,9 +2026,9 @@ internal static class SteamFormulas {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        SteamState previousState = CurveEvaluators.bur(previous, BoundaryTemperatureFromPressure(previous));
+        SteamState previousState = CurveEvaluators.StateByPressureTemperature(previous, BoundaryTemperatureFromPressure(previous));
         double previousResidual = previousState.Enthalpy - target;
-        SteamState currentState = CurveEvaluators.bur(current, BoundaryTemperatureFromPressure(current));
+        SteamState currentState = CurveEvaluators.StateByPressureTemperature(current, BoundaryTemperatureFromPressure(current));
         double currentResidual = currentState.Enthalpy - target;
         double contra = previous;
         double contraResidual = previousResidual;
@@ -2092,7 +2092,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentState = CurveEvaluators.bur(current, BoundaryTemperatureFromPressure(current));
+            currentState = CurveEvaluators.StateByPressureTemperature(current, BoundaryTemperatureFromPressure(current));
             currentResidual = currentState.Enthalpy - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
                 contra = previous;
@@ -2108,9 +2108,9 @@ internal static class SteamFormulas {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        SteamState previousState = CurveEvaluators.bur(previous, BoundaryTemperatureFromPressure(previous));
+        SteamState previousState = CurveEvaluators.StateByPressureTemperature(previous, BoundaryTemperatureFromPressure(previous));
         double previousResidual = previousState.Entropy - target;
-        SteamState currentState = CurveEvaluators.bur(current, BoundaryTemperatureFromPressure(current));
+        SteamState currentState = CurveEvaluators.StateByPressureTemperature(current, BoundaryTemperatureFromPressure(current));
         double currentResidual = currentState.Entropy - target;
         double contra = previous;
         double contraResidual = previousResidual;
@@ -2172,7 +2172,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentState = CurveEvaluators.bur(current, BoundaryTemperatureFromPressure(current));
+            currentState = CurveEvaluators.StateByPressureTemperature(current, BoundaryTemperatureFromPressure(current));
             currentResidual = currentState.Entropy - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
                 contra = previous;
@@ -2189,9 +2189,9 @@ internal static class SteamFormulas {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        SteamState previousState = CurveEvaluators.bur(previous, BoundaryTemperatureFromPressure(previous));
+        SteamState previousState = CurveEvaluators.StateByPressureTemperature(previous, BoundaryTemperatureFromPressure(previous));
         double previousResidual = previousState.SpecificVolume - target;
-        SteamState currentState = CurveEvaluators.bur(current, BoundaryTemperatureFromPressure(current));
+        SteamState currentState = CurveEvaluators.StateByPressureTemperature(current, BoundaryTemperatureFromPressure(current));
         double currentResidual = currentState.SpecificVolume - target;
         double contra = previous;
         double contraResidual = previousResidual;
@@ -2253,7 +2253,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentState = CurveEvaluators.bur(current, BoundaryTemperatureFromPressure(current));
+            currentState = CurveEvaluators.StateByPressureTemperature(current, BoundaryTemperatureFromPressure(current));
             currentResidual = currentState.SpecificVolume - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
                 contra = previous;
