@@ -236,7 +236,7 @@ internal static class SteamProperties
 		}
 		if (region == 2)
 		{
-			return CurveEvaluators.StateFromPressureTemperature(first, second);
+			return CurveEvaluators.StateByPressureTemperature(first, second);
 		}
 		if (region == 3)
 		{
@@ -271,7 +271,7 @@ internal static class SteamProperties
 		}
 		if (region == 2)
 		{
-			return CurveEvaluators.StateFromPressureEnthalpy(first, second);
+			return CurveEvaluators.StateByPressureEnthalpy(first, second);
 		}
 		if (region == 3)
 		{
@@ -279,7 +279,7 @@ internal static class SteamProperties
 		}
 		if (region == 4)
 		{
-			return DerivedCurves.StateFromPressureEnthalpy(first, second);
+			return DerivedCurves.TripleLineStateByEnthalpy(first, second);
 		}
 		if (region == 5)
 		{
@@ -304,7 +304,7 @@ internal static class SteamProperties
 		}
 		if (region == 2)
 		{
-			return CurveEvaluators.StateFromPressureEntropy(first, second);
+			return CurveEvaluators.StateByPressureEntropy(first, second);
 		}
 		if (region == 3)
 		{
@@ -312,7 +312,7 @@ internal static class SteamProperties
 		}
 		if (region == 4)
 		{
-			return DerivedCurves.StateFromPressureEntropy(first, second);
+			return DerivedCurves.TripleLineStateByEntropy(first, second);
 		}
 		if (region == 5)
 		{
@@ -337,7 +337,7 @@ internal static class SteamProperties
 		}
 		if (region == 2)
 		{
-			return CurveEvaluators.StateFromPressureVolume(first, second);
+			return CurveEvaluators.StateByPressureVolume(first, second);
 		}
 		if (region == 3)
 		{
@@ -345,7 +345,7 @@ internal static class SteamProperties
 		}
 		if (region == 4)
 		{
-			return DerivedCurves.StateFromPressureVolume(first, second);
+			return DerivedCurves.TripleLineStateByVolume(first, second);
 		}
 		if (region == 5)
 		{
@@ -370,7 +370,7 @@ internal static class SteamProperties
 		}
 		if (region == 2)
 		{
-			return CurveEvaluators.StateFromTemperatureEnthalpy(first, second);
+			return CurveEvaluators.StateByTemperatureEnthalpy(first, second);
 		}
 		if (region == 3)
 		{
@@ -405,7 +405,7 @@ internal static class SteamProperties
 		}
 		if (region == 2)
 		{
-			return CurveEvaluators.StateFromTemperatureEntropy(first, second);
+			return CurveEvaluators.StateByTemperatureEntropy(first, second);
 		}
 		if (region == 3)
 		{
@@ -442,7 +442,7 @@ internal static class SteamProperties
 		}
 		if (region == 2)
 		{
-			return CurveEvaluators.StateFromTemperatureVolume(first, second);
+			return CurveEvaluators.StateByTemperatureVolume(first, second);
 		}
 		if (region == 3)
 		{
@@ -580,7 +580,7 @@ internal static class SteamProperties
 		{
 			return new SteamState();
 		}
-		return DerivedCurves.SaturationPoint(first, second);
+		return DerivedCurves.SaturatedStateByPressureQuality(first, second);
 	}
 
 	internal static SteamState CreateSaturationPointAlt(double first, double second)
@@ -589,7 +589,7 @@ internal static class SteamProperties
 		{
 			return new SteamState();
 		}
-		return DerivedCurves.SaturationPointAlt(first, second);
+		return DerivedCurves.SaturatedStateByTemperatureQuality(first, second);
 	}
 
 	/// <summary>
@@ -606,7 +606,7 @@ internal static class SteamProperties
 		{
 			quality = 1.0;
 		}
-		return DerivedCurves.MixtureByQuality(quality, second);
+		return DerivedCurves.SaturatedStateByQualityEnthalpy(quality, second);
 	}
 
 	internal static SteamState CreateMixtureByQualityAlt(double quality, double second)
@@ -619,7 +619,7 @@ internal static class SteamProperties
 		{
 			quality = 1.0;
 		}
-		return DerivedCurves.MixtureByQualityAlt(quality, second);
+		return DerivedCurves.SaturatedStateByQualityEntropy(quality, second);
 	}
 
 	internal static SteamState CreateMixtureByQualityB(double quality, double second)
@@ -632,6 +632,6 @@ internal static class SteamProperties
 		{
 			quality = 1.0;
 		}
-		return DerivedCurves.MixtureByQualityB(quality, second);
+		return DerivedCurves.SaturatedStateByQualityVolume(quality, second);
 	}
 }
