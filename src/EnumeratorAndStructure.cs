@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Windows;
 using System.Windows.Media;
 
 /// <summary>
@@ -72,6 +74,79 @@ internal abstract class GeometryLayerBase
         BlackBrush.Opacity = 0.5;
         GreenBrush.Opacity = 0.5;
         VioletBrush.Opacity = 0.5;
+    }
+
+    /// <summary>
+    /// The lines of the six families, computed once and shared by the layers of all charts. Index
+    /// i holds the lines of (ConstantKind)i, which is check box i. The values are a choice, kept
+    /// few for a quick start-up: P 1, 2 and 5 per decade from 1 kPa to 100 MPa (16 lines),
+    /// T every 100 K from 273.15 K to 2273.15 K (21), h every 500 kJ/kg from 0 to 7000 kJ/kg (15),
+    /// s every 1 kJ/(kg K) from 1 to 13 kJ/(kg K) (13), v one per decade from 0.001 to
+    /// 1000 m3/kg (7), x every 0.1 from 0 to 1 (11).
+    /// </summary>
+    private static List<SteamState[]>[] isolines;
+
+    private static List<SteamState[]>[] GetIsolines()
+    {
+        if (isolines == null)
+        {
+            double[][] values =
+            {
+                new double[] { 1e3, 2e3, 5e3, 1e4, 2e4, 5e4, 1e5, 2e5, 5e5, 1e6, 2e6, 5e6, 1e7, 2e7, 5e7, 1e8 },
+                Series(273.15, 100d, 21),
+                Series(0d, 500000d, 15),
+                Series(1000d, 1000d, 13),
+                new double[] { 0.001, 0.01, 0.1, 1d, 10d, 100d, 1000d },
+                Series(0d, 0.1, 11)
+            };
+            isolines = new List<SteamState[]>[values.Length];
+            for (int family = 0; family < values.Length; family++)
+            {
+                isolines[family] = new List<SteamState[]>();
+                ChartStyleBase style = ScaleRegistry.GetScale((ConstantKind)family);
+                foreach (double value in values[family])
+                {
+                    // SplitPath reads only the constant of its own family.
+                    SteamState state = new SteamState { Pressure = value, Temperature = value, Enthalpy = value, Entropy = value, SpecificVolume = value, Quality = value };
+                    SteamState[] line = style.Simplify(style.SplitPath(state));
+                    if (line != null)
+                        isolines[family].Add(line);
+                }
+            }
+        }
+        return isolines;
+    }
+
+    private static double[] Series(double first, double step, int count)
+    {
+        double[] values = new double[count];
+        for (int i = 0; i < count; i++)
+            values[i] = first + i * step;
+        return values;
+    }
+
+    /// <summary>
+    /// Projects every family line through the axis view and hands it to the layer's adder as flat
+    /// x,y pairs, into the list that DrawLayers draws for that family.
+    /// </summary>
+    protected void AddIsolines(CoordinateAxisBase axis, Action<List<Geometry>, double[]> add)
+    {
+        List<Geometry>[] lists = { BlueGeometries, RedGeometries, IndigoGeometries, BlackGeometries, GreenGeometries, VioletGeometries };
+        List<SteamState[]>[] lines = GetIsolines();
+        for (int family = 0; family < lists.Length; family++)
+        {
+            foreach (SteamState[] line in lines[family])
+            {
+                Point[] points = axis.ToPoints(line);
+                double[] coordinates = new double[points.Length * 2];
+                for (int i = 0; i < points.Length; i++)
+                {
+                    coordinates[2 * i] = points[i].X;
+                    coordinates[2 * i + 1] = points[i].Y;
+                }
+                add(lists[family], coordinates);
+            }
+        }
     }
 
     /// <summary>

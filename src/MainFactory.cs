@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Media;
@@ -44,13 +45,64 @@ internal sealed class DiagramContext
         PsView = new PsAxis(this);
         PtView = new PtAxis(this);
         MeasureHost = new PressureAxisView(this);
-        TemperatureLayer = new PolylineBuilder(h.Resources);
-        PressureLayer = new PolylineBuilder2(h.Resources);
-        CursorLayer = new PolylineGeometryBuilder3(h.Resources);
-        MarkerLayer = new PolylineGeometryBuilder2(h.Resources);
-        LabelLayer = new PolylineGeometryBuilder(h.Resources);
+        TemperatureLayer = new PolylineBuilder(HsView);
+        PressureLayer = new PolylineBuilder2(ViewHandlerHost);
+        CursorLayer = new PolylineGeometryBuilder3(PsView);
+        MarkerLayer = new PolylineGeometryBuilder2(PtView);
+        LabelLayer = new PolylineGeometryBuilder(MeasureHost);
         // Only index 5 starts enabled. In DrawLayers that index is the Violet layer.
         EnabledLayers[5] = true;
+    }
+
+    /// <summary>
+    /// Makes the axis view and the isoline layer of the chart current and redraws the chart. Each
+    /// layer was built from the axis view of the same chart in the constructor.
+    /// </summary>
+    internal void SetDiagramKind(DiagramKind kind)
+    {
+        switch (kind)
+        {
+            case DiagramKind.EnthalpyEntropy:
+                ActiveAxis = HsView;
+                GridLayer = TemperatureLayer;
+                break;
+            case DiagramKind.TemperatureEntropy:
+                ActiveAxis = ViewHandlerHost;
+                GridLayer = PressureLayer;
+                break;
+            case DiagramKind.PressureEntropy:
+                ActiveAxis = PsView;
+                GridLayer = CursorLayer;
+                break;
+            case DiagramKind.PressureTemperature:
+                ActiveAxis = PtView;
+                GridLayer = MarkerLayer;
+                break;
+            case DiagramKind.PressureVolume:
+                ActiveAxis = MeasureHost;
+                GridLayer = LabelLayer;
+                break;
+        }
+        Redraw();
+    }
+
+    internal void SetGridOption(EnumSetka element, bool show)
+    {
+        EnabledLayers[(int)element] = show;
+        Redraw();
+    }
+
+    /// <summary>
+    /// Draws in the order the print path uses: the region map of the axis view, then the enabled
+    /// isoline families of the layer.
+    /// </summary>
+    private void Redraw()
+    {
+        using (DrawingContext dc = MainVisual.RenderOpen())
+        {
+            ActiveAxis.RenderGrid(dc);
+            GridLayer.DrawLayers(dc, EnabledLayers);
+        }
     }
 }
 
@@ -99,6 +151,179 @@ internal abstract partial class CoordinateAxisBase
         BuildCurves();
         BuildBands();
         BuildMarkers();
+    }
+
+    /// <summary>
+    /// The outlines of the regions 1 to 5, computed once for all axis views. Each edge joins two
+    /// corners of SteamConstants.AllRegions() along the constant the style of its kind holds; the
+    /// edge between regions 2 and 3 follows the B23 boundary.
+    /// </summary>
+    private static SteamState[][][] regionEdges;
+
+    private static SteamState[][][] GetRegionEdges()
+    {
+        if (regionEdges == null)
+        {
+            SteamState[] boundary23 = BuildBoundary23();
+            regionEdges = new SteamState[][][]
+            {
+                new SteamState[][]
+                {
+                    Edge(ConstantKind.Pconst, SteamConstants.RegionOneAt273, SteamConstants.RegionOneAt623),
+                    Edge(ConstantKind.Tconst, SteamConstants.RegionOneAt623, SteamConstants.SaturationAt623),
+                    Edge(ConstantKind.Xconst, SteamConstants.SaturationAt623, SteamConstants.SaturationVaporLow),
+                    Edge(ConstantKind.Tconst, SteamConstants.SaturationVaporLow, SteamConstants.RegionOneAt273)
+                },
+                new SteamState[][]
+                {
+                    Edge(ConstantKind.Xconst, SteamConstants.SaturationVaporTriple, SteamConstants.SaturationAt623Alt),
+                    boundary23,
+                    Edge(ConstantKind.Pconst, SteamConstants.RegionTwoAt863, SteamConstants.RegionTwoAt1073),
+                    Edge(ConstantKind.Tconst, SteamConstants.RegionTwoAt1073, SteamConstants.RegionTwoLowPressure),
+                    Edge(ConstantKind.Pconst, SteamConstants.RegionTwoLowPressure, SteamConstants.SaturationVaporTriple)
+                },
+                new SteamState[][]
+                {
+                    Edge(ConstantKind.Pconst, SteamConstants.RegionOneAt623, SteamConstants.RegionTwoAt863),
+                    boundary23,
+                    Edge(ConstantKind.Xconst, SteamConstants.SaturationAt623Alt, SteamConstants.CriticalPointWater),
+                    Edge(ConstantKind.Xconst, SteamConstants.SaturationAt623, SteamConstants.CriticalPointWater),
+                    Edge(ConstantKind.Tconst, SteamConstants.SaturationAt623, SteamConstants.RegionOneAt623)
+                },
+                new SteamState[][]
+                {
+                    Edge(ConstantKind.Xconst, SteamConstants.SaturationVaporLow, SteamConstants.CriticalPointWater),
+                    Edge(ConstantKind.Xconst, SteamConstants.SaturationVaporTriple, SteamConstants.CriticalPointWater),
+                    Edge(ConstantKind.Pconst, SteamConstants.SaturationVaporTriple, SteamConstants.SaturationVaporLow)
+                },
+                new SteamState[][]
+                {
+                    Edge(ConstantKind.Tconst, SteamConstants.RegionTwoLowPressure, SteamConstants.RegionTwoHighPressure),
+                    Edge(ConstantKind.Pconst, SteamConstants.RegionTwoHighPressure, SteamConstants.RegionTwoAt2273),
+                    Edge(ConstantKind.Tconst, SteamConstants.RegionTwoAt2273, SteamConstants.RegionFiveAt2273),
+                    Edge(ConstantKind.Pconst, SteamConstants.RegionFiveAt2273, SteamConstants.RegionTwoLowPressure)
+                }
+            };
+        }
+        return regionEdges;
+    }
+
+    /// <summary>
+    /// The line of the style from one state to another, at the first state's constant.
+    /// </summary>
+    private static SteamState[] Edge(ConstantKind kind, SteamState from, SteamState to)
+    {
+        return ScaleRegistry.GetScale(kind).Connect(from, to);
+    }
+
+    /// <summary>
+    /// The B23 boundary from the saturation line at 623.15 K up to 100 MPa, in 1 MPa steps,
+    /// evaluated as SteamSegments evaluates its 2/3 crossings.
+    /// </summary>
+    private static SteamState[] BuildBoundary23()
+    {
+        List<SteamState> states = new List<SteamState>();
+        for (double pressure = SteamConstants.SaturationAt623Alt.Pressure; pressure < SteamConstants.RegionTwoAt863.Pressure; pressure += 1000000d)
+            states.Add(CurveEvaluators.StateByPressureTemperature(pressure, SteamFormulas.BoundaryTemperatureFromPressure(pressure)));
+        states.Add(SteamConstants.RegionTwoAt863);
+        return states.ToArray();
+    }
+
+    /// <summary>
+    /// The thirteen region corners of SteamConstants.AllRegions(), as dots of radius 1.
+    /// </summary>
+    private void BuildMajorTicks()
+    {
+        using (StreamGeometryContext context = MajorTickGeometry.Open())
+        {
+            foreach (SteamState state in SteamConstants.AllRegions())
+            {
+                Point point = ToPoint(state);
+                context.BeginFigure(new Point(point.X - 1d, point.Y), true, true);
+                context.ArcTo(new Point(point.X + 1d, point.Y), new Size(1d, 1d), 0d, false, SweepDirection.Clockwise, false, false);
+                context.ArcTo(new Point(point.X - 1d, point.Y), new Size(1d, 1d), 0d, false, SweepDirection.Clockwise, false, false);
+            }
+        }
+        MajorTickGeometry.Freeze();
+    }
+
+    private void BuildMinorTicks()
+    {
+        BuildOutline(MinorTickGeometry, GetRegionEdges()[0]);
+    }
+
+    private void BuildLabels()
+    {
+        BuildOutline(LabelGeometry, GetRegionEdges()[1]);
+    }
+
+    private void BuildCurves()
+    {
+        BuildOutline(CurveGeometry, GetRegionEdges()[2]);
+    }
+
+    private void BuildBands()
+    {
+        BuildOutline(BandGeometry, GetRegionEdges()[3]);
+    }
+
+    private void BuildMarkers()
+    {
+        BuildOutline(MarkerGeometry, GetRegionEdges()[4]);
+    }
+
+    /// <summary>
+    /// Joins the edges into one closed, filled figure in this chart's coordinates. An edge is
+    /// taken in reverse when its last point lies nearer the end of the outline so far.
+    /// </summary>
+    private void BuildOutline(StreamGeometry geometry, SteamState[][] edges)
+    {
+        List<Point> outline = new List<Point>(ToPoints(edges[0]));
+        for (int i = 1; i < edges.Length; i++)
+        {
+            Point end = outline[outline.Count - 1];
+            Point[] points = ToPoints(edges[i]);
+            if ((points[points.Length - 1] - end).Length < (points[0] - end).Length)
+                points = ToPointsReversed(edges[i]);
+            outline.AddRange(points);
+        }
+        using (StreamGeometryContext context = geometry.Open())
+        {
+            context.BeginFigure(outline[0], true, true);
+            context.PolyLineTo(outline, true, true);
+        }
+        geometry.Freeze();
+    }
+
+    /// <summary>
+    /// Draws the regions 1 to 5, each filled with its own brush and outlined with the base pen,
+    /// and the region corners on top.
+    /// </summary>
+    internal virtual void RenderGrid(DrawingContext dc)
+    {
+        dc.DrawGeometry(CyanBrush, BasePen, MinorTickGeometry);
+        dc.DrawGeometry(PeachBrush, BasePen, LabelGeometry);
+        dc.DrawGeometry(SandBrush, BasePen, CurveGeometry);
+        dc.DrawGeometry(YellowBrush, BasePen, BandGeometry);
+        dc.DrawGeometry(CreamBrush, BasePen, MarkerGeometry);
+        dc.DrawGeometry(RedBrush, null, MajorTickGeometry);
+    }
+
+    /// <summary>
+    /// Gives the index in SteamConstants.AllRegions() of the corner within the hit tolerance of the
+    /// point on both axes; the last one wins, and -1 means none.
+    /// </summary>
+    internal int HitTestVertex(Point point)
+    {
+        List<SteamState> corners = SteamConstants.AllRegions();
+        int index = -1;
+        for (int i = 0; i < corners.Count; i++)
+        {
+            Point corner = ToPoint(corners[i]);
+            if (Math.Abs(point.X - corner.X) < AppContext.hitTolerance && Math.Abs(point.Y - corner.Y) < AppContext.hitTolerance)
+                index = i;
+        }
+        return index;
     }
 
     /// <summary>

@@ -143,8 +143,9 @@ internal static class NumericSolver
 	/// secondTolerance of secondTarget. The derivatives are one-sided differences over 0.1 percent
 	/// of T (downward, upward below 273.15 K) and of p (upward, downward above 1e+08 Pa); each step
 	/// is capped at 10 percent of T and 40 percent of p. From the fifth pass on, four passes without
-	/// a new best product of the two errors end the iteration at the best point; 21 passes without
-	/// either exit end in ErrorThrower. Callers clamp the result and evaluate it again.
+	/// a new best product of the two errors end the iteration at the best point; 101 passes without
+	/// either exit end in ErrorThrower, the cap of the one-dimensional solve, since a start far from
+	/// the answer takes many capped steps. Callers clamp the result and evaluate it again.
 	/// </summary>
 	internal static void Solve<TPressure, TTemperature, TState>(Func<TPressure, TTemperature, TState> evaluate, Func<TState, double> firstProperty, Func<TState, double> secondProperty, double firstTarget, double firstTolerance, double secondTarget, double secondTolerance, ref TPressure pressure, ref TTemperature temperature)
 		where TPressure : INumberBase<TPressure>
@@ -227,7 +228,7 @@ internal static class NumericSolver
 			t += temperatureStep;
 			p += pressureStep;
 			iteration++;
-			if (iteration > 20)
+			if (iteration > 100)
 			{
 				ErrorThrower.ThrowUnknownKind(RegionStep.Region2_visit2x_getpT_HS);
 			}

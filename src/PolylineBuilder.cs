@@ -4,6 +4,11 @@ using System.Windows.Media;
 
 sealed partial class PolylineBuilder : GeometryLayerBase
 {
+    internal PolylineBuilder(CoordinateAxisBase axis)
+    {
+        AddIsolines(axis, AddPolyline);
+    }
+
     /// <summary>
     /// Reads the array as x,y pairs, so it needs at least two values and an even length; a trailing
     /// odd value would read past the end.

@@ -5,6 +5,11 @@ using System.Windows;
 
 internal sealed partial class PolylineBuilder2 : GeometryLayerBase
 {
+	internal PolylineBuilder2(CoordinateAxisBase axis)
+	{
+		AddIsolines(axis, AddPolyline);
+	}
+
 	/// <summary>
 	/// Coordinates are flat x,y pairs, so the length must be even and at least two; an odd length
 	/// throws on the last pair, and an empty array throws on the first read.

@@ -4,6 +4,11 @@ using System.Windows.Media;
 
 internal sealed partial class PolylineGeometryBuilder : GeometryLayerBase
 {
+    internal PolylineGeometryBuilder(CoordinateAxisBase axis)
+    {
+        AddIsolines(axis, CreateGeometry);
+    }
+
     void CreateGeometry(List<Geometry> sumCoords, double[] outPlSum)
     {
         var sg = new StreamGeometry();

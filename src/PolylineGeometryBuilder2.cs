@@ -4,6 +4,11 @@ using System.Collections.Generic;
 
 internal sealed partial class PolylineGeometryBuilder2 : GeometryLayerBase
 {
+    internal PolylineGeometryBuilder2(CoordinateAxisBase axis)
+    {
+        AddIsolines(axis, AddPolyline);
+    }
+
     /// <summary>
     /// Coordinates are flat X,Y pairs, so the array needs at least two entries; an odd trailing
     /// value would overrun at index + 1.

@@ -1,5 +1,10 @@
 internal sealed partial class PolylineGeometryBuilder3 : GeometryLayerBase
 {
+  internal PolylineGeometryBuilder3(CoordinateAxisBase axis)
+  {
+      AddIsolines(axis, AddPolylineGeometry);
+  }
+
   /// <summary>
   /// Coordinates are interleaved x,y pairs, so the length must be even and at least 2; an odd
   /// length throws on the last pair, e.g. length 5 reads index 5.
