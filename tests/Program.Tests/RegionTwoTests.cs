@@ -165,4 +165,20 @@ public class RegionTwoTests
 
 		Assert.Contains(nameof(ErrorThrower.ThrowUnknownKind), error.StackTrace);
 	}
+
+	/// <summary>
+	/// Region 5's h-s pair goes through NumericSolver's two-dimensional solve, which starts at
+	/// 10 MPa and moves the pressure by at most 40 percent a step; a state near the chart's lowest
+	/// pressures takes more than twenty such steps and must still come back to its (p, T).
+	/// </summary>
+	[Fact]
+	public void RegionFiveEnthalpyEntropyPairReturnsFromLowPressure()
+	{
+		SteamState start = SteamProperties4.ComputeState(1100d, 1100d);
+
+		SteamState state = SteamProperties.CreateStateByQualityPressure(5, start.Enthalpy, start.Entropy);
+
+		Assert.Equal(1100d, state.Temperature, 0.01);
+		Assert.Equal(1100d, state.Pressure, 0.01);
+	}
 }
