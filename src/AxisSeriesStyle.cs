@@ -184,6 +184,12 @@ internal sealed class AxisSeriesStyle : ChartStyleBase {
 			previous = point.Entropy;
 			next = (next + step);
 		}
+		for (i = 0; (i < segments.Length); i++) {
+			if (((previous < segments[i].Entropy) 
+						&& (segments[i].Entropy < end))) {
+				result.Add(segments[i]);
+			}
+		}
 		SteamState tail = SteamSegments.InterpolateSwappedEnthalpyDescending(segments, volume, end);
 		result.Add(tail);
 		if (reversed) {
