@@ -27,7 +27,7 @@ internal static class BracketInterpolator
     
     if (yCoord < curve[0].Rate)
     {
-      result = curve[0].Offset;
+      return curve[0].Offset;
     }
     if (yCoord > curve[curve.Length - 1].Rate)
     {
@@ -72,7 +72,7 @@ internal static class BracketInterpolator
       {
         return new PhaseLimits
         {
-          RegionOneTwoBoundary = array[0],
+          RegionOneTwoBoundary = (array ?? curve)[0],
           RegionTwoThreeBoundary = curve[0],
           RegionThreeFourBoundary = lowerStart,
           RegionFourFiveBoundary = lowerEnd
@@ -84,7 +84,7 @@ internal static class BracketInterpolator
         return new PhaseLimits
         {
           RegionOneTwoBoundary = curve[curve.Length - 1],
-          RegionTwoThreeBoundary = array[curve.Length - 1],
+          RegionTwoThreeBoundary = (array ?? curve)[curve.Length - 1],
           RegionThreeFourBoundary = lowerStart,
           RegionFourFiveBoundary = lowerEnd
         };
