@@ -158,18 +158,18 @@ internal sealed class ChartDragBehavior : ChartStyleBase
         int levelInd = 0;
 
         // The starting level index skips levels already below the end point's specific volume.
-        // With v = 0.05 the first test holds, so index 1 (0.1) is the first level waited for.
-        if (ep.SpecificVolume > levelYs[0])
+        // With v = 0.05 only the last test holds, so index 1 (0.1) is the first level waited for.
+        if (ep.SpecificVolume > levelYs[2])
         {
-            levelInd = 1;
+            levelInd = 3;
         }
         else if (ep.SpecificVolume > levelYs[1])
         {
             levelInd = 2;
         }
-        else if (ep.SpecificVolume > levelYs[2])
+        else if (ep.SpecificVolume > levelYs[0])
         {
-            levelInd = 3;
+            levelInd = 1;
         }
         gpint.Add(ep);
         for (int i = inP.Length - 1; i >= 0; i--)
@@ -218,17 +218,17 @@ internal sealed class ChartDragBehavior : ChartStyleBase
 
         double[] levelYs = { 0.01, 0.1, 1d, SteamConstants.RegionFiveBoundaryVolume };
         int levelInd = 0;
-        if (cp.SpecificVolume > levelYs[0])
+        if (cp.SpecificVolume > levelYs[2])
         {
-            levelInd = 1;
+            levelInd = 3;
         }
         else if (cp.SpecificVolume > levelYs[1])
         {
             levelInd = 2;
         }
-        else if (cp.SpecificVolume > levelYs[2])
+        else if (cp.SpecificVolume > levelYs[0])
         {
-            levelInd = 3;
+            levelInd = 1;
         }
 
         double ysPrev = ys0;
