@@ -162,6 +162,7 @@ namespace NorriVio.DiagramHS.v2_4 {
         private void BuildDocument(WinMain mainWindow) {
             XpsDocumentWriter writer = XpsDocument.CreateXpsDocumentWriter(this.xpsDocument);
             VisualsToXpsDocument collator = (VisualsToXpsDocument)writer.CreateVisualsCollator();
+            collator.BeginBatchWrite();
             // The isoline layer the chart draws is made opaque while the pages render, and
             // translucent again after the viewer has its document.
             AppContext.Diagram.GridLayer.SetOpaque();
