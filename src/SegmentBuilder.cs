@@ -251,7 +251,7 @@ internal static class SegmentBuilder
             segments.Add(FindEnthalpySegment(2, 4, new SegmentTable[] { SteamProperties2.CorrelationSets[0] }, enthalpy));
             segments.Add(FindEnthalpySegment(4, 2, new SegmentTable[] { SteamProperties2.CorrelationSets[1] }, enthalpy));
             segments.Add(FindEnthalpySegment(2, 3, new SegmentTable[] { ThermoTables.Regions[4] }, enthalpy));
-            segments.Add(FindEnthalpySegment(3, 2, SupercriticalStateTables.StateTables, enthalpy));
+            segments.Add(FindEnthalpySegment(3, 0, SupercriticalStateTables.StateTables, enthalpy));
         }
         else if (enthalpy < 2.81294206060041e6)
         {
