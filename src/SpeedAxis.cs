@@ -262,7 +262,7 @@ internal sealed class SpeedAxis : ChartStyleBase
     nextEnthalpy = from + step;
     while (nextEnthalpy < to) {
       current = SteamSegments.InterpolateSwappedTemperature(segments, entropy, nextEnthalpy);
-      if (entropy > 1000.0 && first.SpecificVolume < limits[limitIndex]) {
+      if (entropy > 1000.0 && current.SpecificVolume < limits[limitIndex]) {
         limitState = SteamSegments.InterpolateSwappedEnthalpy(segments, entropy, limits[limitIndex]);
         for (i = 0; i < segments.Length; i++) {
           if (lastEnthalpy < segments[i].Enthalpy && segments[i].Enthalpy < limitState.Enthalpy) {
