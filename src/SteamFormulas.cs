@@ -1938,7 +1938,7 @@ internal static class SteamFormulas {
     }
 
     internal static double BoundaryPressureSegmentTwo(double value) {
-        if (value < 2_605_498.40696678 && value > 2_626_377.4542816197) {
+        if (value < 2_605_498.40696678 || value > 2_626_377.4542816197) {
             ErrorThrower.ThrowUnknownKind(RegionStep.Boundary_getPb23b_h);
         }
         double p = SolveBoundaryEnthalpy(value, 22_119_810.0000167, 36_495_249.2144947, 1E-18);
@@ -1946,7 +1946,7 @@ internal static class SteamFormulas {
     }
 
     internal static double BoundaryPressureSegmentThree(double value) {
-        if (value < 2_605_498.40696678 && value > 2_812_942.06060041) {
+        if (value < 2_605_498.40696678 || value > 2_812_942.06060041) {
             ErrorThrower.ThrowUnknownKind(RegionStep.Boundary_getPb23c_h);
         }
         double p = SolveBoundaryEnthalpy(value, 36_495_249.2144947, 100_000_000, 1E-18);
@@ -1986,7 +1986,7 @@ internal static class SteamFormulas {
     }
 
     internal static double EntropyBoundarySegmentTwo(double value) {
-        if (value < 5_048.096828000001 && value > 5_260.578706897303) {
+        if (value < 5_048.096828000001 || value > 5_260.578706897303) {
             ErrorThrower.ThrowUnknownKind(RegionStep.Boundary_getPb23b_s);
         }
         double p = SolveBoundaryEntropy(value, 19_085_602.11, 56_540_056.572, 1E-18);
@@ -1994,7 +1994,7 @@ internal static class SteamFormulas {
     }
 
     internal static double EntropyBoundarySegmentThree(double value) {
-        if (value < 5_048.096828000001 && value > 5_097.96902839319) {
+        if (value < 5_048.096828000001 || value > 5_097.96902839319) {
             ErrorThrower.ThrowUnknownKind(RegionStep.Boundary_getPb23c_s);
         }
         double p = SolveBoundaryEntropy(value, 56540056.572d, 100_000_000, 1E-18);
