@@ -359,7 +359,7 @@ internal static class SteamProperties3
 		double enthalpyTolerance = 1e-09 * Math.Abs(enthalpy);
 		double toleranceProduct = entropyTolerance * enthalpyTolerance;
 		// The starting best product is 1e12 times the tolerance product, so only states reasonably
-		// close to the target are recorded. bestState stays null until one is.
+		// close to the target are recorded. The first state is always recorded.
 		double bestProduct = toleranceProduct * 1e+12;
 		SteamState bestState = null;
 		int stallCount = 0;
@@ -379,15 +379,14 @@ internal static class SteamProperties3
 			{
 				return current;
 			}
-			if (Math.Abs(entropyError * enthalpyError) < bestProduct)
+			if (bestState == null || Math.Abs(entropyError * enthalpyError) < bestProduct)
 			{
 				bestProduct = Math.Abs(entropyError * enthalpyError);
 				stallCount = 0;
 				bestState = current;
 			}
 			// From the fifth pass on, four consecutive passes without a new best end the iteration
-			// and return the best state. If none was ever recorded, bestState is still null at
-			// this point.
+			// and return the best state.
 			if (iteration > 3)
 			{
 				stallCount++;
