@@ -505,7 +505,7 @@ internal static class SteamProperties4
     double tauPart = -(state.ReducedInverseTemperature * state.ReducedInverseTemperature) * SteamProperties4.SecondTauDerivative(state);
     double numerator = 1.0 + state.PressureRatio * SteamProperties4.ResidualPiDerivative(state) - state.ReducedInverseTemperature * state.PressureRatio * SteamProperties4.ResidualPiTauDerivative(state);
     double denominator = 1.0 - state.PressureRatio * state.PressureRatio * SteamProperties4.ResidualSecondPiDerivative(state);
-    return 461.526 * (tauPart + numerator * numerator / denominator);
+    return 461.526 * (tauPart - numerator * numerator / denominator);
   }
   
   /// <summary>
