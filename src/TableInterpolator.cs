@@ -191,12 +191,12 @@ internal static class TableInterpolator
           StateVector[] curve = SlotTables.Tables[n4];
           StateVector point = InterpolateOnCurve(curve, h);
           
-          if (p <= point.Offset)
+          if (p >= point.Offset)
           {
-            upper = point;
+            lower = point;
             break;
           }
-          lower = point;
+          upper = point;
         }
       }
       
