@@ -266,6 +266,13 @@ internal sealed class ChartDragBehavior : ChartStyleBase
             ys += step;
         }
 
+        for (int i = 0; i < tetaInArr.Length; i++)
+        {
+            if (ysPrev < tetaInArr[i].Entropy && tetaInArr[i].Entropy < ys1)
+            {
+                gpint.Add(tetaInArr[i]);
+            }
+        }
         // The exact end entropy is always added, even when it is closer than one step to the last
         // sample.
         cp = SteamSegments.InterpolateDescendingTemperature(tetaInArr, teta, ys1);

@@ -310,6 +310,13 @@ internal sealed class HeightAxis : ChartStyleBase
             previous = point.Entropy;
             current += step;
         }
+        for (int j = 0; j < baseLine.Length; j++)
+        {
+            if (previous < baseLine[j].Entropy && baseLine[j].Entropy < to)
+            {
+                result.Add(baseLine[j]);
+            }
+        }
         SteamState last = SteamSegments.InterpolateReversedTemperature(baseLine, enthalpy, to);
         result.Add(last);
         if (reversed)
@@ -667,6 +674,13 @@ internal sealed class PressureAxis : ChartStyleBase
             result.Add(point);
             previous = point.Entropy;
             current += step;
+        }
+        for (int i = 0; i < baseLine.Length; i++)
+        {
+            if (previous < baseLine[i].Entropy && baseLine[i].Entropy < to)
+            {
+                result.Add(baseLine[i]);
+            }
         }
         SteamState last = SteamSegments.InterpolateByEnthalpy(baseLine, pressure, to);
         result.Add(last);

@@ -284,6 +284,11 @@ internal sealed class SpeedAxis : ChartStyleBase
       lastEnthalpy = current.Enthalpy;
       nextEnthalpy += step;
     }
+    for (j = 0; j < segments.Length; j++) {
+      if (lastEnthalpy < segments[j].Enthalpy && segments[j].Enthalpy < to) {
+        result.Add(segments[j]);
+      }
+    }
     last = SteamSegments.InterpolateSwappedTemperature(segments, entropy, to);
     result.Add(last);
     if (reversed) {
