@@ -185,6 +185,7 @@ public class CoreTests
 	[InlineData("p", 4e+06, "0-1 1-4 4-2 2-5 5-0", "Tmin1 Surplt1 Surglt2 Tmax2 Hpm")]
 	[InlineData("T", 450d, "0-2 2-4 4-1 1-0", "Hvplo Surplt2 Surplt1 Hhplt")]
 	[InlineData("h", 2.6e+06, "0-2 2-4 4-2 2-3 3-0", "Hvplo Surplt2 Surglt2 Surplt3 Hlplt")]
+	[InlineData("h", 2.7e+06, "0-2 2-4 4-2 2-3 3-0", "Hvplo Surplt2 Surglt2 K4 Hlplt")]
 	[InlineData("s", 6000d, "0-4 4-2 2-0", "Hlplo Surglt2 Hvplt")]
 	[InlineData("v", 0.1, "0-4 4-2 2-5 5-0", "Hlplo Surplt2 Tmax2 Hpm")]
 	public void IsolineCrossesTheRegionBoundariesInOrder(string line, double value, string regions, string kinds)
