@@ -7,9 +7,9 @@ using System.Windows.Media;
 
 
 // Hconst-diag
-internal sealed class HeightAxis : ChartStyleBase
+internal sealed class EnthalpyLineStyle : ChartStyleBase
 {
-    public HeightAxis()
+    public EnthalpyLineStyle()
     {
     }
 
@@ -423,12 +423,12 @@ internal static class ScaleRegistry
         // fill is not guarded against concurrent first calls.
         if (ScaleRegistry.scales.Count == 0)
         {
-            ScaleRegistry.scales.Add(ConstantKind.Pconst, new PressureAxis());
-            ScaleRegistry.scales.Add(ConstantKind.Tconst, new ChartDragBehavior());
-            ScaleRegistry.scales.Add(ConstantKind.Hconst, new HeightAxis());
-            ScaleRegistry.scales.Add(ConstantKind.Sconst, new SpeedAxis());
-            ScaleRegistry.scales.Add(ConstantKind.Vconst, new AxisSeriesStyle());
-            ScaleRegistry.scales.Add(ConstantKind.Xconst, new ChartAxisRenderer());
+            ScaleRegistry.scales.Add(ConstantKind.Pconst, new PressureLineStyle());
+            ScaleRegistry.scales.Add(ConstantKind.Tconst, new TemperatureLineStyle());
+            ScaleRegistry.scales.Add(ConstantKind.Hconst, new EnthalpyLineStyle());
+            ScaleRegistry.scales.Add(ConstantKind.Sconst, new EntropyLineStyle());
+            ScaleRegistry.scales.Add(ConstantKind.Vconst, new VolumeLineStyle());
+            ScaleRegistry.scales.Add(ConstantKind.Xconst, new QualityLineStyle());
             ScaleRegistry.scales.Add(ConstantKind.All, new DefaultChartStyle());
         }
         // A kind that is not registered gives null from the Hashtable and therefore returns null.
@@ -511,9 +511,9 @@ internal static class ScaleRegistry
 
 
 // Pconst-diag
-internal sealed class PressureAxis : ChartStyleBase
+internal sealed class PressureLineStyle : ChartStyleBase
 {
-    public PressureAxis()
+    public PressureLineStyle()
     {
     }
 

@@ -41,7 +41,7 @@ internal sealed class PressureAxisView : CoordinateAxisBase
 
     private SteamState[] BuildGridStates(double volume)
     {
-        AxisSeriesStyle vconstDiagram = new AxisSeriesStyle();
+        VolumeLineStyle vconstDiagram = new VolumeLineStyle();
         SteamState value = new SteamState();
         value.SpecificVolume = volume;
         SteamState[] array = vconstDiagram.SplitPath(value);

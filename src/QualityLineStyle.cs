@@ -4,10 +4,10 @@ using System.Windows.Media;
 using System;
 using System.Collections.Generic;
 
-internal sealed class ChartAxisRenderer : ChartStyleBase
+internal sealed class QualityLineStyle : ChartStyleBase
 {
     // Methods
-    public ChartAxisRenderer()
+    public QualityLineStyle()
     {
     }
 

@@ -1,9 +1,9 @@
 /// <summary>
 /// Each path is built at the entropy of the given state and walked by enthalpy.
 /// </summary>
-internal sealed class SpeedAxis : ChartStyleBase
+internal sealed class EntropyLineStyle : ChartStyleBase
 {
-  public SpeedAxis() {
+  public EntropyLineStyle() {
   }
   // Summary:
   //     Gets the binding pen

@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using System.Windows.Input;
 using System.Windows.Media;
 
-internal sealed class ChartDragBehavior : ChartStyleBase
+internal sealed class TemperatureLineStyle : ChartStyleBase
 {
-    public ChartDragBehavior()
+    public TemperatureLineStyle()
     {
     }
 

@@ -18,9 +18,9 @@ using System.Windows.Ink;
 /// Series style whose paths are traced along entropy at the specific volume of a state. The curves
 /// come from SteamSegments, sampled in 50-unit entropy steps.
 /// </summary>
-internal sealed class AxisSeriesStyle : ChartStyleBase {
+internal sealed class VolumeLineStyle : ChartStyleBase {
 	
-	public AxisSeriesStyle() {
+	public VolumeLineStyle() {
 	}
 	
 	internal override Pen GetPen() {
