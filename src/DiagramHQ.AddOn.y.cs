@@ -6,7 +6,7 @@ using System.Windows.Media;
 
 
 // ディアグラム描画の実装
-internal sealed class PressureAxisView : CoordinateAxisBase
+internal sealed class PvAxis : CoordinateAxisBase
 {
     private List<SteamState[]> gridStates = new List<SteamState[]>();
 
@@ -15,7 +15,7 @@ internal sealed class PressureAxisView : CoordinateAxisBase
     private List<Geometry> gridGeometries = new List<Geometry>();
 
 
-    internal PressureAxisView(DiagramContext context) : base(context)
+    internal PvAxis(DiagramContext context) : base(context)
     {
         this.Kind = DiagramKind.PressureVolume;
         this.TitleText = StringTable.GetString(369356094);
@@ -236,9 +236,9 @@ internal sealed class PressureAxisView : CoordinateAxisBase
 }
 
 
-internal sealed class TemperatureAxisView : CoordinateAxisBase
+internal sealed class TsAxis : CoordinateAxisBase
 {
-    internal TemperatureAxisView(DiagramContext context) : base(context)
+    internal TsAxis(DiagramContext context) : base(context)
     {
         this.Kind = DiagramKind.TemperatureEntropy;
         this.TitleText = StringTable.GetString(369356317);

@@ -13,16 +13,16 @@ internal sealed class DiagramContext
 {
     internal CoordinateAxisBase ActiveAxis;
     internal HsAxis HsView;
-    internal TemperatureAxisView ViewHandlerHost;
+    internal TsAxis TsView;
     internal PsAxis PsView;
     internal PtAxis PtView;
-    internal PressureAxisView MeasureHost;
+    internal PvAxis PvView;
     internal GeometryLayerBase GridLayer;
-    internal GeometryLayerBase TemperatureLayer;
-    internal GeometryLayerBase PressureLayer;
-    internal GeometryLayerBase CursorLayer;
-    internal GeometryLayerBase MarkerLayer;
-    internal GeometryLayerBase LabelLayer;
+    internal GeometryLayerBase HsLayer;
+    internal GeometryLayerBase TsLayer;
+    internal GeometryLayerBase PsLayer;
+    internal GeometryLayerBase PtLayer;
+    internal GeometryLayerBase PvLayer;
     internal WinMain Window;
     internal DrawingVisual MainVisual = new DrawingVisual();
     internal DrawingVisual LabelVisual = new DrawingVisual();
@@ -41,15 +41,15 @@ internal sealed class DiagramContext
         h.TopBar.AddVisual(LabelVisual);
         h.SideBar.AddVisual(VerticalLabelVisual);
         HsView = new HsAxis(this);
-        ViewHandlerHost = new TemperatureAxisView(this);
+        TsView = new TsAxis(this);
         PsView = new PsAxis(this);
         PtView = new PtAxis(this);
-        MeasureHost = new PressureAxisView(this);
-        TemperatureLayer = new PolylineBuilder(HsView);
-        PressureLayer = new PolylineBuilder2(ViewHandlerHost);
-        CursorLayer = new PolylineGeometryBuilder3(PsView);
-        MarkerLayer = new PolylineGeometryBuilder2(PtView);
-        LabelLayer = new PolylineGeometryBuilder(MeasureHost);
+        PvView = new PvAxis(this);
+        HsLayer = new HsIsolineLayer(HsView);
+        TsLayer = new TsIsolineLayer(TsView);
+        PsLayer = new PsIsolineLayer(PsView);
+        PtLayer = new PtIsolineLayer(PtView);
+        PvLayer = new PvIsolineLayer(PvView);
         // Only index 5 starts enabled. In DrawLayers that index is the Violet layer.
         EnabledLayers[5] = true;
     }
@@ -64,23 +64,23 @@ internal sealed class DiagramContext
         {
             case DiagramKind.EnthalpyEntropy:
                 ActiveAxis = HsView;
-                GridLayer = TemperatureLayer;
+                GridLayer = HsLayer;
                 break;
             case DiagramKind.TemperatureEntropy:
-                ActiveAxis = ViewHandlerHost;
-                GridLayer = PressureLayer;
+                ActiveAxis = TsView;
+                GridLayer = TsLayer;
                 break;
             case DiagramKind.PressureEntropy:
                 ActiveAxis = PsView;
-                GridLayer = CursorLayer;
+                GridLayer = PsLayer;
                 break;
             case DiagramKind.PressureTemperature:
                 ActiveAxis = PtView;
-                GridLayer = MarkerLayer;
+                GridLayer = PtLayer;
                 break;
             case DiagramKind.PressureVolume:
-                ActiveAxis = MeasureHost;
-                GridLayer = LabelLayer;
+                ActiveAxis = PvView;
+                GridLayer = PvLayer;
                 break;
         }
         Redraw();

@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
 
-internal sealed partial class PolylineGeometryBuilder : GeometryLayerBase
+internal sealed partial class PvIsolineLayer : GeometryLayerBase
 {
-    internal PolylineGeometryBuilder(CoordinateAxisBase axis)
+    internal PvIsolineLayer(CoordinateAxisBase axis)
     {
         AddIsolines(axis, CreateGeometry);
     }

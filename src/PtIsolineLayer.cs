@@ -2,9 +2,9 @@ using System.Windows;
 using System.Windows.Media;
 using System.Collections.Generic;
 
-internal sealed partial class PolylineGeometryBuilder2 : GeometryLayerBase
+internal sealed partial class PtIsolineLayer : GeometryLayerBase
 {
-    internal PolylineGeometryBuilder2(CoordinateAxisBase axis)
+    internal PtIsolineLayer(CoordinateAxisBase axis)
     {
         AddIsolines(axis, AddPolyline);
     }

@@ -1,6 +1,6 @@
-internal sealed partial class PolylineGeometryBuilder3 : GeometryLayerBase
+internal sealed partial class PsIsolineLayer : GeometryLayerBase
 {
-  internal PolylineGeometryBuilder3(CoordinateAxisBase axis)
+  internal PsIsolineLayer(CoordinateAxisBase axis)
   {
       AddIsolines(axis, AddPolylineGeometry);
   }

@@ -3,9 +3,9 @@ using System.Windows.Media;
 using System.Windows.Media.Effects;
 using System.Windows;
 
-internal sealed partial class PolylineBuilder2 : GeometryLayerBase
+internal sealed partial class TsIsolineLayer : GeometryLayerBase
 {
-	internal PolylineBuilder2(CoordinateAxisBase axis)
+	internal TsIsolineLayer(CoordinateAxisBase axis)
 	{
 		AddIsolines(axis, AddPolyline);
 	}

@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
 
-sealed partial class PolylineBuilder : GeometryLayerBase
+sealed partial class HsIsolineLayer : GeometryLayerBase
 {
-    internal PolylineBuilder(CoordinateAxisBase axis)
+    internal HsIsolineLayer(CoordinateAxisBase axis)
     {
         AddIsolines(axis, AddPolyline);
     }
