@@ -186,7 +186,7 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
             1.0,
             0.0
         };
-        boundaries[3] = SteamConstants.RegionFiveBoundaryVolume;
+        boundaries[3] = SteamConstants.ChartMaximumVolume;
         int level = 0;
         // The starting level is the first threshold that the end state's volume has not yet
         // passed. For example, a volume of 0.5 starts at level 2, so the next crossing checked is
@@ -260,7 +260,7 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
             1.0,
             0.0
         };
-        boundaries[3] = SteamConstants.RegionFiveBoundaryVolume;
+        boundaries[3] = SteamConstants.ChartMaximumVolume;
         int level = 0;
         if (first.SpecificVolume > boundaries[2])
         {

@@ -872,8 +872,8 @@ internal static class SteamProperties5
         double v1 = 1 / v;
         if (t < 273.15) t = 273.15;
         if (t > 2273.15) t = 2273.15;
-        if (v < SteamConstants.SaturationVaporLowVolume) v = SteamConstants.SaturationVaporLowVolume;
-        if (v > SteamConstants.RegionFiveBoundaryVolume) v = SteamConstants.RegionFiveBoundaryVolume;
+        if (v < SteamConstants.ChartMinimumVolume) v = SteamConstants.ChartMinimumVolume;
+        if (v > SteamConstants.ChartMaximumVolume) v = SteamConstants.ChartMaximumVolume;
         SteamState tm = BuildState(v1, t);
         tm.Pressure = h;
         tm.Enthalpy = p;
@@ -1798,8 +1798,8 @@ internal static class SteamProperties5
         double v1 = 1 / v;
         if (t < 273.15) t = 273.15;
         if (t > 2273.15) t = 2273.15;
-        if (v < SteamConstants.SaturationVaporLowVolume) v = SteamConstants.SaturationVaporLowVolume;
-        if (v > SteamConstants.RegionFiveBoundaryVolume) v = SteamConstants.RegionFiveBoundaryVolume;
+        if (v < SteamConstants.ChartMinimumVolume) v = SteamConstants.ChartMinimumVolume;
+        if (v > SteamConstants.ChartMaximumVolume) v = SteamConstants.ChartMaximumVolume;
         SteamState r = BuildState(v1, t);
         r.Pressure = h;
         r.Entropy = p;

@@ -863,63 +863,63 @@ internal sealed class DiagramRenderer
 
   internal void SetIsolineAlongPressure(double a, double b)
   {
-    b = SteamConstants.ClampBetween(b, SteamConstants.SaturationVaporLowEnthalpy, SteamConstants.RegionFiveBoundaryEnthalpy);
+    b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumEnthalpy, SteamConstants.ChartMaximumEnthalpy);
     SteamState[] l = SteamSegments.BuildEnthalpySegments(b);
     SetCurrentState(SteamSegments.InterpolateReversedVolume(l, b, a));
   }
 
   internal void SetIsolineAlongVolume(double a, double b)
   {
-    b = SteamConstants.ClampBetween(b, SteamConstants.SaturationVaporLowEntropy, SteamConstants.RegionFiveBoundaryEntropy);
+    b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumEntropy, SteamConstants.ChartMaximumEntropy);
     SteamState[] l = SteamSegments.BuildEntropySegments(b);
     SetCurrentState(SteamSegments.InterpolateSwappedVolume(l, b, a));
   }
 
   internal void SetIsolineAlongEntropy(double a, double b)
   {
-    b = SteamConstants.ClampBetween(b, SteamConstants.SaturationVaporLowVolume, SteamConstants.RegionFiveBoundaryVolume);
+    b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumVolume, SteamConstants.ChartMaximumVolume);
     SteamState[] l = SteamSegments.BuildVolumeSegments(b);
     SetCurrentState(SteamSegments.InterpolateSwappedVolumeDescending(l, b, a));
   }
 
   internal void SetIsolineAlongPressureAlt(double a, double b)
   {
-    b = SteamConstants.ClampBetween(b, SteamConstants.SaturationVaporLowEnthalpy, SteamConstants.RegionFiveBoundaryEnthalpy);
+    b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumEnthalpy, SteamConstants.ChartMaximumEnthalpy);
     SteamState[] l = SteamSegments.BuildEnthalpySegments(b);
     SetCurrentState(SteamSegments.InterpolateReversedPressure(l, b, a));
   }
 
   internal void SetIsolineAlongVolumeAlt(double a, double b)
   {
-    b = SteamConstants.ClampBetween(b, SteamConstants.SaturationVaporLowEntropy, SteamConstants.RegionFiveBoundaryEntropy);
+    b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumEntropy, SteamConstants.ChartMaximumEntropy);
     SteamState[] l = SteamSegments.BuildEntropySegments(b);
     SetCurrentState(SteamSegments.InterpolateSwappedPressure(l, b, a));
   }
 
   internal void SetIsolineAlongEntropyAlt(double a, double b)
   {
-    b = SteamConstants.ClampBetween(b, SteamConstants.SaturationVaporLowVolume, SteamConstants.RegionFiveBoundaryVolume);
+    b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumVolume, SteamConstants.ChartMaximumVolume);
     SteamState[] l = SteamSegments.BuildVolumeSegments(b);
     SetCurrentState(SteamSegments.InterpolateSwappedPressureDescending(l, b, a));
   }
 
   internal void SetIsolineAlongVolumeDensity(double a, double b)
   {
-    b = SteamConstants.ClampBetween(b, SteamConstants.SaturationVaporLowEntropy, SteamConstants.RegionFiveBoundaryEntropy);
+    b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumEntropy, SteamConstants.ChartMaximumEntropy);
     SteamState[] l = SteamSegments.BuildEntropySegments(b);
     SetCurrentState(SteamSegments.InterpolateSwappedTemperature(l, b, a));
   }
 
   internal void SetIsolineAlongTemperatureFixed(double a, double b)
   {
-    a = SteamConstants.ClampBetween(a, SteamConstants.SaturationVaporLowEnthalpy, SteamConstants.RegionFiveBoundaryEnthalpy);
+    a = SteamConstants.ClampBetween(a, SteamConstants.ChartMinimumEnthalpy, SteamConstants.ChartMaximumEnthalpy);
     SteamState[] l = SteamSegments.BuildEnthalpySegments(a);
     SetCurrentState(SteamSegments.InterpolateReversedEnthalpy(l, a, b));
   }
 
   internal void SetIsolineAlongVolumeFixed(double a, double b)
   {
-    a = SteamConstants.ClampBetween(a, SteamConstants.SaturationVaporLowEntropy, SteamConstants.RegionFiveBoundaryEntropy);
+    a = SteamConstants.ClampBetween(a, SteamConstants.ChartMinimumEntropy, SteamConstants.ChartMaximumEntropy);
     SteamState[] l = SteamSegments.BuildEntropySegments(a);
     SetCurrentState(SteamSegments.InterpolateSwappedEnthalpy(l, a, b));
   }

@@ -178,7 +178,7 @@ internal sealed class EntropyLineStyle : ChartStyleBase
     int i;
     SteamState next;
     double[] volumes = new double[]{1.0, 0.1, 0.01, 0.0};
-    volumes[3] = SteamConstants.SaturationVaporLowVolume;
+    volumes[3] = SteamConstants.ChartMinimumVolume;
     limits = volumes;
     limitIndex = 0;
     // limitIndex starts at the first volume threshold the start volume is not yet below. For
@@ -248,7 +248,7 @@ internal sealed class EntropyLineStyle : ChartStyleBase
     int i, j;
     SteamState last;
     double[] volumes = new double[]{1.0, 0.1, 0.01, 0.0};
-    volumes[3] = SteamConstants.SaturationVaporLowVolume;
+    volumes[3] = SteamConstants.ChartMinimumVolume;
     limits = volumes;
     limitIndex = 0;
     if (first.SpecificVolume < limits[2]) {

@@ -187,7 +187,7 @@ internal sealed class QualityLineStyle : ChartStyleBase
         double[] thresholds = new double[] {
             0.1,
             0.01,
-            SteamConstants.SaturationVaporLowVolume};
+            SteamConstants.ChartMinimumVolume};
         int band = 0;
         // Start in the band matching the first point's volume, so thresholds it is already below
         // are not crossed again; below 0.01 only the saturation threshold remains.
@@ -265,7 +265,7 @@ internal sealed class QualityLineStyle : ChartStyleBase
         double[] thresholds = new double[] {
             0.1,
             0.01,
-            SteamConstants.SaturationVaporLowVolume};
+            SteamConstants.ChartMinimumVolume};
         int band = 0;
         if (first.SpecificVolume < thresholds[1])
         {

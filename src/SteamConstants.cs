@@ -283,24 +283,24 @@ internal static class SteamConstants
 	};
 
 	/// <summary>
-	/// These values match the enthalpy of SaturationVaporLow but the entropy and volume of
-	/// RegionOneAt273, so the three do not describe one state.
+	/// The chart's lowest enthalpy, entropy and volume: the enthalpy is SaturationVaporLow's, the
+	/// entropy and volume are RegionOneAt273's, so the three do not describe one state.
 	/// </summary>
-	internal static double SaturationVaporLowEnthalpy = -41.5878256593139;
+	internal static double ChartMinimumEnthalpy = -41.5878256593139;
 
-	internal static double SaturationVaporLowEntropy = -8.58228709262084;
+	internal static double ChartMinimumEntropy = -8.58228709262084;
 
-	internal static double SaturationVaporLowVolume = 0.000956686939148834;
+	internal static double ChartMinimumVolume = 0.000956686939148834;
 
 	/// <summary>
-	/// These repeat the enthalpy, entropy and volume of RegionFiveAt2273 and must be kept in step
-	/// with it.
+	/// The chart's highest enthalpy, entropy and volume. These repeat the enthalpy, entropy and
+	/// volume of RegionFiveAt2273 and must be kept in step with it.
 	/// </summary>
-	internal static double RegionFiveBoundaryEnthalpy = 7376980.26359843;
+	internal static double ChartMaximumEnthalpy = 7376980.26359843;
 
-	internal static double RegionFiveBoundaryEntropy = 13904.9558398675;
+	internal static double ChartMaximumEntropy = 13904.9558398675;
 
-	internal static double RegionFiveBoundaryVolume = 1716.45254314089;
+	internal static double ChartMaximumVolume = 1716.45254314089;
 
 	/// <summary>
 	/// Returns a new list on each call, but the states in it are the shared mutable fields, so

@@ -1107,7 +1107,7 @@ internal static class SteamSegments {
   /// clamp bound fell outside them, the list would be empty and the interpolation would throw.
   /// </summary>
   internal static SteamState SteamPropertyAt(double temperature, double enthalpy) {
-    enthalpy = SteamConstants.ClampBetween(enthalpy, SteamConstants.SaturationVaporLowEnthalpy, SteamConstants.RegionFiveBoundaryEnthalpy);
+    enthalpy = SteamConstants.ClampBetween(enthalpy, SteamConstants.ChartMinimumEnthalpy, SteamConstants.ChartMaximumEnthalpy);
     SteamState[] segments = BuildEnthalpySegments(enthalpy);
     // The enthalpy is the held constant and the temperature is the sought value, matched on
     // Temperature in ascending order.

@@ -154,7 +154,7 @@ internal sealed class TemperatureLineStyle : ChartStyleBase
         List<SteamState> gpint = new List<SteamState>();
         double step = 50;
         double ys1 = ep.Entropy;
-        double[] levelYs = { 0.01, 0.1, 1d, SteamConstants.RegionFiveBoundaryVolume };
+        double[] levelYs = { 0.01, 0.1, 1d, SteamConstants.ChartMaximumVolume };
         int levelInd = 0;
 
         // The starting level index skips levels already below the end point's specific volume.
@@ -216,7 +216,7 @@ internal sealed class TemperatureLineStyle : ChartStyleBase
         SteamState cp = SteamSegments.InterpolateDescendingTemperature(tetaInArr, teta, ys0);
         gpint.Add(cp);
 
-        double[] levelYs = { 0.01, 0.1, 1d, SteamConstants.RegionFiveBoundaryVolume };
+        double[] levelYs = { 0.01, 0.1, 1d, SteamConstants.ChartMaximumVolume };
         int levelInd = 0;
         if (cp.SpecificVolume > levelYs[2])
         {
