@@ -224,7 +224,7 @@ internal abstract partial class CoordinateAxisBase
     {
         List<SteamState> states = new List<SteamState>();
         for (double pressure = SteamConstants.SaturationAt623Alt.Pressure; pressure < SteamConstants.RegionTwoAt863.Pressure; pressure += 1000000d)
-            states.Add(CurveEvaluators.StateByPressureTemperature(pressure, SteamFormulas.BoundaryTemperatureFromPressure(pressure)));
+            states.Add(RegionTwoProperties.StateByPressureTemperature(pressure, SteamFormulas.BoundaryTemperatureFromPressure(pressure)));
         states.Add(SteamConstants.RegionTwoAt863);
         return states.ToArray();
     }

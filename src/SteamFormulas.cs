@@ -1558,7 +1558,7 @@ internal static class SteamFormulas {
 
     /// <summary>
     /// Same bracketing scheme, but each evaluation composes RegionTwoEnthalpyFromPressure with
-    /// SteamProperties5.StateByRegionEntropy. The residual is the resulting specific volume minus
+    /// RegionThreeProperties.StateByRegionEntropy. The residual is the resulting specific volume minus
     /// target. Each step is therefore a full state computation.
     /// </summary>
     private static double SolveSaturatedVolumeLower(double target, double lower, double upper, double tolerance) {
@@ -1566,10 +1566,10 @@ internal static class SteamFormulas {
         double previous = lower;
         double current = upper;
         double previousEnthalpy = RegionTwoEnthalpyFromPressure(previous);
-        SteamState previousState = SteamProperties5.StateByRegionEntropy(previousEnthalpy, previous);
+        SteamState previousState = RegionThreeProperties.StateByRegionEntropy(previousEnthalpy, previous);
         double previousResidual = previousState.SpecificVolume - target;
         double currentEnthalpy = RegionTwoEnthalpyFromPressure(current);
-        SteamState currentState = SteamProperties5.StateByRegionEntropy(currentEnthalpy, current);
+        SteamState currentState = RegionThreeProperties.StateByRegionEntropy(currentEnthalpy, current);
         double currentResidual = currentState.SpecificVolume - target;
         double contra = previous;
         double contraResidual = previousResidual;
@@ -1632,7 +1632,7 @@ internal static class SteamFormulas {
             previousResidual = currentResidual;
             current += step;
             currentEnthalpy = RegionTwoEnthalpyFromPressure(current);
-            currentState = SteamProperties5.StateByRegionEntropy(currentEnthalpy, current);
+            currentState = RegionThreeProperties.StateByRegionEntropy(currentEnthalpy, current);
             currentResidual = currentState.SpecificVolume - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
                 contra = previous;
@@ -1650,10 +1650,10 @@ internal static class SteamFormulas {
         double previous = lower;
         double current = upper;
         double previousEnthalpy = RegionFiveFromPressure(previous);
-        SteamState previousState = SteamProperties5.StateByRegionEntropy(previousEnthalpy, previous);
+        SteamState previousState = RegionThreeProperties.StateByRegionEntropy(previousEnthalpy, previous);
         double previousResidual = previousState.SpecificVolume - target;
         double currentEnthalpy = RegionFiveFromPressure(current);
-        SteamState currentState = SteamProperties5.StateByRegionEntropy(currentEnthalpy, current);
+        SteamState currentState = RegionThreeProperties.StateByRegionEntropy(currentEnthalpy, current);
         double currentResidual = currentState.SpecificVolume - target;
         double contra = previous;
         double contraResidual = previousResidual;
@@ -1716,7 +1716,7 @@ internal static class SteamFormulas {
             previousResidual = currentResidual;
             current += step;
             currentEnthalpy = RegionFiveFromPressure(current);
-            currentState = SteamProperties5.StateByRegionEntropy(currentEnthalpy, current);
+            currentState = RegionThreeProperties.StateByRegionEntropy(currentEnthalpy, current);
             currentResidual = currentState.SpecificVolume - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
                 contra = previous;
@@ -1740,7 +1740,7 @@ internal static class SteamFormulas {
     }
 
     /// <summary>
-    /// The residual is the specific volume from SteamProperties3 at (current,
+    /// The residual is the specific volume from RegionOneProperties at (current,
     /// SaturatedPressureFromEntropy(current)). The pair of values is evaluated on the curve defined
     /// by that function.
     /// </summary>
@@ -1748,9 +1748,9 @@ internal static class SteamFormulas {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        SteamState previousState = SteamProperties3.ComputeStateFromPressureTemperature(previous, SaturatedPressureFromEntropy(previous));
+        SteamState previousState = RegionOneProperties.ComputeStateFromPressureTemperature(previous, SaturatedPressureFromEntropy(previous));
         double previousResidual = previousState.SpecificVolume - target;
-        SteamState currentState = SteamProperties3.ComputeStateFromPressureTemperature(current, SaturatedPressureFromEntropy(current));
+        SteamState currentState = RegionOneProperties.ComputeStateFromPressureTemperature(current, SaturatedPressureFromEntropy(current));
         double currentResidual = currentState.SpecificVolume - target;
         double contra = previous;
         double contraResidual = previousResidual;
@@ -1812,7 +1812,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentState = SteamProperties3.ComputeStateFromPressureTemperature(current, SaturatedPressureFromEntropy(current));
+            currentState = RegionOneProperties.ComputeStateFromPressureTemperature(current, SaturatedPressureFromEntropy(current));
             currentResidual = currentState.SpecificVolume - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
                 contra = previous;
@@ -1822,16 +1822,16 @@ internal static class SteamFormulas {
     }
 
     /// <summary>
-    /// Identical to SolveVolumeWithPropertiesThree, except that CurveEvaluators.StateByPressureTemperature supplies the
+    /// Identical to SolveVolumeWithPropertiesThree, except that RegionTwoProperties.StateByPressureTemperature supplies the
     /// state. The two can differ only through that evaluator.
     /// </summary>
     private static double SolveVolumeWithCurves(double target, double lower, double upper, double tolerance) {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        SteamState previousState = CurveEvaluators.StateByPressureTemperature(previous, SaturatedPressureFromEntropy(previous));
+        SteamState previousState = RegionTwoProperties.StateByPressureTemperature(previous, SaturatedPressureFromEntropy(previous));
         double previousResidual = previousState.SpecificVolume - target;
-        SteamState currentState = CurveEvaluators.StateByPressureTemperature(current, SaturatedPressureFromEntropy(current));
+        SteamState currentState = RegionTwoProperties.StateByPressureTemperature(current, SaturatedPressureFromEntropy(current));
         double currentResidual = currentState.SpecificVolume - target;
         double contra = previous;
         double contraResidual = previousResidual;
@@ -1893,7 +1893,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentState = CurveEvaluators.StateByPressureTemperature(current, SaturatedPressureFromEntropy(current));
+            currentState = RegionTwoProperties.StateByPressureTemperature(current, SaturatedPressureFromEntropy(current));
             currentResidual = currentState.SpecificVolume - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
                 contra = previous;
@@ -2017,7 +2017,7 @@ internal static class SteamFormulas {
     }
 
     /// <summary>
-    /// The residual is the enthalpy of CurveEvaluators.StateByPressureTemperature at (p,
+    /// The residual is the enthalpy of RegionTwoProperties.StateByPressureTemperature at (p,
     /// BoundaryTemperatureFromPressure(p)). This keeps every probe on the curve that that function
     /// defines. Below its valid pressure the square root yields NaN, and the solver then stops only
     /// at the cap.
@@ -2026,9 +2026,9 @@ internal static class SteamFormulas {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        SteamState previousState = CurveEvaluators.StateByPressureTemperature(previous, BoundaryTemperatureFromPressure(previous));
+        SteamState previousState = RegionTwoProperties.StateByPressureTemperature(previous, BoundaryTemperatureFromPressure(previous));
         double previousResidual = previousState.Enthalpy - target;
-        SteamState currentState = CurveEvaluators.StateByPressureTemperature(current, BoundaryTemperatureFromPressure(current));
+        SteamState currentState = RegionTwoProperties.StateByPressureTemperature(current, BoundaryTemperatureFromPressure(current));
         double currentResidual = currentState.Enthalpy - target;
         double contra = previous;
         double contraResidual = previousResidual;
@@ -2092,7 +2092,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentState = CurveEvaluators.StateByPressureTemperature(current, BoundaryTemperatureFromPressure(current));
+            currentState = RegionTwoProperties.StateByPressureTemperature(current, BoundaryTemperatureFromPressure(current));
             currentResidual = currentState.Enthalpy - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
                 contra = previous;
@@ -2108,9 +2108,9 @@ internal static class SteamFormulas {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        SteamState previousState = CurveEvaluators.StateByPressureTemperature(previous, BoundaryTemperatureFromPressure(previous));
+        SteamState previousState = RegionTwoProperties.StateByPressureTemperature(previous, BoundaryTemperatureFromPressure(previous));
         double previousResidual = previousState.Entropy - target;
-        SteamState currentState = CurveEvaluators.StateByPressureTemperature(current, BoundaryTemperatureFromPressure(current));
+        SteamState currentState = RegionTwoProperties.StateByPressureTemperature(current, BoundaryTemperatureFromPressure(current));
         double currentResidual = currentState.Entropy - target;
         double contra = previous;
         double contraResidual = previousResidual;
@@ -2172,7 +2172,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentState = CurveEvaluators.StateByPressureTemperature(current, BoundaryTemperatureFromPressure(current));
+            currentState = RegionTwoProperties.StateByPressureTemperature(current, BoundaryTemperatureFromPressure(current));
             currentResidual = currentState.Entropy - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
                 contra = previous;
@@ -2189,9 +2189,9 @@ internal static class SteamFormulas {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        SteamState previousState = CurveEvaluators.StateByPressureTemperature(previous, BoundaryTemperatureFromPressure(previous));
+        SteamState previousState = RegionTwoProperties.StateByPressureTemperature(previous, BoundaryTemperatureFromPressure(previous));
         double previousResidual = previousState.SpecificVolume - target;
-        SteamState currentState = CurveEvaluators.StateByPressureTemperature(current, BoundaryTemperatureFromPressure(current));
+        SteamState currentState = RegionTwoProperties.StateByPressureTemperature(current, BoundaryTemperatureFromPressure(current));
         double currentResidual = currentState.SpecificVolume - target;
         double contra = previous;
         double contraResidual = previousResidual;
@@ -2253,7 +2253,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentState = CurveEvaluators.StateByPressureTemperature(current, BoundaryTemperatureFromPressure(current));
+            currentState = RegionTwoProperties.StateByPressureTemperature(current, BoundaryTemperatureFromPressure(current));
             currentResidual = currentState.SpecificVolume - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
                 contra = previous;

@@ -232,23 +232,23 @@ internal static class SteamProperties
 	{
 		if (region == 1)
 		{
-			return SteamProperties3.ComputeStateFromPressureTemperature(first, second);
+			return RegionOneProperties.ComputeStateFromPressureTemperature(first, second);
 		}
 		if (region == 2)
 		{
-			return CurveEvaluators.StateByPressureTemperature(first, second);
+			return RegionTwoProperties.StateByPressureTemperature(first, second);
 		}
 		if (region == 3)
 		{
-			return SteamProperties5.StateFromPressure(first, second);
+			return RegionThreeProperties.StateFromPressure(first, second);
 		}
 		if (region == 4)
 		{
-			return DerivedCurves.StateFromPressureTemperature(first, second);
+			return RegionFourProperties.StateFromPressureTemperature(first, second);
 		}
 		if (region == 5)
 		{
-			return SteamProperties4.ComputeState(first, second);
+			return RegionFiveProperties.ComputeState(first, second);
 		}
 		// The region code of 0 marks this state as outside every region; callers test for it
 		// rather than checking the sentinel values.
@@ -267,23 +267,23 @@ internal static class SteamProperties
 	{
 		if (region == 1)
 		{
-			return SteamProperties3.EstimateStateFromPressureEnthalpy(first, second);
+			return RegionOneProperties.EstimateStateFromPressureEnthalpy(first, second);
 		}
 		if (region == 2)
 		{
-			return CurveEvaluators.StateByPressureEnthalpy(first, second);
+			return RegionTwoProperties.StateByPressureEnthalpy(first, second);
 		}
 		if (region == 3)
 		{
-			return SteamProperties5.StateByRegionPressure(first, second);
+			return RegionThreeProperties.StateByRegionPressure(first, second);
 		}
 		if (region == 4)
 		{
-			return DerivedCurves.TripleLineStateByEnthalpy(first, second);
+			return RegionFourProperties.TripleLineStateByEnthalpy(first, second);
 		}
 		if (region == 5)
 		{
-			return SteamProperties4.StateAtPressureVariantA(first, second);
+			return RegionFiveProperties.StateAtPressureVariantA(first, second);
 		}
 		return new SteamState
 		{
@@ -300,23 +300,23 @@ internal static class SteamProperties
 	{
 		if (region == 1)
 		{
-			return SteamProperties3.EstimateStateFromPressureEntropy(first, second);
+			return RegionOneProperties.EstimateStateFromPressureEntropy(first, second);
 		}
 		if (region == 2)
 		{
-			return CurveEvaluators.StateByPressureEntropy(first, second);
+			return RegionTwoProperties.StateByPressureEntropy(first, second);
 		}
 		if (region == 3)
 		{
-			return SteamProperties5.StateByRegionEnthalpy(first, second);
+			return RegionThreeProperties.StateByRegionEnthalpy(first, second);
 		}
 		if (region == 4)
 		{
-			return DerivedCurves.TripleLineStateByEntropy(first, second);
+			return RegionFourProperties.TripleLineStateByEntropy(first, second);
 		}
 		if (region == 5)
 		{
-			return SteamProperties4.StateAtPressureVariantB(first, second);
+			return RegionFiveProperties.StateAtPressureVariantB(first, second);
 		}
 		return new SteamState
 		{
@@ -333,23 +333,23 @@ internal static class SteamProperties
 	{
 		if (region == 1)
 		{
-			return SteamProperties3.StateFromPressureVolume(first, second);
+			return RegionOneProperties.StateFromPressureVolume(first, second);
 		}
 		if (region == 2)
 		{
-			return CurveEvaluators.StateByPressureVolume(first, second);
+			return RegionTwoProperties.StateByPressureVolume(first, second);
 		}
 		if (region == 3)
 		{
-			return SteamProperties5.StateFromPressureVolume(first, second);
+			return RegionThreeProperties.StateFromPressureVolume(first, second);
 		}
 		if (region == 4)
 		{
-			return DerivedCurves.TripleLineStateByVolume(first, second);
+			return RegionFourProperties.TripleLineStateByVolume(first, second);
 		}
 		if (region == 5)
 		{
-			return SteamProperties4.StateAtPressureVariantC(first, second);
+			return RegionFiveProperties.StateAtPressureVariantC(first, second);
 		}
 		return new SteamState
 		{
@@ -366,23 +366,23 @@ internal static class SteamProperties
 	{
 		if (region == 1)
 		{
-			return SteamProperties3.StateFromTemperatureEnthalpy(first, second);
+			return RegionOneProperties.StateFromTemperatureEnthalpy(first, second);
 		}
 		if (region == 2)
 		{
-			return CurveEvaluators.StateByTemperatureEnthalpy(first, second);
+			return RegionTwoProperties.StateByTemperatureEnthalpy(first, second);
 		}
 		if (region == 3)
 		{
-			return SteamProperties5.StateFromTemperatureEnthalpy(first, second);
+			return RegionThreeProperties.StateFromTemperatureEnthalpy(first, second);
 		}
 		if (region == 4)
 		{
-			return DerivedCurves.StateFromTemperatureEnthalpy(first, second);
+			return RegionFourProperties.StateFromTemperatureEnthalpy(first, second);
 		}
 		if (region == 5)
 		{
-			return SteamProperties4.StateAtTemperatureVariantA(first, second);
+			return RegionFiveProperties.StateAtTemperatureVariantA(first, second);
 		}
 		// With temperature known, the placeholder marks pressure as -1000000 instead of using the
 		// input.
@@ -401,23 +401,23 @@ internal static class SteamProperties
 	{
 		if (region == 1)
 		{
-			return SteamProperties3.StateFromTemperatureEntropy(first, second);
+			return RegionOneProperties.StateFromTemperatureEntropy(first, second);
 		}
 		if (region == 2)
 		{
-			return CurveEvaluators.StateByTemperatureEntropy(first, second);
+			return RegionTwoProperties.StateByTemperatureEntropy(first, second);
 		}
 		if (region == 3)
 		{
-			return SteamProperties5.StateFromTemperatureEntropy(first, second);
+			return RegionThreeProperties.StateFromTemperatureEntropy(first, second);
 		}
 		if (region == 4)
 		{
-			return DerivedCurves.StateFromTemperatureEntropy(first, second);
+			return RegionFourProperties.StateFromTemperatureEntropy(first, second);
 		}
 		if (region == 5)
 		{
-			return SteamProperties4.StateAtTemperatureVariantB(first, second);
+			return RegionFiveProperties.StateAtTemperatureVariantB(first, second);
 		}
 		return new SteamState
 		{
@@ -438,23 +438,23 @@ internal static class SteamProperties
 	{
 		if (region == 1)
 		{
-			return SteamProperties3.StateFromTemperatureVolume(first, second);
+			return RegionOneProperties.StateFromTemperatureVolume(first, second);
 		}
 		if (region == 2)
 		{
-			return CurveEvaluators.StateByTemperatureVolume(first, second);
+			return RegionTwoProperties.StateByTemperatureVolume(first, second);
 		}
 		if (region == 3)
 		{
-			return SteamProperties5.StateFromDensityTemperature(first, second);
+			return RegionThreeProperties.StateFromDensityTemperature(first, second);
 		}
 		if (region == 4)
 		{
-			return DerivedCurves.StateFromTemperatureVolume(first, second);
+			return RegionFourProperties.StateFromTemperatureVolume(first, second);
 		}
 		if (region == 5)
 		{
-			return SteamProperties4.StateAtTemperatureVariantC(first, second);
+			return RegionFiveProperties.StateAtTemperatureVariantC(first, second);
 		}
 		return new SteamState
 		{
@@ -471,23 +471,23 @@ internal static class SteamProperties
 	{
 		if (region == 1)
 		{
-			return SteamProperties3.StateFromVolumeEnthalpy(first, second);
+			return RegionOneProperties.StateFromVolumeEnthalpy(first, second);
 		}
 		if (region == 2)
 		{
-			return CurveEvaluators.StateFromVolumeEnthalpy(first, second);
+			return RegionTwoProperties.StateFromVolumeEnthalpy(first, second);
 		}
 		if (region == 3)
 		{
-			return SteamProperties5.StateFromTemperatureSwapped(first, second);
+			return RegionThreeProperties.StateFromTemperatureSwapped(first, second);
 		}
 		if (region == 4)
 		{
-			return DerivedCurves.StateFromVolumeEnthalpy(first, second);
+			return RegionFourProperties.StateFromVolumeEnthalpy(first, second);
 		}
 		if (region == 5)
 		{
-			return SteamProperties4.StateBoundedVariantA(first, second);
+			return RegionFiveProperties.StateBoundedVariantA(first, second);
 		}
 		return new SteamState
 		{
@@ -504,23 +504,23 @@ internal static class SteamProperties
 	{
 		if (region == 1)
 		{
-			return SteamProperties3.StateFromVolumeEntropy(first, second);
+			return RegionOneProperties.StateFromVolumeEntropy(first, second);
 		}
 		if (region == 2)
 		{
-			return CurveEvaluators.StateFromVolumeEntropy(first, second);
+			return RegionTwoProperties.StateFromVolumeEntropy(first, second);
 		}
 		if (region == 3)
 		{
-			return SteamProperties5.StateFromTemperatureEnergy(first, second);
+			return RegionThreeProperties.StateFromTemperatureEnergy(first, second);
 		}
 		if (region == 4)
 		{
-			return DerivedCurves.StateFromVolumeEntropy(first, second);
+			return RegionFourProperties.StateFromVolumeEntropy(first, second);
 		}
 		if (region == 5)
 		{
-			return SteamProperties4.StateBoundedVariantB(first, second);
+			return RegionFiveProperties.StateBoundedVariantB(first, second);
 		}
 		return new SteamState
 		{
@@ -541,23 +541,23 @@ internal static class SteamProperties
 	{
 		if (region == 1)
 		{
-			return SteamProperties3.EstimateStateFromEntropyPressure(first, second);
+			return RegionOneProperties.EstimateStateFromEntropyPressure(first, second);
 		}
 		if (region == 2)
 		{
-			return CurveEvaluators.StateFromEnthalpyEntropy(first, second);
+			return RegionTwoProperties.StateFromEnthalpyEntropy(first, second);
 		}
 		if (region == 3)
 		{
-			return SteamProperties5.StateByRegionEntropy(first, second);
+			return RegionThreeProperties.StateByRegionEntropy(first, second);
 		}
 		if (region == 4)
 		{
-			return DerivedCurves.StateFromEnthalpyEntropy(first, second);
+			return RegionFourProperties.StateFromEnthalpyEntropy(first, second);
 		}
 		if (region == 5)
 		{
-			return SteamProperties4.StateBoundedVariantC(first, second);
+			return RegionFiveProperties.StateBoundedVariantC(first, second);
 		}
 		return new SteamState
 		{
@@ -580,7 +580,7 @@ internal static class SteamProperties
 		{
 			return new SteamState();
 		}
-		return DerivedCurves.SaturatedStateByPressureQuality(first, second);
+		return RegionFourProperties.SaturatedStateByPressureQuality(first, second);
 	}
 
 	internal static SteamState CreateSaturationPointAlt(double first, double second)
@@ -589,7 +589,7 @@ internal static class SteamProperties
 		{
 			return new SteamState();
 		}
-		return DerivedCurves.SaturatedStateByTemperatureQuality(first, second);
+		return RegionFourProperties.SaturatedStateByTemperatureQuality(first, second);
 	}
 
 	/// <summary>
@@ -606,7 +606,7 @@ internal static class SteamProperties
 		{
 			quality = 1.0;
 		}
-		return DerivedCurves.SaturatedStateByQualityEnthalpy(quality, second);
+		return RegionFourProperties.SaturatedStateByQualityEnthalpy(quality, second);
 	}
 
 	internal static SteamState CreateMixtureByQualityAlt(double quality, double second)
@@ -619,7 +619,7 @@ internal static class SteamProperties
 		{
 			quality = 1.0;
 		}
-		return DerivedCurves.SaturatedStateByQualityEntropy(quality, second);
+		return RegionFourProperties.SaturatedStateByQualityEntropy(quality, second);
 	}
 
 	internal static SteamState CreateMixtureByQualityB(double quality, double second)
@@ -632,6 +632,6 @@ internal static class SteamProperties
 		{
 			quality = 1.0;
 		}
-		return DerivedCurves.SaturatedStateByQualityVolume(quality, second);
+		return RegionFourProperties.SaturatedStateByQualityVolume(quality, second);
 	}
 }

@@ -11,14 +11,14 @@ internal static class SteamProperties2
     /// Data Surplt2) and [1] from there to 623.15 K (the enthalpy falls, Data Surglt2). The end and
     /// joint rows are the stored states SteamConstants.SaturationVaporTriple, RegionThreeHighDensity
     /// and SaturationAt623Alt, whose values are also the band limits in SegmentBuilder; the rows
-    /// between them are the saturated vapour from DerivedCurves at equal temperature steps, close to
+    /// between them are the saturated vapour from RegionFourProperties at equal temperature steps, close to
     /// the twin's 5.85 K.
     /// </summary>
     internal static SegmentTable[] CorrelationSets;
 
     /// <summary>
     /// The tables are built once, before first use. Their rows and margins come from
-    /// DerivedCurves and CurveEvaluators, so nothing those read may read this class.
+    /// RegionFourProperties and RegionTwoProperties, so nothing those read may read this class.
     /// </summary>
     static SteamProperties2()
     {
@@ -41,7 +41,7 @@ internal static class SteamProperties2
         for (int i = 1; i < steps; i++)
         {
             double temperature = first.Temperature + i * (last.Temperature - first.Temperature) / steps;
-            rows[i] = new StateVector(DerivedCurves.SaturatedStateByTemperatureQuality(temperature, 1.0));
+            rows[i] = new StateVector(RegionFourProperties.SaturatedStateByTemperatureQuality(temperature, 1.0));
         }
         rows[steps] = new StateVector(last);
         SegmentTable table = new SegmentTable();
@@ -79,7 +79,7 @@ internal static class SteamProperties2
             for (int j = 0; j <= 20; j++)
             {
                 double temperature = rows[i - 1].Scale + j * (rows[i].Scale - rows[i - 1].Scale) / 20;
-                StateVector exact = new StateVector(DerivedCurves.SaturatedStateByTemperatureQuality(temperature, quality));
+                StateVector exact = new StateVector(RegionFourProperties.SaturatedStateByTemperatureQuality(temperature, quality));
                 for (int lookup = 0; lookup < 5; lookup++)
                 {
                     StateVector found = LookUp(table, lookup, Component(exact, lookup));

@@ -17,36 +17,36 @@ internal static class SteamSegments {
     // pair at all. Above 5e7 region 5 is left out and region 2 ends the line.
     if (pressure >= 611.213) {
       if (pressure <= 1.65292e7) {
-        list.Add(SetRegions(0, 1, SteamProperties3.ComputeStateFromPressureTemperature(pressure, 273.15)));
-        list.Add(SetRegions(1, 4, DerivedCurves.SaturatedStateByPressureQuality(pressure, 0)));
-        list.Add(SetRegions(4, 2, DerivedCurves.SaturatedStateByPressureQuality(pressure, 1)));
-        list.Add(SetRegions(2, 5, CurveEvaluators.StateByPressureTemperature(pressure, 1073.15)));
-        list.Add(SetRegions(5, 0, SteamProperties4.ComputeState(pressure, 2273.15)));
+        list.Add(SetRegions(0, 1, RegionOneProperties.ComputeStateFromPressureTemperature(pressure, 273.15)));
+        list.Add(SetRegions(1, 4, RegionFourProperties.SaturatedStateByPressureQuality(pressure, 0)));
+        list.Add(SetRegions(4, 2, RegionFourProperties.SaturatedStateByPressureQuality(pressure, 1)));
+        list.Add(SetRegions(2, 5, RegionTwoProperties.StateByPressureTemperature(pressure, 1073.15)));
+        list.Add(SetRegions(5, 0, RegionFiveProperties.ComputeState(pressure, 2273.15)));
       } else if (pressure <= 2.2064e7) {
-        list.Add(SetRegions(0, 1, SteamProperties3.ComputeStateFromPressureTemperature(pressure, 273.15)));
+        list.Add(SetRegions(0, 1, RegionOneProperties.ComputeStateFromPressureTemperature(pressure, 273.15)));
         // Region 1 ends at 623.15 in every band above 1.65292e7, so this crossing is fixed, while
         // the 3/2 crossing follows the pressure.
-        list.Add(SetRegions(1, 3, SteamProperties3.ComputeStateFromPressureTemperature(pressure, 623.15)));
-        list.Add(SetRegions(3, 4, DerivedCurves.SaturatedStateByPressureQuality(pressure, 0)));
-        list.Add(SetRegions(4, 3, DerivedCurves.SaturatedStateByPressureQuality(pressure, 1)));
+        list.Add(SetRegions(1, 3, RegionOneProperties.ComputeStateFromPressureTemperature(pressure, 623.15)));
+        list.Add(SetRegions(3, 4, RegionFourProperties.SaturatedStateByPressureQuality(pressure, 0)));
+        list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByPressureQuality(pressure, 1)));
         // The 3/2 crossing temperature depends on the pressure, so it is computed from it rather
         // than held constant.
-        list.Add(SetRegions(3, 2, CurveEvaluators.StateByPressureTemperature(pressure, SteamFormulas.BoundaryTemperatureFromPressure(pressure))));
-        list.Add(SetRegions(2, 5, CurveEvaluators.StateByPressureTemperature(pressure, 1073.15)));
-        list.Add(SetRegions(5, 0, SteamProperties4.ComputeState(pressure, 2273.15)));
+        list.Add(SetRegions(3, 2, RegionTwoProperties.StateByPressureTemperature(pressure, SteamFormulas.BoundaryTemperatureFromPressure(pressure))));
+        list.Add(SetRegions(2, 5, RegionTwoProperties.StateByPressureTemperature(pressure, 1073.15)));
+        list.Add(SetRegions(5, 0, RegionFiveProperties.ComputeState(pressure, 2273.15)));
       } else if (pressure <= 5e7) {
-        list.Add(SetRegions(0, 1, SteamProperties3.ComputeStateFromPressureTemperature(pressure, 273.15)));
-        list.Add(SetRegions(1, 3, SteamProperties3.ComputeStateFromPressureTemperature(pressure, 623.15)));
-        list.Add(SetRegions(3, 2, CurveEvaluators.StateByPressureTemperature(pressure, SteamFormulas.BoundaryTemperatureFromPressure(pressure))));
-        list.Add(SetRegions(2, 5, CurveEvaluators.StateByPressureTemperature(pressure, 1073.15)));
-        list.Add(SetRegions(5, 0, SteamProperties4.ComputeState(pressure, 2273.15)));
+        list.Add(SetRegions(0, 1, RegionOneProperties.ComputeStateFromPressureTemperature(pressure, 273.15)));
+        list.Add(SetRegions(1, 3, RegionOneProperties.ComputeStateFromPressureTemperature(pressure, 623.15)));
+        list.Add(SetRegions(3, 2, RegionTwoProperties.StateByPressureTemperature(pressure, SteamFormulas.BoundaryTemperatureFromPressure(pressure))));
+        list.Add(SetRegions(2, 5, RegionTwoProperties.StateByPressureTemperature(pressure, 1073.15)));
+        list.Add(SetRegions(5, 0, RegionFiveProperties.ComputeState(pressure, 2273.15)));
       } else if (pressure <= 1e8) {
-        list.Add(SetRegions(0, 1, SteamProperties3.ComputeStateFromPressureTemperature(pressure, 273.15)));
-        list.Add(SetRegions(1, 3, SteamProperties3.ComputeStateFromPressureTemperature(pressure, 623.15)));
-        list.Add(SetRegions(3, 2, CurveEvaluators.StateByPressureTemperature(pressure, SteamFormulas.BoundaryTemperatureFromPressure(pressure))));
+        list.Add(SetRegions(0, 1, RegionOneProperties.ComputeStateFromPressureTemperature(pressure, 273.15)));
+        list.Add(SetRegions(1, 3, RegionOneProperties.ComputeStateFromPressureTemperature(pressure, 623.15)));
+        list.Add(SetRegions(3, 2, RegionTwoProperties.StateByPressureTemperature(pressure, SteamFormulas.BoundaryTemperatureFromPressure(pressure))));
         // Above 5e7 the line ends at 1073.15 with region 0 above, so the last point has StatusCode
         // 0 and no region-5 point follows.
-        list.Add(SetRegions(2, 0, CurveEvaluators.StateByPressureTemperature(pressure, 1073.15)));
+        list.Add(SetRegions(2, 0, RegionTwoProperties.StateByPressureTemperature(pressure, 1073.15)));
       }
     }
     return list.ToArray();
@@ -60,34 +60,34 @@ internal static class SteamSegments {
     System.Collections.Generic.List<SteamState> list = new System.Collections.Generic.List<SteamState>();
     if (temperature >= 273.15) {
       if (temperature <= 623.15) {
-        list.Add(SetRegions(0, 2, CurveEvaluators.StateByPressureTemperature(611.213, temperature)));
+        list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureTemperature(611.213, temperature)));
         // At a fixed temperature the quality-1 point comes before the quality-0 point, because the
         // walk goes from the vapour side toward the liquid side.
-        list.Add(SetRegions(2, 4, DerivedCurves.SaturatedStateByTemperatureQuality(temperature, 1)));
-        list.Add(SetRegions(4, 1, DerivedCurves.SaturatedStateByTemperatureQuality(temperature, 0)));
-        list.Add(SetRegions(1, 0, SteamProperties3.ComputeStateFromPressureTemperature(1e8, temperature)));
+        list.Add(SetRegions(2, 4, RegionFourProperties.SaturatedStateByTemperatureQuality(temperature, 1)));
+        list.Add(SetRegions(4, 1, RegionFourProperties.SaturatedStateByTemperatureQuality(temperature, 0)));
+        list.Add(SetRegions(1, 0, RegionOneProperties.ComputeStateFromPressureTemperature(1e8, temperature)));
       } else if (temperature <= 647.096) {
-        list.Add(SetRegions(0, 2, CurveEvaluators.StateByPressureTemperature(611.213, temperature)));
+        list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureTemperature(611.213, temperature)));
         // The 2/3 crossing pressure is computed from the temperature and then evaluated on the
         // region-2 curve at that same temperature.
-        list.Add(SetRegions(2, 3, CurveEvaluators.StateByPressureTemperature(SteamFormulas.BoundaryPressureFromEnthalpy(temperature), temperature)));
-        list.Add(SetRegions(3, 4, DerivedCurves.SaturatedStateByTemperatureQuality(temperature, 1)));
-        list.Add(SetRegions(4, 3, DerivedCurves.SaturatedStateByTemperatureQuality(temperature, 0)));
-        // In this band the 1e8 end lies in region 3, so SteamProperties5 is used instead of the
+        list.Add(SetRegions(2, 3, RegionTwoProperties.StateByPressureTemperature(SteamFormulas.BoundaryPressureFromEnthalpy(temperature), temperature)));
+        list.Add(SetRegions(3, 4, RegionFourProperties.SaturatedStateByTemperatureQuality(temperature, 1)));
+        list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByTemperatureQuality(temperature, 0)));
+        // In this band the 1e8 end lies in region 3, so RegionThreeProperties is used instead of the
         // region-1 evaluator.
-        list.Add(SetRegions(3, 0, SteamProperties5.StateFromPressure(1e8, temperature)));
+        list.Add(SetRegions(3, 0, RegionThreeProperties.StateFromPressure(1e8, temperature)));
       } else if (temperature <= 863.15) {
-        list.Add(SetRegions(0, 2, CurveEvaluators.StateByPressureTemperature(611.213, temperature)));
-        list.Add(SetRegions(2, 3, CurveEvaluators.StateByPressureTemperature(SteamFormulas.BoundaryPressureFromEnthalpy(temperature), temperature)));
-        list.Add(SetRegions(3, 0, SteamProperties5.StateFromPressure(1e8, temperature)));
+        list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureTemperature(611.213, temperature)));
+        list.Add(SetRegions(2, 3, RegionTwoProperties.StateByPressureTemperature(SteamFormulas.BoundaryPressureFromEnthalpy(temperature), temperature)));
+        list.Add(SetRegions(3, 0, RegionThreeProperties.StateFromPressure(1e8, temperature)));
       } else if (temperature <= 1073.15) {
-        list.Add(SetRegions(0, 2, CurveEvaluators.StateByPressureTemperature(611.213, temperature)));
-        list.Add(SetRegions(2, 0, CurveEvaluators.StateByPressureTemperature(1e8, temperature)));
+        list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureTemperature(611.213, temperature)));
+        list.Add(SetRegions(2, 0, RegionTwoProperties.StateByPressureTemperature(1e8, temperature)));
       } else if (temperature <= 2273.15) {
         // Above 1073.15 only region 5 is crossed, and its upper end is capped at 5e7 instead of
         // 1e8.
-        list.Add(SetRegions(0, 5, SteamProperties4.ComputeState(611.213, temperature)));
-        list.Add(SetRegions(5, 0, SteamProperties4.ComputeState(5e7, temperature)));
+        list.Add(SetRegions(0, 5, RegionFiveProperties.ComputeState(611.213, temperature)));
+        list.Add(SetRegions(5, 0, RegionFiveProperties.ComputeState(5e7, temperature)));
       }
     }
     return list.ToArray();
@@ -105,121 +105,121 @@ internal static class SteamSegments {
     if (enthalpy < 2.6468078582925573e6) {
       if (enthalpy >= -41.5878256593139) {
         if (enthalpy < 18982.7657413145) {
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEnthalpy(611.213, enthalpy)));
-          list.Add(SetRegions(4, 1, DerivedCurves.SaturatedStateByQualityEnthalpy(0, enthalpy)));
-          list.Add(SetRegions(1, 0, SteamProperties3.StateFromTemperatureEnthalpy(273.15, enthalpy)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEnthalpy(611.213, enthalpy)));
+          list.Add(SetRegions(4, 1, RegionFourProperties.SaturatedStateByQualityEnthalpy(0, enthalpy)));
+          list.Add(SetRegions(1, 0, RegionOneProperties.StateFromTemperatureEnthalpy(273.15, enthalpy)));
         } else if (enthalpy < 95385.96865976701) {
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEnthalpy(611.213, enthalpy)));
-          list.Add(SetRegions(4, 1, DerivedCurves.SaturatedStateByQualityEnthalpy(0, enthalpy)));
-          list.Add(SetRegions(1, 0, SteamProperties3.StateFromTemperatureEnthalpy(273.15, enthalpy)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEnthalpy(611.213, enthalpy)));
+          list.Add(SetRegions(4, 1, RegionFourProperties.SaturatedStateByQualityEnthalpy(0, enthalpy)));
+          list.Add(SetRegions(1, 0, RegionOneProperties.StateFromTemperatureEnthalpy(273.15, enthalpy)));
         } else if (enthalpy < 1.5539225033716e6) {
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEnthalpy(611.213, enthalpy)));
-          list.Add(SetRegions(4, 1, DerivedCurves.SaturatedStateByQualityEnthalpy(0, enthalpy)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEnthalpy(611.213, enthalpy)));
+          list.Add(SetRegions(4, 1, RegionFourProperties.SaturatedStateByQualityEnthalpy(0, enthalpy)));
           // Between 95385.96865976701 and 1.5539225033716e6 the region-1 side closes on the 1e8
           // line, not on the 273.15 line used below this band.
-          list.Add(SetRegions(1, 0, SteamProperties3.EstimateStateFromPressureEnthalpy(1e8, enthalpy)));
+          list.Add(SetRegions(1, 0, RegionOneProperties.EstimateStateFromPressureEnthalpy(1e8, enthalpy)));
         } else if (enthalpy < 1.6708578787188502e6) {
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEnthalpy(611.213, enthalpy)));
-          list.Add(SetRegions(4, 1, DerivedCurves.SaturatedStateByQualityEnthalpy(0, enthalpy)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEnthalpy(611.213, enthalpy)));
+          list.Add(SetRegions(4, 1, RegionFourProperties.SaturatedStateByQualityEnthalpy(0, enthalpy)));
           // From 1.5539225033716e6 up, region 1 gives way to region 3 at 623.15 before the 1e8
           // end, so one more crossing appears.
-          list.Add(SetRegions(1, 3, SteamProperties3.StateFromTemperatureEnthalpy(623.15, enthalpy)));
-          list.Add(SetRegions(3, 0, SteamProperties5.StateByRegionPressure(1e8, enthalpy)));
+          list.Add(SetRegions(1, 3, RegionOneProperties.StateFromTemperatureEnthalpy(623.15, enthalpy)));
+          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionPressure(1e8, enthalpy)));
         } else if (enthalpy < 2.08754684511715e6) {
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEnthalpy(611.213, enthalpy)));
-          list.Add(SetRegions(4, 3, DerivedCurves.SaturatedStateByQualityEnthalpy(0, enthalpy)));
-          list.Add(SetRegions(3, 0, SteamProperties5.StateByRegionPressure(1e8, enthalpy)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEnthalpy(611.213, enthalpy)));
+          list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByQualityEnthalpy(0, enthalpy)));
+          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionPressure(1e8, enthalpy)));
         } else if (enthalpy < 2.50089261745023e6) {
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEnthalpy(611.213, enthalpy)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEnthalpy(611.213, enthalpy)));
           // From 2.08754684511715e6 the saturation crossing switches from quality 0 to the
           // quality-1 High branch, while the region codes stay 4/3.
-          list.Add(SetRegions(4, 3, DerivedCurves.SaturatedStateByQualityEnthalpyHigh(1, enthalpy)));
-          list.Add(SetRegions(3, 0, SteamProperties5.StateByRegionPressure(1e8, enthalpy)));
+          list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByQualityEnthalpyHigh(1, enthalpy)));
+          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionPressure(1e8, enthalpy)));
         } else if (enthalpy < 2.5635920038864403e6) {
           // From 2.50089261745023e6 the 611.213 end lies in region 2, not on the saturation line,
           // so the line first crosses region 2 before entering the two-phase region.
-          list.Add(SetRegions(0, 2, CurveEvaluators.StateByPressureEnthalpy(611.213, enthalpy)));
-          list.Add(SetRegions(2, 4, DerivedCurves.SaturatedStateByQualityEnthalpyLow(1, enthalpy)));
-          list.Add(SetRegions(4, 3, DerivedCurves.SaturatedStateByQualityEnthalpyHigh(1, enthalpy)));
-          list.Add(SetRegions(3, 0, SteamProperties5.StateByRegionPressure(1e8, enthalpy)));
+          list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureEnthalpy(611.213, enthalpy)));
+          list.Add(SetRegions(2, 4, RegionFourProperties.SaturatedStateByQualityEnthalpyLow(1, enthalpy)));
+          list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByQualityEnthalpyHigh(1, enthalpy)));
+          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionPressure(1e8, enthalpy)));
         } else if (enthalpy < 2.60549840696678e6) {
-          list.Add(SetRegions(0, 2, CurveEvaluators.StateByPressureEnthalpy(611.213, enthalpy)));
-          list.Add(SetRegions(2, 4, DerivedCurves.SaturatedStateByQualityEnthalpyLow(1, enthalpy)));
-          list.Add(SetRegions(4, 2, DerivedCurves.SaturatedStateByQualityEnthalpyHigh(1, enthalpy)));
+          list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureEnthalpy(611.213, enthalpy)));
+          list.Add(SetRegions(2, 4, RegionFourProperties.SaturatedStateByQualityEnthalpyLow(1, enthalpy)));
+          list.Add(SetRegions(4, 2, RegionFourProperties.SaturatedStateByQualityEnthalpyHigh(1, enthalpy)));
           // The 2/3 boundary is met at a pressure computed from the enthalpy, and its temperature
           // is derived from that pressure. Evaluating with that pair puts the point exactly on the
           // boundary.
           double boundaryPressure = SteamFormulas.BoundaryPressureSegmentOne(enthalpy);
           double boundaryTemperature = SteamFormulas.BoundaryTemperatureFromPressure(boundaryPressure);
-          list.Add(SetRegions(2, 3, CurveEvaluators.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
-          list.Add(SetRegions(3, 0, SteamProperties5.StateByRegionPressure(1e8, enthalpy)));
+          list.Add(SetRegions(2, 3, RegionTwoProperties.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
+          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionPressure(1e8, enthalpy)));
         } else if (enthalpy < 2.6263774542816197e6) {
-          list.Add(SetRegions(0, 2, CurveEvaluators.StateByPressureEnthalpy(611.213, enthalpy)));
-          list.Add(SetRegions(2, 4, DerivedCurves.SaturatedStateByQualityEnthalpyLow(1, enthalpy)));
-          list.Add(SetRegions(4, 2, DerivedCurves.SaturatedStateByQualityEnthalpyHigh(1, enthalpy)));
+          list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureEnthalpy(611.213, enthalpy)));
+          list.Add(SetRegions(2, 4, RegionFourProperties.SaturatedStateByQualityEnthalpyLow(1, enthalpy)));
+          list.Add(SetRegions(4, 2, RegionFourProperties.SaturatedStateByQualityEnthalpyHigh(1, enthalpy)));
           // In this band the line meets the 2/3 boundary three times, in the order 2→3, 3→2, 2→3.
           // Segments One, Two and Three supply the three pressures, so reordering them breaks the
           // region codes.
           double firstPressure = SteamFormulas.BoundaryPressureSegmentOne(enthalpy);
           double firstTemperature = SteamFormulas.BoundaryTemperatureFromPressure(firstPressure);
-          list.Add(SetRegions(2, 3, CurveEvaluators.StateByPressureTemperature(firstPressure, firstTemperature)));
+          list.Add(SetRegions(2, 3, RegionTwoProperties.StateByPressureTemperature(firstPressure, firstTemperature)));
           double secondPressure = SteamFormulas.BoundaryPressureSegmentTwo(enthalpy);
           double secondTemperature = SteamFormulas.BoundaryTemperatureFromPressure(secondPressure);
-          list.Add(SetRegions(3, 2, CurveEvaluators.StateByPressureTemperature(secondPressure, secondTemperature)));
+          list.Add(SetRegions(3, 2, RegionTwoProperties.StateByPressureTemperature(secondPressure, secondTemperature)));
           double thirdPressure = SteamFormulas.BoundaryPressureSegmentThree(enthalpy);
           double thirdTemperature = SteamFormulas.BoundaryTemperatureFromPressure(thirdPressure);
-          list.Add(SetRegions(2, 3, CurveEvaluators.StateByPressureTemperature(thirdPressure, thirdTemperature)));
-          list.Add(SetRegions(3, 0, SteamProperties5.StateByRegionPressure(1e8, enthalpy)));
+          list.Add(SetRegions(2, 3, RegionTwoProperties.StateByPressureTemperature(thirdPressure, thirdTemperature)));
+          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionPressure(1e8, enthalpy)));
         } else if (enthalpy < 2.6468078582925573e6) {
-          list.Add(SetRegions(0, 2, CurveEvaluators.StateByPressureEnthalpy(611.213, enthalpy)));
-          list.Add(SetRegions(2, 4, DerivedCurves.SaturatedStateByQualityEnthalpyLow(1, enthalpy)));
-          list.Add(SetRegions(4, 2, DerivedCurves.SaturatedStateByQualityEnthalpyHigh(1, enthalpy)));
+          list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureEnthalpy(611.213, enthalpy)));
+          list.Add(SetRegions(2, 4, RegionFourProperties.SaturatedStateByQualityEnthalpyLow(1, enthalpy)));
+          list.Add(SetRegions(4, 2, RegionFourProperties.SaturatedStateByQualityEnthalpyHigh(1, enthalpy)));
           double boundaryPressure = SteamFormulas.BoundaryPressureSegmentThree(enthalpy);
           double boundaryTemperature = SteamFormulas.BoundaryTemperatureFromPressure(boundaryPressure);
-          list.Add(SetRegions(2, 3, CurveEvaluators.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
-          list.Add(SetRegions(3, 0, SteamProperties5.StateByRegionPressure(1e8, enthalpy)));
+          list.Add(SetRegions(2, 3, RegionTwoProperties.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
+          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionPressure(1e8, enthalpy)));
         }
       }
     } else if (enthalpy < 2.8032851999999997e6) {
       // Above 2.6468078582925573e6 the outer branches take over, and the lower bound no longer
       // applies.
-      list.Add(SetRegions(0, 2, CurveEvaluators.StateByPressureEnthalpy(611.213, enthalpy)));
-      list.Add(SetRegions(2, 4, DerivedCurves.SaturatedStateByQualityEnthalpyLow(1, enthalpy)));
-      list.Add(SetRegions(4, 2, DerivedCurves.SaturatedStateByQualityEnthalpyHigh(1, enthalpy)));
+      list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureEnthalpy(611.213, enthalpy)));
+      list.Add(SetRegions(2, 4, RegionFourProperties.SaturatedStateByQualityEnthalpyLow(1, enthalpy)));
+      list.Add(SetRegions(4, 2, RegionFourProperties.SaturatedStateByQualityEnthalpyHigh(1, enthalpy)));
       double boundaryPressure = SteamFormulas.BoundaryPressureSegmentThree(enthalpy);
       double boundaryTemperature = SteamFormulas.BoundaryTemperatureFromPressure(boundaryPressure);
-      list.Add(SetRegions(2, 3, CurveEvaluators.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
-      list.Add(SetRegions(3, 0, SteamProperties5.StateByRegionPressure(1e8, enthalpy)));
+      list.Add(SetRegions(2, 3, RegionTwoProperties.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
+      list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionPressure(1e8, enthalpy)));
     } else if (enthalpy < 2.81294206060041e6) {
       // From 2.8032851999999997e6 there is no saturation crossing, and only the Segment Three 2/3
       // crossing remains.
-      list.Add(SetRegions(0, 2, CurveEvaluators.StateByPressureEnthalpy(611.213, enthalpy)));
+      list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureEnthalpy(611.213, enthalpy)));
       double boundaryPressure = SteamFormulas.BoundaryPressureSegmentThree(enthalpy);
       double boundaryTemperature = SteamFormulas.BoundaryTemperatureFromPressure(boundaryPressure);
-      list.Add(SetRegions(2, 3, CurveEvaluators.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
-      list.Add(SetRegions(3, 0, SteamProperties5.StateByRegionPressure(1e8, enthalpy)));
+      list.Add(SetRegions(2, 3, RegionTwoProperties.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
+      list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionPressure(1e8, enthalpy)));
     } else if (enthalpy < 3.71518894353767e6) {
       // From 2.81294206060041e6 the line stays in region 2 all the way to the 1e8 end.
-      list.Add(SetRegions(0, 2, CurveEvaluators.StateByPressureEnthalpy(611.213, enthalpy)));
-      list.Add(SetRegions(2, 0, CurveEvaluators.StateByPressureEnthalpy(1e8, enthalpy)));
+      list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureEnthalpy(611.213, enthalpy)));
+      list.Add(SetRegions(2, 0, RegionTwoProperties.StateByPressureEnthalpy(1e8, enthalpy)));
     } else if (enthalpy < 3.92596040954925e6) {
-      list.Add(SetRegions(0, 2, CurveEvaluators.StateByPressureEnthalpy(611.213, enthalpy)));
+      list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureEnthalpy(611.213, enthalpy)));
       // From 3.71518894353767e6 the high end is capped by the 1073.15 line instead of the 1e8
       // line.
-      list.Add(SetRegions(2, 0, CurveEvaluators.StateByTemperatureEnthalpy(1073.15, enthalpy)));
+      list.Add(SetRegions(2, 0, RegionTwoProperties.StateByTemperatureEnthalpy(1073.15, enthalpy)));
     } else if (enthalpy < 4.16066092824867e6) {
-      list.Add(SetRegions(0, 2, CurveEvaluators.StateByPressureEnthalpy(611.213, enthalpy)));
-      list.Add(SetRegions(2, 5, CurveEvaluators.StateByTemperatureEnthalpy(1073.15, enthalpy)));
+      list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureEnthalpy(611.213, enthalpy)));
+      list.Add(SetRegions(2, 5, RegionTwoProperties.StateByTemperatureEnthalpy(1073.15, enthalpy)));
       // From 3.92596040954925e6 region 5 is entered above 1073.15 and capped at 5e7.
-      list.Add(SetRegions(5, 0, SteamProperties4.StateAtPressureVariantA(5e7, enthalpy)));
+      list.Add(SetRegions(5, 0, RegionFiveProperties.StateAtPressureVariantA(5e7, enthalpy)));
     } else if (enthalpy < 7.36580223401565e6) {
-      list.Add(SetRegions(0, 5, SteamProperties4.StateAtPressureVariantA(611.213, enthalpy)));
-      list.Add(SetRegions(5, 0, SteamProperties4.StateAtPressureVariantA(5e7, enthalpy)));
+      list.Add(SetRegions(0, 5, RegionFiveProperties.StateAtPressureVariantA(611.213, enthalpy)));
+      list.Add(SetRegions(5, 0, RegionFiveProperties.StateAtPressureVariantA(5e7, enthalpy)));
     } else if (enthalpy <= 7.37698026359843e6) {
-      list.Add(SetRegions(0, 5, SteamProperties4.StateAtPressureVariantA(611.213, enthalpy)));
+      list.Add(SetRegions(0, 5, RegionFiveProperties.StateAtPressureVariantA(611.213, enthalpy)));
       // The top band is closed at 7.37698026359843e6 inclusive, and its last crossing lies on the
       // 2273.15 line.
-      list.Add(SetRegions(5, 0, SteamProperties4.StateAtTemperatureVariantA(2273.15, enthalpy)));
+      list.Add(SetRegions(5, 0, RegionFiveProperties.StateAtTemperatureVariantA(2273.15, enthalpy)));
     }
     return list.ToArray();
   }
@@ -235,101 +235,101 @@ internal static class SteamSegments {
         if (entropy < -0.15454959192117199) {
           // Below -0.15454959192117199 the line touches only region 1, between the 273.15 line and
           // the 1e8 line.
-          list.Add(SetRegions(0, 1, SteamProperties3.StateFromTemperatureEntropyHighPressure(273.15, entropy)));
-          list.Add(SetRegions(1, 0, SteamProperties3.EstimateStateFromPressureEntropy(1e8, entropy)));
+          list.Add(SetRegions(0, 1, RegionOneProperties.StateFromTemperatureEntropyHighPressure(273.15, entropy)));
+          list.Add(SetRegions(1, 0, RegionOneProperties.EstimateStateFromPressureEntropy(1e8, entropy)));
         } else if (entropy < 0.475161005673929) {
           // This band lists five points, and the middle pair reads 1→0 then 0→1. For values
           // between them the interpolator picks a point whose ValidityCode is 0, so region 0 is
           // passed on as the region to compute in.
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEntropy(611.213, entropy)));
-          list.Add(SetRegions(4, 1, DerivedCurves.SaturatedStateByQualityEntropy(0, entropy)));
-          list.Add(SetRegions(1, 0, SteamProperties3.StateFromTemperatureEntropyBounded(273.15, entropy)));
-          list.Add(SetRegions(0, 1, SteamProperties3.StateFromTemperatureEntropyHighPressure(273.15, entropy)));
-          list.Add(SetRegions(1, 0, SteamProperties3.EstimateStateFromPressureEntropy(1e8, entropy)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEntropy(611.213, entropy)));
+          list.Add(SetRegions(4, 1, RegionFourProperties.SaturatedStateByQualityEntropy(0, entropy)));
+          list.Add(SetRegions(1, 0, RegionOneProperties.StateFromTemperatureEntropyBounded(273.15, entropy)));
+          list.Add(SetRegions(0, 1, RegionOneProperties.StateFromTemperatureEntropyHighPressure(273.15, entropy)));
+          list.Add(SetRegions(1, 0, RegionOneProperties.EstimateStateFromPressureEntropy(1e8, entropy)));
         } else if (entropy < 3397.78295470189) {
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEntropy(611.213, entropy)));
-          list.Add(SetRegions(4, 1, DerivedCurves.SaturatedStateByQualityEntropy(0, entropy)));
-          list.Add(SetRegions(1, 0, SteamProperties3.EstimateStateFromPressureEntropy(1e8, entropy)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEntropy(611.213, entropy)));
+          list.Add(SetRegions(4, 1, RegionFourProperties.SaturatedStateByQualityEntropy(0, entropy)));
+          list.Add(SetRegions(1, 0, RegionOneProperties.EstimateStateFromPressureEntropy(1e8, entropy)));
         } else if (entropy < 3778.28069482193) {
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEntropy(611.213, entropy)));
-          list.Add(SetRegions(4, 1, DerivedCurves.SaturatedStateByQualityEntropy(0, entropy)));
-          list.Add(SetRegions(1, 3, SteamProperties3.StateFromTemperatureEntropy(623.15, entropy)));
-          list.Add(SetRegions(3, 0, SteamProperties5.StateByRegionEnthalpy(1e8, entropy)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEntropy(611.213, entropy)));
+          list.Add(SetRegions(4, 1, RegionFourProperties.SaturatedStateByQualityEntropy(0, entropy)));
+          list.Add(SetRegions(1, 3, RegionOneProperties.StateFromTemperatureEntropy(623.15, entropy)));
+          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionEnthalpy(1e8, entropy)));
         } else if (entropy < 4412.02148223635) {
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEntropy(611.213, entropy)));
-          list.Add(SetRegions(4, 3, DerivedCurves.SaturatedStateByQualityEntropy(0, entropy)));
-          list.Add(SetRegions(3, 0, SteamProperties5.StateByRegionEnthalpy(1e8, entropy)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEntropy(611.213, entropy)));
+          list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByQualityEntropy(0, entropy)));
+          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionEnthalpy(1e8, entropy)));
         } else if (entropy < 5048.096828000001) {
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEntropy(611.213, entropy)));
-          list.Add(SetRegions(4, 3, DerivedCurves.SaturatedStateByQualityEntropy(1, entropy)));
-          list.Add(SetRegions(3, 0, SteamProperties5.StateByRegionEnthalpy(1e8, entropy)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEntropy(611.213, entropy)));
+          list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByQualityEntropy(1, entropy)));
+          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionEnthalpy(1e8, entropy)));
         } else if (entropy < 5097.96902839319) {
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEntropy(611.213, entropy)));
-          list.Add(SetRegions(4, 3, DerivedCurves.SaturatedStateByQualityEntropy(1, entropy)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEntropy(611.213, entropy)));
+          list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByQualityEntropy(1, entropy)));
           // Between 5048.096828000001 and 5097.96902839319 the line crosses the 2/3 boundary
           // twice, 3→2 then 2→3, using entropy Segments Two and Three in that order.
           double firstPressure = SteamFormulas.EntropyBoundarySegmentTwo(entropy);
           double firstTemperature = SteamFormulas.BoundaryTemperatureFromPressure(firstPressure);
-          list.Add(SetRegions(3, 2, CurveEvaluators.StateByPressureTemperature(firstPressure, firstTemperature)));
+          list.Add(SetRegions(3, 2, RegionTwoProperties.StateByPressureTemperature(firstPressure, firstTemperature)));
           double secondPressure = SteamFormulas.EntropyBoundarySegmentThree(entropy);
           double secondTemperature = SteamFormulas.BoundaryTemperatureFromPressure(secondPressure);
-          list.Add(SetRegions(2, 3, CurveEvaluators.StateByPressureTemperature(secondPressure, secondTemperature)));
-          list.Add(SetRegions(3, 0, SteamProperties5.StateByRegionEnthalpy(1e8, entropy)));
+          list.Add(SetRegions(2, 3, RegionTwoProperties.StateByPressureTemperature(secondPressure, secondTemperature)));
+          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionEnthalpy(1e8, entropy)));
         } else if (entropy < 5210.887824927329) {
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEntropy(611.213, entropy)));
-          list.Add(SetRegions(4, 3, DerivedCurves.SaturatedStateByQualityEntropy(1, entropy)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEntropy(611.213, entropy)));
+          list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByQualityEntropy(1, entropy)));
           double boundaryPressure = SteamFormulas.EntropyBoundarySegmentTwo(entropy);
           double boundaryTemperature = SteamFormulas.BoundaryTemperatureFromPressure(boundaryPressure);
-          list.Add(SetRegions(3, 2, CurveEvaluators.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
+          list.Add(SetRegions(3, 2, RegionTwoProperties.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
           // From 5097.96902839319 the 1e8 end lies in region 2, so only one 3/2 crossing is left.
-          list.Add(SetRegions(2, 0, CurveEvaluators.StateByPressureEntropy(1e8, entropy)));
+          list.Add(SetRegions(2, 0, RegionTwoProperties.StateByPressureEntropy(1e8, entropy)));
         } else if (entropy < 5260.578706897303) {
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEntropy(611.213, entropy)));
-          list.Add(SetRegions(4, 2, DerivedCurves.SaturatedStateByQualityEntropy(1, entropy)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEntropy(611.213, entropy)));
+          list.Add(SetRegions(4, 2, RegionFourProperties.SaturatedStateByQualityEntropy(1, entropy)));
           // In this band the order is Segment One (2→3) and then Segment Two (3→2).
           double firstPressure = SteamFormulas.EntropyBoundarySegmentOne(entropy);
           double firstTemperature = SteamFormulas.BoundaryTemperatureFromPressure(firstPressure);
-          list.Add(SetRegions(2, 3, CurveEvaluators.StateByPressureTemperature(firstPressure, firstTemperature)));
+          list.Add(SetRegions(2, 3, RegionTwoProperties.StateByPressureTemperature(firstPressure, firstTemperature)));
           double secondPressure = SteamFormulas.EntropyBoundarySegmentTwo(entropy);
           double secondTemperature = SteamFormulas.BoundaryTemperatureFromPressure(secondPressure);
-          list.Add(SetRegions(3, 2, CurveEvaluators.StateByPressureTemperature(secondPressure, secondTemperature)));
-          list.Add(SetRegions(2, 0, CurveEvaluators.StateByPressureEntropy(1e8, entropy)));
+          list.Add(SetRegions(3, 2, RegionTwoProperties.StateByPressureTemperature(secondPressure, secondTemperature)));
+          list.Add(SetRegions(2, 0, RegionTwoProperties.StateByPressureEntropy(1e8, entropy)));
         } else if (entropy < 5850) {
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEntropy(611.213, entropy)));
-          list.Add(SetRegions(4, 2, DerivedCurves.SaturatedStateByQualityEntropy(1, entropy)));
-          list.Add(SetRegions(2, 0, CurveEvaluators.StateByPressureEntropy(1e8, entropy)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEntropy(611.213, entropy)));
+          list.Add(SetRegions(4, 2, RegionFourProperties.SaturatedStateByQualityEntropy(1, entropy)));
+          list.Add(SetRegions(2, 0, RegionTwoProperties.StateByPressureEntropy(1e8, entropy)));
         }
       }
     } else if (entropy < 6040.48367171238) {
-      list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEntropy(611.213, entropy)));
-      list.Add(SetRegions(4, 2, DerivedCurves.SaturatedStateByQualityEntropy(1, entropy)));
-      list.Add(SetRegions(2, 0, CurveEvaluators.StateByPressureEntropy(1e8, entropy)));
+      list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEntropy(611.213, entropy)));
+      list.Add(SetRegions(4, 2, RegionFourProperties.SaturatedStateByQualityEntropy(1, entropy)));
+      list.Add(SetRegions(2, 0, RegionTwoProperties.StateByPressureEntropy(1e8, entropy)));
     } else if (entropy < 6522.64231228405) {
-      list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEntropy(611.213, entropy)));
-      list.Add(SetRegions(4, 2, DerivedCurves.SaturatedStateByQualityEntropy(1, entropy)));
+      list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEntropy(611.213, entropy)));
+      list.Add(SetRegions(4, 2, RegionFourProperties.SaturatedStateByQualityEntropy(1, entropy)));
       // From 6040.48367171238 the high end is capped by the 1073.15 line.
-      list.Add(SetRegions(2, 0, CurveEvaluators.StateByTemperatureEntropy(1073.15, entropy)));
+      list.Add(SetRegions(2, 0, RegionTwoProperties.StateByTemperatureEntropy(1073.15, entropy)));
     } else if (entropy < 8668.866265157529) {
-      list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEntropy(611.213, entropy)));
-      list.Add(SetRegions(4, 2, DerivedCurves.SaturatedStateByQualityEntropy(1, entropy)));
-      list.Add(SetRegions(2, 5, CurveEvaluators.StateByTemperatureEntropy(1073.15, entropy)));
+      list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEntropy(611.213, entropy)));
+      list.Add(SetRegions(4, 2, RegionFourProperties.SaturatedStateByQualityEntropy(1, entropy)));
+      list.Add(SetRegions(2, 5, RegionTwoProperties.StateByTemperatureEntropy(1073.15, entropy)));
       // From 6522.64231228405 region 5 appears, capped at 5e7. From 8668.866265157529 it is capped
       // at 2273.15 instead.
-      list.Add(SetRegions(5, 0, SteamProperties4.StateAtPressureVariantB(5e7, entropy)));
+      list.Add(SetRegions(5, 0, RegionFiveProperties.StateAtPressureVariantB(5e7, entropy)));
     } else if (entropy < 9155.75915045612) {
-      list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByEntropy(611.213, entropy)));
-      list.Add(SetRegions(4, 2, DerivedCurves.SaturatedStateByQualityEntropy(1, entropy)));
-      list.Add(SetRegions(2, 5, CurveEvaluators.StateByTemperatureEntropy(1073.15, entropy)));
-      list.Add(SetRegions(5, 0, SteamProperties4.StateAtTemperatureVariantB(2273.15, entropy)));
+      list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEntropy(611.213, entropy)));
+      list.Add(SetRegions(4, 2, RegionFourProperties.SaturatedStateByQualityEntropy(1, entropy)));
+      list.Add(SetRegions(2, 5, RegionTwoProperties.StateByTemperatureEntropy(1073.15, entropy)));
+      list.Add(SetRegions(5, 0, RegionFiveProperties.StateAtTemperatureVariantB(2273.15, entropy)));
     } else if (entropy < 11921.0548250511) {
       // From 9155.75915045612 the 611.213 end lies in region 2, so no saturation crossing is
       // listed.
-      list.Add(SetRegions(0, 2, CurveEvaluators.StateByPressureEntropy(611.213, entropy)));
-      list.Add(SetRegions(2, 5, CurveEvaluators.StateByTemperatureEntropy(1073.15, entropy)));
-      list.Add(SetRegions(5, 0, SteamProperties4.StateAtTemperatureVariantB(2273.15, entropy)));
+      list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureEntropy(611.213, entropy)));
+      list.Add(SetRegions(2, 5, RegionTwoProperties.StateByTemperatureEntropy(1073.15, entropy)));
+      list.Add(SetRegions(5, 0, RegionFiveProperties.StateAtTemperatureVariantB(2273.15, entropy)));
     } else if (entropy <= 13904.9558398675) {
-      list.Add(SetRegions(0, 5, SteamProperties4.StateAtPressureVariantB(611.213, entropy)));
-      list.Add(SetRegions(5, 0, SteamProperties4.StateAtTemperatureVariantB(2273.15, entropy)));
+      list.Add(SetRegions(0, 5, RegionFiveProperties.StateAtPressureVariantB(611.213, entropy)));
+      list.Add(SetRegions(5, 0, RegionFiveProperties.StateAtTemperatureVariantB(2273.15, entropy)));
     }
     return list.ToArray();
   }
@@ -345,85 +345,85 @@ internal static class SteamSegments {
         if (volume < 0.000990861610773436) {
           // The two lowest bands list the same crossings. Only the 273.15 and 1e8 lines bound
           // region 1 here.
-          list.Add(SetRegions(0, 1, SteamProperties3.StateFromTemperatureVolume(273.15, volume)));
-          list.Add(SetRegions(1, 0, SteamProperties3.StateFromPressureVolume(1e8, volume)));
+          list.Add(SetRegions(0, 1, RegionOneProperties.StateFromTemperatureVolume(273.15, volume)));
+          list.Add(SetRegions(1, 0, RegionOneProperties.StateFromPressureVolume(1e8, volume)));
         } else if (volume < 0.0010000743342817) {
-          list.Add(SetRegions(0, 1, SteamProperties3.StateFromTemperatureVolume(273.15, volume)));
-          list.Add(SetRegions(1, 0, SteamProperties3.StateFromPressureVolume(1e8, volume)));
+          list.Add(SetRegions(0, 1, RegionOneProperties.StateFromTemperatureVolume(273.15, volume)));
+          list.Add(SetRegions(1, 0, RegionOneProperties.StateFromPressureVolume(1e8, volume)));
         } else if (volume < 0.00100020697732425) {
-          list.Add(SetRegions(0, 1, SteamProperties3.StateFromTemperatureVolume(273.15, volume)));
+          list.Add(SetRegions(0, 1, RegionOneProperties.StateFromTemperatureVolume(273.15, volume)));
           // In this narrow band the quality-0 line is met twice, through separate Lower and Upper
           // evaluators. The line therefore goes 1→4→1 before reaching the 1e8 end.
-          list.Add(SetRegions(1, 4, DerivedCurves.SaturatedStateByQualityVolumeLower(0, volume)));
-          list.Add(SetRegions(4, 1, DerivedCurves.SaturatedStateByQualityVolumeUpper(0, volume)));
-          list.Add(SetRegions(1, 0, SteamProperties3.StateFromPressureVolume(1e8, volume)));
+          list.Add(SetRegions(1, 4, RegionFourProperties.SaturatedStateByQualityVolumeLower(0, volume)));
+          list.Add(SetRegions(4, 1, RegionFourProperties.SaturatedStateByQualityVolumeUpper(0, volume)));
+          list.Add(SetRegions(1, 0, RegionOneProperties.StateFromPressureVolume(1e8, volume)));
         } else if (volume < 0.00131176002700414) {
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByVolume(611.213, volume)));
-          list.Add(SetRegions(4, 1, DerivedCurves.SaturatedStateByQualityVolume(0, volume)));
-          list.Add(SetRegions(1, 0, SteamProperties3.StateFromPressureVolume(1e8, volume)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByVolume(611.213, volume)));
+          list.Add(SetRegions(4, 1, RegionFourProperties.SaturatedStateByQualityVolume(0, volume)));
+          list.Add(SetRegions(1, 0, RegionOneProperties.StateFromPressureVolume(1e8, volume)));
         } else if (volume < 0.00174006950940657) {
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByVolume(611.213, volume)));
-          list.Add(SetRegions(4, 1, DerivedCurves.SaturatedStateByQualityVolume(0, volume)));
-          list.Add(SetRegions(1, 3, SteamProperties3.StateFromTemperatureVolume(623.15, volume)));
-          list.Add(SetRegions(3, 0, SteamProperties5.StateFromPressureVolume(1e8, volume)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByVolume(611.213, volume)));
+          list.Add(SetRegions(4, 1, RegionFourProperties.SaturatedStateByQualityVolume(0, volume)));
+          list.Add(SetRegions(1, 3, RegionOneProperties.StateFromTemperatureVolume(623.15, volume)));
+          list.Add(SetRegions(3, 0, RegionThreeProperties.StateFromPressureVolume(1e8, volume)));
         } else if (volume < 0.00258471849590485) {
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByVolume(611.213, volume)));
-          list.Add(SetRegions(4, 3, DerivedCurves.SaturatedStateByQualityVolume(0, volume)));
-          list.Add(SetRegions(3, 0, SteamProperties5.StateFromPressureVolume(1e8, volume)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByVolume(611.213, volume)));
+          list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByQualityVolume(0, volume)));
+          list.Add(SetRegions(3, 0, RegionThreeProperties.StateFromPressureVolume(1e8, volume)));
         } else if (volume < 0.0031055900621118) {
-          list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByVolume(611.213, volume)));
-          list.Add(SetRegions(4, 3, DerivedCurves.SaturatedStateByQualityVolume(0, volume)));
+          list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByVolume(611.213, volume)));
+          list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByQualityVolume(0, volume)));
           // LowPressureBoundaryValue gives the 3/2 boundary pressure for this volume, and its
           // temperature is derived from that pressure, as in the other builders.
           double boundaryPressure = SteamFormulas.LowPressureBoundaryValue(volume);
           double boundaryTemperature = SteamFormulas.BoundaryTemperatureFromPressure(boundaryPressure);
-          list.Add(SetRegions(3, 2, CurveEvaluators.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
-          list.Add(SetRegions(2, 0, CurveEvaluators.StateByPressureVolume(1e8, volume)));
+          list.Add(SetRegions(3, 2, RegionTwoProperties.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
+          list.Add(SetRegions(2, 0, RegionTwoProperties.StateByPressureVolume(1e8, volume)));
         }
       }
     } else if (volume < 0.00433550765324878) {
-      list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByVolume(611.213, volume)));
+      list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByVolume(611.213, volume)));
       // From 0.0031055900621118 the saturation crossing switches to quality 1, while the codes
       // stay 4/3.
-      list.Add(SetRegions(4, 3, DerivedCurves.SaturatedStateByQualityVolume(1, volume)));
+      list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByQualityVolume(1, volume)));
       double boundaryPressure = SteamFormulas.LowPressureBoundaryValue(volume);
       double boundaryTemperature = SteamFormulas.BoundaryTemperatureFromPressure(boundaryPressure);
-      list.Add(SetRegions(3, 2, CurveEvaluators.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
-      list.Add(SetRegions(2, 0, CurveEvaluators.StateByPressureVolume(1e8, volume)));
+      list.Add(SetRegions(3, 2, RegionTwoProperties.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
+      list.Add(SetRegions(2, 0, RegionTwoProperties.StateByPressureVolume(1e8, volume)));
     } else if (volume < 0.00880093193154345) {
-      list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByVolume(611.213, volume)));
-      list.Add(SetRegions(4, 3, DerivedCurves.SaturatedStateByQualityVolume(1, volume)));
+      list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByVolume(611.213, volume)));
+      list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByQualityVolume(1, volume)));
       double boundaryPressure = SteamFormulas.LowPressureBoundaryValue(volume);
       double boundaryTemperature = SteamFormulas.BoundaryTemperatureFromPressure(boundaryPressure);
-      list.Add(SetRegions(3, 2, CurveEvaluators.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
+      list.Add(SetRegions(3, 2, RegionTwoProperties.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
       // From 0.00433550765324878 the high end is capped by the 1073.15 line instead of the 1e8
       // line.
-      list.Add(SetRegions(2, 0, CurveEvaluators.StateByTemperatureVolume(1073.15, volume)));
+      list.Add(SetRegions(2, 0, RegionTwoProperties.StateByTemperatureVolume(1073.15, volume)));
     } else if (volume < 0.00907413302906931) {
-      list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByVolume(611.213, volume)));
+      list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByVolume(611.213, volume)));
       // From 0.00880093193154345 the saturation crossing leads straight into region 2, and the 3/2
       // boundary is no longer crossed.
-      list.Add(SetRegions(4, 2, DerivedCurves.SaturatedStateByQualityVolume(1, volume)));
-      list.Add(SetRegions(2, 0, CurveEvaluators.StateByTemperatureVolume(1073.15, volume)));
+      list.Add(SetRegions(4, 2, RegionFourProperties.SaturatedStateByQualityVolume(1, volume)));
+      list.Add(SetRegions(2, 0, RegionTwoProperties.StateByTemperatureVolume(1073.15, volume)));
     } else if (volume < 0.0214633996483061) {
-      list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByVolume(611.213, volume)));
-      list.Add(SetRegions(4, 2, DerivedCurves.SaturatedStateByQualityVolume(1, volume)));
-      list.Add(SetRegions(2, 5, CurveEvaluators.StateByTemperatureVolume(1073.15, volume)));
-      list.Add(SetRegions(5, 0, SteamProperties4.StateAtPressureVariantC(5e7, volume)));
+      list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByVolume(611.213, volume)));
+      list.Add(SetRegions(4, 2, RegionFourProperties.SaturatedStateByQualityVolume(1, volume)));
+      list.Add(SetRegions(2, 5, RegionTwoProperties.StateByTemperatureVolume(1073.15, volume)));
+      list.Add(SetRegions(5, 0, RegionFiveProperties.StateAtPressureVariantC(5e7, volume)));
     } else if (volume < 206.139607445584) {
-      list.Add(SetRegions(0, 4, DerivedCurves.TripleLineStateByVolume(611.213, volume)));
-      list.Add(SetRegions(4, 2, DerivedCurves.SaturatedStateByQualityVolume(1, volume)));
-      list.Add(SetRegions(2, 5, CurveEvaluators.StateByTemperatureVolume(1073.15, volume)));
-      list.Add(SetRegions(5, 0, SteamProperties4.StateAtTemperatureVariantC(2273.15, volume)));
+      list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByVolume(611.213, volume)));
+      list.Add(SetRegions(4, 2, RegionFourProperties.SaturatedStateByQualityVolume(1, volume)));
+      list.Add(SetRegions(2, 5, RegionTwoProperties.StateByTemperatureVolume(1073.15, volume)));
+      list.Add(SetRegions(5, 0, RegionFiveProperties.StateAtTemperatureVariantC(2273.15, volume)));
     } else if (volume < 810.333014417133) {
       // From 206.139607445584 the 611.213 end lies in region 2, so no saturation crossing is
       // listed.
-      list.Add(SetRegions(0, 2, CurveEvaluators.StateByPressureVolume(611.213, volume)));
-      list.Add(SetRegions(2, 5, CurveEvaluators.StateByTemperatureVolume(1073.15, volume)));
-      list.Add(SetRegions(5, 0, SteamProperties4.StateAtTemperatureVariantC(2273.15, volume)));
+      list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureVolume(611.213, volume)));
+      list.Add(SetRegions(2, 5, RegionTwoProperties.StateByTemperatureVolume(1073.15, volume)));
+      list.Add(SetRegions(5, 0, RegionFiveProperties.StateAtTemperatureVariantC(2273.15, volume)));
     } else if (volume <= 1716.45254314089) {
-      list.Add(SetRegions(0, 5, SteamProperties4.StateAtPressureVariantC(611.213, volume)));
-      list.Add(SetRegions(5, 0, SteamProperties4.StateAtTemperatureVariantC(2273.15, volume)));
+      list.Add(SetRegions(0, 5, RegionFiveProperties.StateAtPressureVariantC(611.213, volume)));
+      list.Add(SetRegions(5, 0, RegionFiveProperties.StateAtTemperatureVariantC(2273.15, volume)));
     }
     return list.ToArray();
   }
@@ -435,7 +435,7 @@ internal static class SteamSegments {
   internal static SteamState[] BuildQualitySegments(double quality) {
     System.Collections.Generic.List<SteamState> list = new System.Collections.Generic.List<SteamState>();
     if (quality <= 1) {
-      list.Add(SetRegions(0, 4, DerivedCurves.SaturatedStateByPressureQuality(611.213, quality)));
+      list.Add(SetRegions(0, 4, RegionFourProperties.SaturatedStateByPressureQuality(611.213, quality)));
       // A new SteamState is built from the constant, so setting RegionCode and Quality here
       // changes only this copy.
       SteamState state = new SteamState(SteamConstants.CriticalPointWater);
@@ -463,67 +463,67 @@ internal static class SteamSegments {
   /// </summary>
   internal static SteamState CreatePrimarySegment(RegionKind kind, double value) {
     if (kind == RegionKind.Hhplt) {
-      return SteamProperties3.EstimateStateFromPressureEnthalpy(1e8, value);
+      return RegionOneProperties.EstimateStateFromPressureEnthalpy(1e8, value);
     }
     if (kind == RegionKind.Hvplt) {
-      return CurveEvaluators.StateByPressureEnthalpy(1e8, value);
+      return RegionTwoProperties.StateByPressureEnthalpy(1e8, value);
     }
     if (kind == RegionKind.Hlplt) {
-      return SteamProperties5.StateByRegionPressure(1e8, value);
+      return RegionThreeProperties.StateByRegionPressure(1e8, value);
     }
     if (kind == RegionKind.Hdplt) {
-      return SteamProperties4.StateAtPressureVariantA(1e8, value);
+      return RegionFiveProperties.StateAtPressureVariantA(1e8, value);
     }
     if (kind == RegionKind.Hvplo) {
-      return CurveEvaluators.StateByPressureEnthalpy(611.213, value);
+      return RegionTwoProperties.StateByPressureEnthalpy(611.213, value);
     }
     if (kind == RegionKind.Hlplo) {
-      return DerivedCurves.TripleLineStateByEnthalpy(611.213, value);
+      return RegionFourProperties.TripleLineStateByEnthalpy(611.213, value);
     }
     if (kind == RegionKind.Hdplo) {
-      return SteamProperties4.StateAtPressureVariantA(611.213, value);
+      return RegionFiveProperties.StateAtPressureVariantA(611.213, value);
     }
     if (kind == RegionKind.Tmin1 || kind == RegionKind.Tmin2) {
-      return SteamProperties3.StateFromTemperatureEnthalpy(273.15, value);
+      return RegionOneProperties.StateFromTemperatureEnthalpy(273.15, value);
     }
     if (kind == RegionKind.Usv) {
-      return SteamProperties3.StateFromTemperatureEnthalpy(623.15, value);
+      return RegionOneProperties.StateFromTemperatureEnthalpy(623.15, value);
     }
     if (kind == RegionKind.Tmax1 || kind == RegionKind.Tmax2) {
-      return CurveEvaluators.StateByTemperatureEnthalpy(1073.15, value);
+      return RegionTwoProperties.StateByTemperatureEnthalpy(1073.15, value);
     }
     if (kind == RegionKind.Hpm) {
-      return SteamProperties4.StateAtTemperatureVariantA(2273.15, value);
+      return RegionFiveProperties.StateAtTemperatureVariantA(2273.15, value);
     }
     if (kind == RegionKind.Surplt1) {
-      return DerivedCurves.SaturatedStateByQualityEnthalpy(0, value);
+      return RegionFourProperties.SaturatedStateByQualityEnthalpy(0, value);
     }
     // Surglt1 and Surplt1 are evaluated identically, both on the quality-0 line.
     if (kind == RegionKind.Surglt1) {
-      return DerivedCurves.SaturatedStateByQualityEnthalpy(0, value);
+      return RegionFourProperties.SaturatedStateByQualityEnthalpy(0, value);
     }
     if (kind == RegionKind.Surplt2) {
-      return DerivedCurves.SaturatedStateByQualityEnthalpyLow(1, value);
+      return RegionFourProperties.SaturatedStateByQualityEnthalpyLow(1, value);
     }
     if (kind == RegionKind.Surglt2 || kind == RegionKind.Surmlt2) {
-      return DerivedCurves.SaturatedStateByQualityEnthalpyHigh(1, value);
+      return RegionFourProperties.SaturatedStateByQualityEnthalpyHigh(1, value);
     }
     // Each K kind selects which enthalpy boundary segment supplies the pressure. The temperature
     // is always derived from that pressure.
     if (kind == RegionKind.Surplt3 || kind == RegionKind.Surglt3) {
       double pressure = SteamFormulas.BoundaryPressureSegmentOne(value);
       double temperature = SteamFormulas.BoundaryTemperatureFromPressure(pressure);
-      return CurveEvaluators.StateByPressureTemperature(pressure, temperature);
+      return RegionTwoProperties.StateByPressureTemperature(pressure, temperature);
     }
     if (kind == RegionKind.K2) {
       double pressure = SteamFormulas.BoundaryPressureSegmentTwo(value);
       double temperature = SteamFormulas.BoundaryTemperatureFromPressure(pressure);
-      return CurveEvaluators.StateByPressureTemperature(pressure, temperature);
+      return RegionTwoProperties.StateByPressureTemperature(pressure, temperature);
     }
     if (kind == RegionKind.K3 || kind == RegionKind.K4) {
       double pressure = SteamFormulas.BoundaryPressureSegmentThree(value);
       double temperature = SteamFormulas.BoundaryTemperatureFromPressure(pressure);
-      return CurveEvaluators.StateByPressureTemperature(pressure, temperature);
+      return RegionTwoProperties.StateByPressureTemperature(pressure, temperature);
     }
     return null;
   }
@@ -534,64 +534,64 @@ internal static class SteamSegments {
   /// </summary>
   internal static SteamState CreateSecondarySegment(RegionKind kind, double value) {
     if (kind == RegionKind.Hhplt) {
-      return SteamProperties3.EstimateStateFromPressureEntropy(1e8, value);
+      return RegionOneProperties.EstimateStateFromPressureEntropy(1e8, value);
     }
     if (kind == RegionKind.Hvplt) {
-      return CurveEvaluators.StateByPressureEntropy(1e8, value);
+      return RegionTwoProperties.StateByPressureEntropy(1e8, value);
     }
     if (kind == RegionKind.Hlplt) {
-      return SteamProperties5.StateByRegionEnthalpy(1e8, value);
+      return RegionThreeProperties.StateByRegionEnthalpy(1e8, value);
     }
     if (kind == RegionKind.Hdplt) {
-      return SteamProperties4.StateAtPressureVariantB(1e8, value);
+      return RegionFiveProperties.StateAtPressureVariantB(1e8, value);
     }
     if (kind == RegionKind.Hvplo) {
-      return CurveEvaluators.StateByPressureEntropy(611.213, value);
+      return RegionTwoProperties.StateByPressureEntropy(611.213, value);
     }
     if (kind == RegionKind.Hlplo) {
-      return DerivedCurves.TripleLineStateByEntropy(611.213, value);
+      return RegionFourProperties.TripleLineStateByEntropy(611.213, value);
     }
     if (kind == RegionKind.Hdplo) {
-      return SteamProperties4.StateAtPressureVariantB(611.213, value);
+      return RegionFiveProperties.StateAtPressureVariantB(611.213, value);
     }
     if (kind == RegionKind.Tmin1 || kind == RegionKind.Tmin2) {
-      return SteamProperties3.StateFromTemperatureEntropy(273.15, value);
+      return RegionOneProperties.StateFromTemperatureEntropy(273.15, value);
     }
     if (kind == RegionKind.Usv) {
-      return SteamProperties3.StateFromTemperatureEntropy(623.15, value);
+      return RegionOneProperties.StateFromTemperatureEntropy(623.15, value);
     }
     if (kind == RegionKind.Tmax1 || kind == RegionKind.Tmax2) {
-      return CurveEvaluators.StateByTemperatureEntropy(1073.15, value);
+      return RegionTwoProperties.StateByTemperatureEntropy(1073.15, value);
     }
     if (kind == RegionKind.Hpm) {
-      return SteamProperties4.StateAtTemperatureVariantB(2273.15, value);
+      return RegionFiveProperties.StateAtTemperatureVariantB(2273.15, value);
     }
     if (kind == RegionKind.Surplt1) {
-      return DerivedCurves.SaturatedStateByQualityEntropy(0, value);
+      return RegionFourProperties.SaturatedStateByQualityEntropy(0, value);
     }
     if (kind == RegionKind.Surglt1) {
-      return DerivedCurves.SaturatedStateByQualityEntropy(0, value);
+      return RegionFourProperties.SaturatedStateByQualityEntropy(0, value);
     }
     if (kind == RegionKind.Surplt2 || kind == RegionKind.Surglt2) {
-      return DerivedCurves.SaturatedStateByQualityEntropy(1, value);
+      return RegionFourProperties.SaturatedStateByQualityEntropy(1, value);
     }
     if (kind == RegionKind.Surmlt2) {
-      return DerivedCurves.SaturatedStateByQualityEntropy(1, value);
+      return RegionFourProperties.SaturatedStateByQualityEntropy(1, value);
     }
     if (kind == RegionKind.Surplt3) {
       double pressure = SteamFormulas.EntropyBoundarySegmentOne(value);
       double temperature = SteamFormulas.BoundaryTemperatureFromPressure(pressure);
-      return CurveEvaluators.StateByPressureTemperature(pressure, temperature);
+      return RegionTwoProperties.StateByPressureTemperature(pressure, temperature);
     }
     if (kind == RegionKind.Surglt3 || kind == RegionKind.K2 || kind == RegionKind.K3) {
       double pressure = SteamFormulas.EntropyBoundarySegmentTwo(value);
       double temperature = SteamFormulas.BoundaryTemperatureFromPressure(pressure);
-      return CurveEvaluators.StateByPressureTemperature(pressure, temperature);
+      return RegionTwoProperties.StateByPressureTemperature(pressure, temperature);
     }
     if (kind == RegionKind.K4) {
       double pressure = SteamFormulas.EntropyBoundarySegmentThree(value);
       double temperature = SteamFormulas.BoundaryTemperatureFromPressure(pressure);
-      return CurveEvaluators.StateByPressureTemperature(pressure, temperature);
+      return RegionTwoProperties.StateByPressureTemperature(pressure, temperature);
     }
     return null;
   }
@@ -601,51 +601,51 @@ internal static class SteamSegments {
   /// </summary>
   internal static SteamState CreateTertiarySegment(RegionKind kind, double value) {
     if (kind == RegionKind.Hhplt) {
-      return SteamProperties3.StateFromPressureVolume(1e8, value);
+      return RegionOneProperties.StateFromPressureVolume(1e8, value);
     }
     if (kind == RegionKind.Hvplt) {
-      return CurveEvaluators.StateByPressureVolume(1e8, value);
+      return RegionTwoProperties.StateByPressureVolume(1e8, value);
     }
     if (kind == RegionKind.Hlplt) {
-      return SteamProperties5.StateFromPressureVolume(1e8, value);
+      return RegionThreeProperties.StateFromPressureVolume(1e8, value);
     }
     if (kind == RegionKind.Hdplt) {
-      return SteamProperties4.StateAtPressureVariantC(1e8, value);
+      return RegionFiveProperties.StateAtPressureVariantC(1e8, value);
     }
     if (kind == RegionKind.Hvplo) {
-      return CurveEvaluators.StateByPressureVolume(611.213, value);
+      return RegionTwoProperties.StateByPressureVolume(611.213, value);
     }
     if (kind == RegionKind.Hlplo) {
-      return DerivedCurves.TripleLineStateByVolume(611.213, value);
+      return RegionFourProperties.TripleLineStateByVolume(611.213, value);
     }
     if (kind == RegionKind.Hdplo) {
-      return SteamProperties4.StateAtPressureVariantC(611.213, value);
+      return RegionFiveProperties.StateAtPressureVariantC(611.213, value);
     }
     if (kind == RegionKind.Tmin1 || kind == RegionKind.Tmin2) {
-      return SteamProperties3.StateFromTemperatureVolume(273.15, value);
+      return RegionOneProperties.StateFromTemperatureVolume(273.15, value);
     }
     if (kind == RegionKind.Usv) {
-      return SteamProperties3.StateFromTemperatureVolume(623.15, value);
+      return RegionOneProperties.StateFromTemperatureVolume(623.15, value);
     }
     if (kind == RegionKind.Tmax1 || kind == RegionKind.Tmax2) {
-      return CurveEvaluators.StateByTemperatureVolume(1073.15, value);
+      return RegionTwoProperties.StateByTemperatureVolume(1073.15, value);
     }
     if (kind == RegionKind.Hpm) {
-      return SteamProperties4.StateAtTemperatureVariantC(2273.15, value);
+      return RegionFiveProperties.StateAtTemperatureVariantC(2273.15, value);
     }
     if (kind == RegionKind.Surplt1) {
-      return DerivedCurves.SaturatedStateByQualityVolume(0, value);
+      return RegionFourProperties.SaturatedStateByQualityVolume(0, value);
     }
     if (kind == RegionKind.Surglt1) {
-      return DerivedCurves.SaturatedStateByQualityVolume(0, value);
+      return RegionFourProperties.SaturatedStateByQualityVolume(0, value);
     }
     if (kind == RegionKind.Surplt2 || kind == RegionKind.Surglt2 || kind == RegionKind.Surmlt2) {
-      return DerivedCurves.SaturatedStateByQualityVolume(1, value);
+      return RegionFourProperties.SaturatedStateByQualityVolume(1, value);
     }
     if (kind == RegionKind.Surplt3 || kind == RegionKind.Surglt3 || kind == RegionKind.K2 || kind == RegionKind.K3 || kind == RegionKind.K4) {
       double pressure = SteamFormulas.LowPressureBoundaryValue(value);
       double temperature = SteamFormulas.BoundaryTemperatureFromPressure(pressure);
-      return CurveEvaluators.StateByPressureTemperature(pressure, temperature);
+      return RegionTwoProperties.StateByPressureTemperature(pressure, temperature);
     }
     return null;
   }

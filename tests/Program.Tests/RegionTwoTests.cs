@@ -2,7 +2,7 @@ using System;
 using Xunit;
 
 /// <summary>
-/// IAPWS-IF97 region 2 (CurveEvaluators) and NumericSolver, checked against the project's own
+/// IAPWS-IF97 region 2 (RegionTwoProperties) and NumericSolver, checked against the project's own
 /// stored states in SteamConstants; the forward states of regions 1, 3 and 5 against theirs.
 /// </summary>
 public class RegionTwoTests
@@ -21,7 +21,7 @@ public class RegionTwoTests
 	{
 		SteamState expected = pressure < 1e+06 ? SteamConstants.RegionTwoLowPressure : SteamConstants.RegionTwoAt1073;
 
-		SteamState actual = CurveEvaluators.StateByPressureTemperature(pressure, 1073.15);
+		SteamState actual = RegionTwoProperties.StateByPressureTemperature(pressure, 1073.15);
 
 		AssertSameState(expected, actual);
 		Assert.Equal(2, actual.RegionCode);
@@ -40,18 +40,18 @@ public class RegionTwoTests
 		if (region == 1)
 		{
 			expected = SteamConstants.RegionOneAt273;
-			actual = SteamProperties3.ComputeStateFromPressureTemperature(1e+08, 273.15);
+			actual = RegionOneProperties.ComputeStateFromPressureTemperature(1e+08, 273.15);
 		}
 		else if (region == 3)
 		{
 			expected = SteamConstants.CriticalPointWater;
-			actual = SteamProperties5.BuildState(322d, 647.096);
+			actual = RegionThreeProperties.BuildState(322d, 647.096);
 			Assert.Equal(expected.Pressure, actual.Pressure, 1e-6 * expected.Pressure);
 		}
 		else
 		{
 			expected = SteamConstants.RegionFiveAt2273;
-			actual = SteamProperties4.ComputeState(611.213, 2273.15);
+			actual = RegionFiveProperties.ComputeState(611.213, 2273.15);
 		}
 
 		AssertSameState(expected, actual);
@@ -87,7 +87,7 @@ public class RegionTwoTests
 	[InlineData("vs", 1e+06, 800d)]
 	public void RegionTwoBackwardPairReturnsToItsPressureAndTemperature(string pair, double pressure, double temperature)
 	{
-		SteamState start = CurveEvaluators.StateByPressureTemperature(pressure, temperature);
+		SteamState start = RegionTwoProperties.StateByPressureTemperature(pressure, temperature);
 		SteamState state;
 		double temperatureTolerance = 1e-6;
 		double pressureTolerance = 1e-9;
@@ -174,7 +174,7 @@ public class RegionTwoTests
 	[Fact]
 	public void RegionFiveEnthalpyEntropyPairReturnsFromLowPressure()
 	{
-		SteamState start = SteamProperties4.ComputeState(1100d, 1100d);
+		SteamState start = RegionFiveProperties.ComputeState(1100d, 1100d);
 
 		SteamState state = SteamProperties.CreateStateByQualityPressure(5, start.Enthalpy, start.Entropy);
 

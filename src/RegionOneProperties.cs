@@ -5,7 +5,7 @@ using System;
 /// backward fits and solvers that recover pressure or temperature from other input pairs. Units are
 /// pascals, kelvin, joules per kilogram and joules per kilogram kelvin.
 /// </summary>
-internal static class SteamProperties3
+internal static class RegionOneProperties
 {
 	/// <summary>
 	/// The three Gibbs arrays are parallel and indexed together;

@@ -10,7 +10,7 @@ using System;
 /// region-3 backward equations at the saturated entropies that SteamFormulas solves for, and the
 /// vapour end keeps the liquid's temperature, as the region-3 saturation tables do.
 /// </summary>
-internal static class DerivedCurves
+internal static class RegionFourProperties
 {
 	/// <summary>
 	/// The ends of the scan sections in SolveTemperature: the triple line, the saturated liquid's
@@ -29,13 +29,13 @@ internal static class DerivedCurves
 		if (pressure <= 1.65292e+07)
 		{
 			double temperature = SteamFormulas.SaturatedPressureFromEntropy(pressure);
-			liquid = SteamProperties3.ComputeStateFromPressureTemperature(pressure, temperature);
-			vapour = CurveEvaluators.StateByPressureTemperature(pressure, temperature);
+			liquid = RegionOneProperties.ComputeStateFromPressureTemperature(pressure, temperature);
+			vapour = RegionTwoProperties.StateByPressureTemperature(pressure, temperature);
 		}
 		else
 		{
-			liquid = SteamProperties5.StateByRegionEnthalpy(pressure, SteamFormulas.SolveRegionThreeLowerBound(pressure));
-			vapour = SteamProperties5.StateByRegionEnthalpy(pressure, SteamFormulas.SolveRegionThreeUpperBound(pressure));
+			liquid = RegionThreeProperties.StateByRegionEnthalpy(pressure, SteamFormulas.SolveRegionThreeLowerBound(pressure));
+			vapour = RegionThreeProperties.StateByRegionEnthalpy(pressure, SteamFormulas.SolveRegionThreeUpperBound(pressure));
 		}
 		return Mix(liquid, vapour, quality);
 	}
@@ -52,8 +52,8 @@ internal static class DerivedCurves
 		{
 			return SaturatedStateByPressureQuality(pressure, quality);
 		}
-		SteamState liquid = SteamProperties3.ComputeStateFromPressureTemperature(pressure, temperature);
-		SteamState vapour = CurveEvaluators.StateByPressureTemperature(pressure, temperature);
+		SteamState liquid = RegionOneProperties.ComputeStateFromPressureTemperature(pressure, temperature);
+		SteamState vapour = RegionTwoProperties.StateByPressureTemperature(pressure, temperature);
 		return Mix(liquid, vapour, quality);
 	}
 

@@ -1,6 +1,6 @@
 using System;
 
-internal static class SteamProperties5
+internal static class RegionThreeProperties
 {
     /// <summary>
     /// Coefficient 0 multiplies ln δ, and coefficients 1..39 multiply δ^I·τ^J. The exponents live

@@ -4,7 +4,7 @@ using System;
 /// Property routines for one region of the steam formulation, valid from 1073.15 K to 2273.15 K.
 /// ComputeState always tags its result with RegionCode 5.
 /// </summary>
-internal static class SteamProperties4
+internal static class RegionFiveProperties
 {
   private static double[] IdealCoefficients;
   
@@ -21,7 +21,7 @@ internal static class SteamProperties4
   /// ComputeState hard-codes the exponent pattern, so reordering or changing an exponent here also
   /// requires changing its loops.
   /// </summary>
-  static SteamProperties4()
+  static RegionFiveProperties()
   {
     double[] idealCoefficients = new double[6];
     idealCoefficients[0] = -13.179983674201;
@@ -30,7 +30,7 @@ internal static class SteamProperties4
     idealCoefficients[3] = 0.36901534980333;
     idealCoefficients[4] = -3.1161318213925;
     idealCoefficients[5] = -0.32961626538917;
-    SteamProperties4.IdealCoefficients = idealCoefficients;
+    RegionFiveProperties.IdealCoefficients = idealCoefficients;
     // Index 0 is left at its default of 0.0, so the first ideal term is the constant one and drops
     // out of every tau derivative.
     double[] idealTauExponents = new double[6];
@@ -39,7 +39,7 @@ internal static class SteamProperties4
     idealTauExponents[3] = -2.0;
     idealTauExponents[4] = -1.0;
     idealTauExponents[5] = 2.0;
-    SteamProperties4.IdealTauExponents = idealTauExponents;
+    RegionFiveProperties.IdealTauExponents = idealTauExponents;
     double[] residualCoefficients = new double[6];
     residualCoefficients[0] = 0.0015736404855259;
     residualCoefficients[1] = 0.00090153761673944;
@@ -47,7 +47,7 @@ internal static class SteamProperties4
     residualCoefficients[3] = 2.2440037409485E-06;
     residualCoefficients[4] = -4.1163275453471E-06;
     residualCoefficients[5] = 3.7919454822955E-08;
-    SteamProperties4.ResidualCoefficients = residualCoefficients;
+    RegionFiveProperties.ResidualCoefficients = residualCoefficients;
     double[] residualTauExponents = new double[6];
     residualTauExponents[0] = 1.0;
     residualTauExponents[1] = 2.0;
@@ -55,7 +55,7 @@ internal static class SteamProperties4
     residualTauExponents[3] = 3.0;
     residualTauExponents[4] = 9.0;
     residualTauExponents[5] = 7.0;
-    SteamProperties4.ResidualTauExponents = residualTauExponents;
+    RegionFiveProperties.ResidualTauExponents = residualTauExponents;
     double[] residualPiExponents = new double[6];
     residualPiExponents[0] = 1.0;
     residualPiExponents[1] = 1.0;
@@ -63,7 +63,7 @@ internal static class SteamProperties4
     residualPiExponents[3] = 2.0;
     residualPiExponents[4] = 2.0;
     residualPiExponents[5] = 3.0;
-    SteamProperties4.ResidualPiExponents = residualPiExponents;
+    RegionFiveProperties.ResidualPiExponents = residualPiExponents;
   }
   
   /// <summary>
@@ -73,24 +73,24 @@ internal static class SteamProperties4
   /// </summary>
   internal static SteamState StateAtPressureVariantA(double pressure, double enthalpy)
   {
-    double temperature = SteamProperties4.SolveTemperatureForEnthalpy(pressure, enthalpy);
-    SteamState state = SteamProperties4.ComputeState(pressure, temperature);
+    double temperature = RegionFiveProperties.SolveTemperatureForEnthalpy(pressure, enthalpy);
+    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
     state.Enthalpy = enthalpy;
     return state;
   }
   
   internal static SteamState StateAtPressureVariantB(double pressure, double entropy)
   {
-    double temperature = SteamProperties4.SolveTemperatureForEntropy(pressure, entropy);
-    SteamState state = SteamProperties4.ComputeState(pressure, temperature);
+    double temperature = RegionFiveProperties.SolveTemperatureForEntropy(pressure, entropy);
+    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
     state.Entropy = entropy;
     return state;
   }
   
   internal static SteamState StateAtPressureVariantC(double pressure, double volume)
   {
-    double temperature = SteamProperties4.SolveTemperatureForVolume(pressure, volume);
-    SteamState state = SteamProperties4.ComputeState(pressure, temperature);
+    double temperature = RegionFiveProperties.SolveTemperatureForVolume(pressure, volume);
+    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
     state.SpecificVolume = volume;
     return state;
   }
@@ -101,24 +101,24 @@ internal static class SteamProperties4
   /// </summary>
   internal static SteamState StateAtTemperatureVariantA(double temperature, double enthalpy)
   {
-    double pressure = SteamProperties4.SolvePressureForEnthalpy(temperature, enthalpy);
-    SteamState state = SteamProperties4.ComputeState(pressure, temperature);
+    double pressure = RegionFiveProperties.SolvePressureForEnthalpy(temperature, enthalpy);
+    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
     state.Enthalpy = enthalpy;
     return state;
   }
   
   internal static SteamState StateAtTemperatureVariantB(double temperature, double entropy)
   {
-    double pressure = SteamProperties4.SolvePressureForEntropy(temperature, entropy);
-    SteamState state = SteamProperties4.ComputeState(pressure, temperature);
+    double pressure = RegionFiveProperties.SolvePressureForEntropy(temperature, entropy);
+    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
     state.Entropy = entropy;
     return state;
   }
   
   internal static SteamState StateAtTemperatureVariantC(double temperature, double volume)
   {
-    double pressure = SteamProperties4.SolvePressureForVolume(temperature, volume);
-    SteamState state = SteamProperties4.ComputeState(pressure, temperature);
+    double pressure = RegionFiveProperties.SolvePressureForVolume(temperature, volume);
+    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
     state.SpecificVolume = volume;
     return state;
   }
@@ -132,7 +132,7 @@ internal static class SteamProperties4
   {
     double pressure = 10000000.0;
     double temperature = 1500.0;
-    SteamProperties4.SolveVolumeEnthalpy(volume, enthalpy, ref pressure, ref temperature);
+    RegionFiveProperties.SolveVolumeEnthalpy(volume, enthalpy, ref pressure, ref temperature);
     // The clamp keeps ComputeState away from non-positive pressure, where Math.Log(pi) is
     // undefined, and from solver overshoot. Both inputs are then stored on the state verbatim.
     if (pressure < 611.213)
@@ -157,7 +157,7 @@ internal static class SteamProperties4
         temperature = 2273.15;
       }
     }
-    SteamState state = SteamProperties4.ComputeState(pressure, temperature);
+    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
     state.Enthalpy = enthalpy;
     state.SpecificVolume = volume;
     return state;
@@ -167,7 +167,7 @@ internal static class SteamProperties4
   {
     double pressure = 10000000.0;
     double temperature = 1500.0;
-    SteamProperties4.SolveVolumeEntropy(volume, entropy, ref pressure, ref temperature);
+    RegionFiveProperties.SolveVolumeEntropy(volume, entropy, ref pressure, ref temperature);
     if (pressure < 611.213)
     {
       pressure = 611.213;
@@ -190,7 +190,7 @@ internal static class SteamProperties4
         temperature = 2273.15;
       }
     }
-    SteamState state = SteamProperties4.ComputeState(pressure, temperature);
+    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
     state.Entropy = entropy;
     state.SpecificVolume = volume;
     return state;
@@ -204,7 +204,7 @@ internal static class SteamProperties4
   {
     double pressure = 10000000.0;
     double temperature = 1500.0;
-    SteamProperties4.SolveEnthalpyEntropy(enthalpy, entropy, ref pressure, ref temperature);
+    RegionFiveProperties.SolveEnthalpyEntropy(enthalpy, entropy, ref pressure, ref temperature);
     if (pressure < 611.213)
     {
       pressure = 611.213;
@@ -227,7 +227,7 @@ internal static class SteamProperties4
         temperature = 2273.15;
       }
     }
-    SteamState state = SteamProperties4.ComputeState(pressure, temperature);
+    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
     state.Enthalpy = enthalpy;
     state.Entropy = entropy;
     return state;
@@ -239,42 +239,42 @@ internal static class SteamProperties4
   /// </summary>
   private static double EnthalpyErrorForTemperature(double temperature, double pressure, double target)
   {
-    SteamState state = SteamProperties4.ComputeState(pressure, temperature);
+    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
     SteamState current = state;
     return current.Enthalpy - target;
   }
   
   private static double EntropyErrorForTemperature(double temperature, double pressure, double target)
   {
-    SteamState state = SteamProperties4.ComputeState(pressure, temperature);
+    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
     SteamState current = state;
     return current.Entropy - target;
   }
   
   private static double VolumeErrorForTemperature(double temperature, double pressure, double target)
   {
-    SteamState state = SteamProperties4.ComputeState(pressure, temperature);
+    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
     SteamState current = state;
     return current.SpecificVolume - target;
   }
   
   private static double EnthalpyErrorForPressure(double pressure, double temperature, double target)
   {
-    SteamState state = SteamProperties4.ComputeState(pressure, temperature);
+    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
     SteamState current = state;
     return current.Enthalpy - target;
   }
   
   private static double EntropyErrorForPressure(double pressure, double temperature, double target)
   {
-    SteamState state = SteamProperties4.ComputeState(pressure, temperature);
+    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
     SteamState current = state;
     return current.Entropy - target;
   }
   
   private static double VolumeErrorForPressure(double pressure, double temperature, double target)
   {
-    SteamState state = SteamProperties4.ComputeState(pressure, temperature);
+    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
     SteamState current = state;
     return current.SpecificVolume - target;
   }
@@ -300,37 +300,37 @@ internal static class SteamProperties4
   /// </summary>
   private static double SolveTemperatureForEnthalpy(double pressure, double enthalpy)
   {
-    double result = NumericSolver.Solve(new Func<double, double, double, double>(SteamProperties4.EnthalpyErrorForTemperature), pressure, enthalpy, 1073.15, 2273.15, 1E-18);
+    double result = NumericSolver.Solve(new Func<double, double, double, double>(RegionFiveProperties.EnthalpyErrorForTemperature), pressure, enthalpy, 1073.15, 2273.15, 1E-18);
     return result;
   }
   
   private static double SolveTemperatureForEntropy(double pressure, double entropy)
   {
-    double result = NumericSolver.Solve(new Func<double, double, double, double>(SteamProperties4.EntropyErrorForTemperature), pressure, entropy, 1073.15, 2273.15, 1E-18);
+    double result = NumericSolver.Solve(new Func<double, double, double, double>(RegionFiveProperties.EntropyErrorForTemperature), pressure, entropy, 1073.15, 2273.15, 1E-18);
     return result;
   }
   
   private static double SolveTemperatureForVolume(double pressure, double volume)
   {
-    double result = NumericSolver.Solve(new Func<double, double, double, double>(SteamProperties4.VolumeErrorForTemperature), pressure, volume, 1073.15, 2273.15, 1E-18);
+    double result = NumericSolver.Solve(new Func<double, double, double, double>(RegionFiveProperties.VolumeErrorForTemperature), pressure, volume, 1073.15, 2273.15, 1E-18);
     return result;
   }
   
   private static double SolvePressureForEnthalpy(double temperature, double enthalpy)
   {
-    double result = NumericSolver.Solve(new Func<double, double, double, double>(SteamProperties4.EnthalpyErrorForPressure), temperature, enthalpy, 611.213, 5.0E+07, 1E-18);
+    double result = NumericSolver.Solve(new Func<double, double, double, double>(RegionFiveProperties.EnthalpyErrorForPressure), temperature, enthalpy, 611.213, 5.0E+07, 1E-18);
     return result;
   }
   
   private static double SolvePressureForEntropy(double temperature, double entropy)
   {
-    double result = NumericSolver.Solve(new Func<double, double, double, double>(SteamProperties4.EntropyErrorForPressure), temperature, entropy, 611.213, 5.0E+07, 1E-18);
+    double result = NumericSolver.Solve(new Func<double, double, double, double>(RegionFiveProperties.EntropyErrorForPressure), temperature, entropy, 611.213, 5.0E+07, 1E-18);
     return result;
   }
   
   private static double SolvePressureForVolume(double temperature, double volume)
   {
-    double result = NumericSolver.Solve(new Func<double, double, double, double>(SteamProperties4.VolumeErrorForPressure), temperature, volume, 611.213, 5.0E+07, 1E-18);
+    double result = NumericSolver.Solve(new Func<double, double, double, double>(RegionFiveProperties.VolumeErrorForPressure), temperature, volume, 611.213, 5.0E+07, 1E-18);
     return result;
   }
   
@@ -340,17 +340,17 @@ internal static class SteamProperties4
   /// </summary>
   private static void SolveVolumeEnthalpy(double volume, double enthalpy, ref double pressure, ref double temperature)
   {
-    NumericSolver.Solve<double, double, SteamState>(new Func<double, double, SteamState>(SteamProperties4.ComputeState), new Func<SteamState, double>(SteamProperties4.GetSpecificVolume), new Func<SteamState, double>(SteamProperties4.GetEnthalpy), volume, 1.0000000000000002E-12, enthalpy, 0.0010000000000000002, ref pressure, ref temperature);
+    NumericSolver.Solve<double, double, SteamState>(new Func<double, double, SteamState>(RegionFiveProperties.ComputeState), new Func<SteamState, double>(RegionFiveProperties.GetSpecificVolume), new Func<SteamState, double>(RegionFiveProperties.GetEnthalpy), volume, 1.0000000000000002E-12, enthalpy, 0.0010000000000000002, ref pressure, ref temperature);
   }
   
   private static void SolveVolumeEntropy(double volume, double entropy, ref double pressure, ref double temperature)
   {
-    NumericSolver.Solve<double, double, SteamState>(new Func<double, double, SteamState>(SteamProperties4.ComputeState), new Func<SteamState, double>(SteamProperties4.GetSpecificVolume), new Func<SteamState, double>(SteamProperties4.GetEntropy), volume, 1.0000000000000002E-12, entropy, 0.00010000000000000002, ref pressure, ref temperature);
+    NumericSolver.Solve<double, double, SteamState>(new Func<double, double, SteamState>(RegionFiveProperties.ComputeState), new Func<SteamState, double>(RegionFiveProperties.GetSpecificVolume), new Func<SteamState, double>(RegionFiveProperties.GetEntropy), volume, 1.0000000000000002E-12, entropy, 0.00010000000000000002, ref pressure, ref temperature);
   }
   
   private static void SolveEnthalpyEntropy(double enthalpy, double entropy, ref double pressure, ref double temperature)
   {
-    NumericSolver.Solve<double, double, SteamState>(new Func<double, double, SteamState>(SteamProperties4.ComputeState), new Func<SteamState, double>(SteamProperties4.GetEnthalpy), new Func<SteamState, double>(SteamProperties4.GetEntropy), enthalpy, 0.010000000000000002, entropy, 0.00010000000000000002, ref pressure, ref temperature);
+    NumericSolver.Solve<double, double, SteamState>(new Func<double, double, SteamState>(RegionFiveProperties.ComputeState), new Func<SteamState, double>(RegionFiveProperties.GetEnthalpy), new Func<SteamState, double>(RegionFiveProperties.GetEntropy), enthalpy, 0.010000000000000002, entropy, 0.00010000000000000002, ref pressure, ref temperature);
   }
   
   /// <summary>
@@ -406,8 +406,8 @@ internal static class SteamProperties4
         }
       }
       double tauTerm = power * tau;
-      idealGamma += SteamProperties4.IdealCoefficients[i] * tauTerm;
-      idealGammaTau += SteamProperties4.IdealCoefficients[i] * SteamProperties4.IdealTauExponents[i] * power;
+      idealGamma += RegionFiveProperties.IdealCoefficients[i] * tauTerm;
+      idealGammaTau += RegionFiveProperties.IdealCoefficients[i] * RegionFiveProperties.IdealTauExponents[i] * power;
     }
     double residualGamma = 0.0;
     double residualGammaPi = 0.0;
@@ -453,9 +453,9 @@ internal static class SteamProperties4
       }
       double piTerm = power * pi;
       double residualTauTerm = tauPower * tau;
-      residualGamma += SteamProperties4.ResidualCoefficients[j] * piTerm * residualTauTerm;
-      residualGammaPi += SteamProperties4.ResidualCoefficients[j] * SteamProperties4.ResidualPiExponents[j] * power * residualTauTerm;
-      residualGammaTau += SteamProperties4.ResidualCoefficients[j] * piTerm * SteamProperties4.ResidualTauExponents[j] * tauPower;
+      residualGamma += RegionFiveProperties.ResidualCoefficients[j] * piTerm * residualTauTerm;
+      residualGammaPi += RegionFiveProperties.ResidualCoefficients[j] * RegionFiveProperties.ResidualPiExponents[j] * power * residualTauTerm;
+      residualGammaTau += RegionFiveProperties.ResidualCoefficients[j] * piTerm * RegionFiveProperties.ResidualTauExponents[j] * tauPower;
     }
     double gamma = idealGamma + residualGamma;
     double gammaPi = idealGammaPi + residualGammaPi;
@@ -493,7 +493,7 @@ internal static class SteamProperties4
   /// </summary>
   internal static double ComputeCompressibilityTerm(SteamState state)
   {
-    return 461.526 * (-(state.ReducedInverseTemperature * state.ReducedInverseTemperature) * SteamProperties4.SecondTauDerivative(state));
+    return 461.526 * (-(state.ReducedInverseTemperature * state.ReducedInverseTemperature) * RegionFiveProperties.SecondTauDerivative(state));
   }
   
   /// <summary>
@@ -502,9 +502,9 @@ internal static class SteamProperties4
   /// </summary>
   internal static double ComputeSoundSpeedTermA(SteamState state)
   {
-    double tauPart = -(state.ReducedInverseTemperature * state.ReducedInverseTemperature) * SteamProperties4.SecondTauDerivative(state);
-    double numerator = 1.0 + state.PressureRatio * SteamProperties4.ResidualPiDerivative(state) - state.ReducedInverseTemperature * state.PressureRatio * SteamProperties4.ResidualPiTauDerivative(state);
-    double denominator = 1.0 - state.PressureRatio * state.PressureRatio * SteamProperties4.ResidualSecondPiDerivative(state);
+    double tauPart = -(state.ReducedInverseTemperature * state.ReducedInverseTemperature) * RegionFiveProperties.SecondTauDerivative(state);
+    double numerator = 1.0 + state.PressureRatio * RegionFiveProperties.ResidualPiDerivative(state) - state.ReducedInverseTemperature * state.PressureRatio * RegionFiveProperties.ResidualPiTauDerivative(state);
+    double denominator = 1.0 - state.PressureRatio * state.PressureRatio * RegionFiveProperties.ResidualSecondPiDerivative(state);
     return 461.526 * (tauPart - numerator * numerator / denominator);
   }
   
@@ -514,16 +514,16 @@ internal static class SteamProperties4
   /// </summary>
   internal static double ComputeSoundSpeedSquared(SteamState state)
   {
-    double numerator = 1.0 + 2.0 * state.PressureRatio * SteamProperties4.ResidualPiDerivative(state) + state.PressureRatio * state.PressureRatio * SteamProperties4.ResidualPiDerivative(state) * SteamProperties4.ResidualPiDerivative(state);
-    double piPart = 1.0 - state.PressureRatio * state.PressureRatio * SteamProperties4.ResidualSecondPiDerivative(state);
-    double mixedPart = 1.0 + state.PressureRatio * SteamProperties4.ResidualPiDerivative(state) - state.ReducedInverseTemperature * state.PressureRatio * SteamProperties4.ResidualPiTauDerivative(state);
-    double tauPart = state.ReducedInverseTemperature * state.ReducedInverseTemperature * SteamProperties4.SecondTauDerivative(state);
+    double numerator = 1.0 + 2.0 * state.PressureRatio * RegionFiveProperties.ResidualPiDerivative(state) + state.PressureRatio * state.PressureRatio * RegionFiveProperties.ResidualPiDerivative(state) * RegionFiveProperties.ResidualPiDerivative(state);
+    double piPart = 1.0 - state.PressureRatio * state.PressureRatio * RegionFiveProperties.ResidualSecondPiDerivative(state);
+    double mixedPart = 1.0 + state.PressureRatio * RegionFiveProperties.ResidualPiDerivative(state) - state.ReducedInverseTemperature * state.PressureRatio * RegionFiveProperties.ResidualPiTauDerivative(state);
+    double tauPart = state.ReducedInverseTemperature * state.ReducedInverseTemperature * RegionFiveProperties.SecondTauDerivative(state);
     return Math.Sqrt(461.526 * state.Temperature * numerator / (piPart + mixedPart * mixedPart / tauPart));
   }
   
   private static double SecondTauDerivative(SteamState state)
   {
-    return SteamProperties4.IdealSecondTauDerivative(state) + SteamProperties4.ResidualSecondTauDerivative(state);
+    return RegionFiveProperties.IdealSecondTauDerivative(state) + RegionFiveProperties.ResidualSecondTauDerivative(state);
   }
   
   /// <summary>
@@ -535,7 +535,7 @@ internal static class SteamProperties4
     double sum = 0.0;
     for (int i = 0; i < 6; i++)
     {
-      sum += SteamProperties4.IdealCoefficients[i] * SteamProperties4.IdealTauExponents[i] * (SteamProperties4.IdealTauExponents[i] - 1.0) * Math.Pow(state.ReducedInverseTemperature, SteamProperties4.IdealTauExponents[i] - 2.0);
+      sum += RegionFiveProperties.IdealCoefficients[i] * RegionFiveProperties.IdealTauExponents[i] * (RegionFiveProperties.IdealTauExponents[i] - 1.0) * Math.Pow(state.ReducedInverseTemperature, RegionFiveProperties.IdealTauExponents[i] - 2.0);
     }
     return sum;
   }
@@ -545,7 +545,7 @@ internal static class SteamProperties4
     double sum = 0.0;
     for (int i = 0; i < 6; i++)
     {
-      sum += SteamProperties4.ResidualCoefficients[i] * Math.Pow(state.PressureRatio, SteamProperties4.ResidualPiExponents[i]) * SteamProperties4.ResidualTauExponents[i] * (SteamProperties4.ResidualTauExponents[i] - 1.0) * Math.Pow(state.ReducedInverseTemperature, SteamProperties4.ResidualTauExponents[i] - 2.0);
+      sum += RegionFiveProperties.ResidualCoefficients[i] * Math.Pow(state.PressureRatio, RegionFiveProperties.ResidualPiExponents[i]) * RegionFiveProperties.ResidualTauExponents[i] * (RegionFiveProperties.ResidualTauExponents[i] - 1.0) * Math.Pow(state.ReducedInverseTemperature, RegionFiveProperties.ResidualTauExponents[i] - 2.0);
     }
     return sum;
   }
@@ -555,7 +555,7 @@ internal static class SteamProperties4
     double sum = 0.0;
     for (int i = 0; i < 6; i++)
     {
-      sum += SteamProperties4.ResidualCoefficients[i] * SteamProperties4.ResidualPiExponents[i] * Math.Pow(state.PressureRatio, SteamProperties4.ResidualPiExponents[i] - 1.0) * Math.Pow(state.ReducedInverseTemperature, SteamProperties4.ResidualTauExponents[i]);
+      sum += RegionFiveProperties.ResidualCoefficients[i] * RegionFiveProperties.ResidualPiExponents[i] * Math.Pow(state.PressureRatio, RegionFiveProperties.ResidualPiExponents[i] - 1.0) * Math.Pow(state.ReducedInverseTemperature, RegionFiveProperties.ResidualTauExponents[i]);
     }
     return sum;
   }
@@ -565,7 +565,7 @@ internal static class SteamProperties4
     double sum = 0.0;
     for (int i = 0; i < 6; i++)
     {
-      sum += SteamProperties4.ResidualCoefficients[i] * SteamProperties4.ResidualPiExponents[i] * (SteamProperties4.ResidualPiExponents[i] - 1.0) * Math.Pow(state.PressureRatio, SteamProperties4.ResidualPiExponents[i] - 2.0) * Math.Pow(state.ReducedInverseTemperature, SteamProperties4.ResidualTauExponents[i]);
+      sum += RegionFiveProperties.ResidualCoefficients[i] * RegionFiveProperties.ResidualPiExponents[i] * (RegionFiveProperties.ResidualPiExponents[i] - 1.0) * Math.Pow(state.PressureRatio, RegionFiveProperties.ResidualPiExponents[i] - 2.0) * Math.Pow(state.ReducedInverseTemperature, RegionFiveProperties.ResidualTauExponents[i]);
     }
     return sum;
   }
@@ -575,7 +575,7 @@ internal static class SteamProperties4
     double sum = 0.0;
     for (int i = 0; i < 6; i++)
     {
-      sum += SteamProperties4.ResidualCoefficients[i] * SteamProperties4.ResidualPiExponents[i] * Math.Pow(state.PressureRatio, SteamProperties4.ResidualPiExponents[i] - 1.0) * SteamProperties4.ResidualTauExponents[i] * Math.Pow(state.ReducedInverseTemperature, SteamProperties4.ResidualTauExponents[i] - 1.0);
+      sum += RegionFiveProperties.ResidualCoefficients[i] * RegionFiveProperties.ResidualPiExponents[i] * Math.Pow(state.PressureRatio, RegionFiveProperties.ResidualPiExponents[i] - 1.0) * RegionFiveProperties.ResidualTauExponents[i] * Math.Pow(state.ReducedInverseTemperature, RegionFiveProperties.ResidualTauExponents[i] - 1.0);
     }
     return sum;
   }
