@@ -202,7 +202,7 @@ sealed class CyclePointStore
         record.Enthalpy = 3.1e6;
         record.Entropy = 5700d;
         SteamState[] points = SteamSegments.BuildEntropySegments( record.Entropy );
-        SteamState pt = SteamSegments.InterpolateSwappedTemperature( points, record.Entropy, record.Enthalpy );
+        SteamState pt = SteamSegments.InterpolateEntropySegmentsByEnthalpy( points, record.Entropy, record.Enthalpy );
 
         record.state = pt.RegionCode;
         record.Pressure = pt.Pressure;
@@ -217,7 +217,7 @@ sealed class CyclePointStore
         // The constant-volume point keeps the first point's volume and moves to s = 5500.
         recordV.Volume = record.Volume;
         points = SteamSegments.BuildVolumeSegments( recordV.Volume );
-        pt = SteamSegments.InterpolateSwappedEnthalpyDescending( points, recordV.Volume, recordV.Entropy );
+        pt = SteamSegments.InterpolateVolumeSegmentsByEntropy( points, recordV.Volume, recordV.Entropy );
 
         recordV.state = pt.RegionCode;
         recordV.Pressure = pt.Pressure;
@@ -232,7 +232,7 @@ sealed class CyclePointStore
         recordT.Temperature = recordV.Temperature;
         recordT.Entropy = 6000d;
         points = SteamSegments.BuildTemperatureSegments( recordT.Temperature );
-        pt = SteamSegments.InterpolateDescendingTemperature( points, recordT.Temperature, recordT.Entropy );
+        pt = SteamSegments.InterpolateTemperatureSegmentsByEntropy( points, recordT.Temperature, recordT.Entropy );
 
         recordT.state = pt.RegionCode;
         recordT.Pressure = pt.Pressure;
@@ -247,7 +247,7 @@ sealed class CyclePointStore
         recordP.Pressure = recordT.Pressure;
         recordP.Entropy = 5500d;
         points = SteamSegments.BuildPressureSegments( recordP.Pressure );
-        pt = SteamSegments.InterpolateByEnthalpy( points, recordP.Pressure, recordP.Entropy );
+        pt = SteamSegments.InterpolatePressureSegmentsByEntropy( points, recordP.Pressure, recordP.Entropy );
 
         recordP.state = pt.RegionCode;
         recordP.Temperature = pt.Temperature;
@@ -262,7 +262,7 @@ sealed class CyclePointStore
         recordS.Entropy = recordP.Entropy;
         recordS.Enthalpy = 2.6e6;
         points = SteamSegments.BuildEntropySegments( recordS.Entropy );
-        pt = SteamSegments.InterpolateSwappedTemperature( points, recordS.Entropy, recordS.Enthalpy );
+        pt = SteamSegments.InterpolateEntropySegmentsByEnthalpy( points, recordS.Entropy, recordS.Enthalpy );
 
         recordS.state = pt.RegionCode;
         recordS.Pressure = pt.Pressure;
@@ -277,7 +277,7 @@ sealed class CyclePointStore
         recordX.Quality = recordS.Quality;
         recordX.Temperature = 500d;
         points = SteamSegments.BuildQualitySegments( recordX.Quality );
-        pt = SteamSegments.InterpolatePairByPressure( points, recordX.Quality, recordX.Temperature );
+        pt = SteamSegments.InterpolateQualitySegmentsByTemperature( points, recordX.Quality, recordX.Temperature );
 
         recordX.state = pt.RegionCode;
         recordX.Pressure = pt.Pressure;

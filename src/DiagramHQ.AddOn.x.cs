@@ -149,7 +149,7 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
             SteamState current = baseLine[i];
             while (entropy < current.Entropy)
             {
-                point = SteamSegments.InterpolateReversedTemperature(baseLine, enthalpy, entropy);
+                point = SteamSegments.InterpolateEnthalpySegmentsByEntropy(baseLine, enthalpy, entropy);
                 result.Add(point);
                 entropy += step;
             }
@@ -209,7 +209,7 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
             SteamState current = baseLine[i];
             while (entropy < current.Entropy)
             {
-                point = SteamSegments.InterpolateReversedTemperature(baseLine, enthalpy, entropy);
+                point = SteamSegments.InterpolateEnthalpySegmentsByEntropy(baseLine, enthalpy, entropy);
                 // When an interpolated point passes the current threshold, an exact point at that
                 // volume is inserted before it and the next threshold becomes current. Only one
                 // threshold is handled per step.
@@ -251,7 +251,7 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
             to = start.Entropy;
             reversed = true;
         }
-        SteamState first = SteamSegments.InterpolateReversedTemperature(baseLine, enthalpy, from);
+        SteamState first = SteamSegments.InterpolateEnthalpySegmentsByEntropy(baseLine, enthalpy, from);
         result.Add(first);
         double[] boundaries = new double[]
         {
@@ -280,12 +280,12 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
         double current = from + step;
         while (current < to)
         {
-            SteamState point = SteamSegments.InterpolateReversedTemperature(baseLine, enthalpy, current);
+            SteamState point = SteamSegments.InterpolateEnthalpySegmentsByEntropy(baseLine, enthalpy, current);
             if (point.SpecificVolume > boundaries[level])
             {
                 // At a threshold crossing, the base vertices between the previous point and the
                 // crossing come first, then the crossing itself, so the entropy order is kept.
-                SteamState boundary = SteamSegments.InterpolateReversedEnthalpy(baseLine, enthalpy, boundaries[level]);
+                SteamState boundary = SteamSegments.InterpolateEnthalpySegmentsByVolume(baseLine, enthalpy, boundaries[level]);
                 for (int i = 0; i < baseLine.Length; i++)
                 {
                     if (previous < baseLine[i].Entropy && baseLine[i].Entropy < boundary.Entropy)
@@ -317,7 +317,7 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
                 result.Add(baseLine[j]);
             }
         }
-        SteamState last = SteamSegments.InterpolateReversedTemperature(baseLine, enthalpy, to);
+        SteamState last = SteamSegments.InterpolateEnthalpySegmentsByEntropy(baseLine, enthalpy, to);
         result.Add(last);
         if (reversed)
         {
@@ -357,7 +357,7 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
     internal override SteamState GetNeighbor(SteamState state)
     {
         // Snaps a state onto its constant-enthalpy line by recomputing it at its own entropy.
-        SteamState result = SteamSegments.InterpolateReversedTemperature(this.SplitPath(state), state.Enthalpy, state.Entropy);
+        SteamState result = SteamSegments.InterpolateEnthalpySegmentsByEntropy(this.SplitPath(state), state.Enthalpy, state.Entropy);
         return result;
     }
 
@@ -365,14 +365,14 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
     // Hconst-diag 最小値、最大値の算出
     internal override SteamState ScaleSegment(SteamState[] baseLine, SteamState state, double value)
     {
-        return SteamSegments.InterpolateReversedVolume(baseLine, state.Enthalpy, value);
+        return SteamSegments.InterpolateEnthalpySegmentsByPressure(baseLine, state.Enthalpy, value);
     }
 
 
     // Hconst-diag 偏差の算出
     internal override SteamState OffsetSegment(SteamState[] baseLine, SteamState state, double value)
     {
-        return SteamSegments.InterpolateReversedPressure(baseLine, state.Enthalpy, value);
+        return SteamSegments.InterpolateEnthalpySegmentsByTemperature(baseLine, state.Enthalpy, value);
     }
 
 
@@ -388,21 +388,21 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
     // Hconst-diag 指定した温度値の状態量の取得
     internal override SteamState MirrorSegment(SteamState[] baseLine, SteamState state, double value)
     {
-        return SteamSegments.InterpolateReversedTemperature(baseLine, state.Enthalpy, value);
+        return SteamSegments.InterpolateEnthalpySegmentsByEntropy(baseLine, state.Enthalpy, value);
     }
 
 
     // Hconst-diag 指定した圧力値の状態量の取得
     internal override SteamState StretchSegment(SteamState[] baseLine, SteamState state, double value)
     {
-        return SteamSegments.InterpolateReversedEnthalpy(baseLine, state.Enthalpy, value);
+        return SteamSegments.InterpolateEnthalpySegmentsByVolume(baseLine, state.Enthalpy, value);
     }
 
 
     // Hconst-diag 指定した体積値の状態量の取得
     internal override SteamState ClampSegment(SteamState[] baseLine, SteamState state, double value)
     {
-        return SteamSegments.InterpolateReversedSaturated(baseLine, state.Enthalpy, value);
+        return SteamSegments.InterpolateEnthalpySegmentsByQuality(baseLine, state.Enthalpy, value);
     }
 }
 
@@ -622,7 +622,7 @@ internal sealed class PressureLineStyle : ChartStyleBase
             SteamState current = baseLine[i];
             while (entropy < current.Entropy)
             {
-                point = SteamSegments.InterpolateByEnthalpy(baseLine, pressure, entropy);
+                point = SteamSegments.InterpolatePressureSegmentsByEntropy(baseLine, pressure, entropy);
                 result.Add(point);
                 entropy += step;
             }
@@ -657,13 +657,13 @@ internal sealed class PressureLineStyle : ChartStyleBase
             to = start.Entropy;
             reversed = true;
         }
-        SteamState first = SteamSegments.InterpolateByEnthalpy(baseLine, pressure, from);
+        SteamState first = SteamSegments.InterpolatePressureSegmentsByEntropy(baseLine, pressure, from);
         result.Add(first);
         double previous = from;
         double current = from + step;
         while (current < to)
         {
-            SteamState point = SteamSegments.InterpolateByEnthalpy(baseLine, pressure, current);
+            SteamState point = SteamSegments.InterpolatePressureSegmentsByEntropy(baseLine, pressure, current);
             for (int i = 0; i < baseLine.Length; i++)
             {
                 if (previous < baseLine[i].Entropy && baseLine[i].Entropy < current)
@@ -682,7 +682,7 @@ internal sealed class PressureLineStyle : ChartStyleBase
                 result.Add(baseLine[i]);
             }
         }
-        SteamState last = SteamSegments.InterpolateByEnthalpy(baseLine, pressure, to);
+        SteamState last = SteamSegments.InterpolatePressureSegmentsByEntropy(baseLine, pressure, to);
         result.Add(last);
         if (reversed)
         {
@@ -719,7 +719,7 @@ internal sealed class PressureLineStyle : ChartStyleBase
     // Pconst-diag グラフ上の座標値の奇麗化
     internal override SteamState GetNeighbor(SteamState state)
     {
-        SteamState result = SteamSegments.InterpolateByEnthalpy(this.SplitPath(state), state.Pressure, state.Entropy);
+        SteamState result = SteamSegments.InterpolatePressureSegmentsByEntropy(this.SplitPath(state), state.Pressure, state.Entropy);
         return result;
     }
 
@@ -736,35 +736,35 @@ internal sealed class PressureLineStyle : ChartStyleBase
     // Pconst-diag 偏差の算出
     internal override SteamState OffsetSegment(SteamState[] baseLine, SteamState state, double value)
     {
-        return SteamSegments.InterpolateByPressure(baseLine, state.Pressure, value);
+        return SteamSegments.InterpolatePressureSegmentsByTemperature(baseLine, state.Pressure, value);
     }
 
 
     // Pconst-diag 最小値、最大値の算出
     internal override SteamState RotateSegment(SteamState[] baseLine, SteamState state, double value)
     {
-        return SteamSegments.InterpolateByTemperature(baseLine, state.Pressure, value);
+        return SteamSegments.InterpolatePressureSegmentsByEnthalpy(baseLine, state.Pressure, value);
     }
 
 
     // Pconst-diag 指定した温度値の状態量の取得
     internal override SteamState MirrorSegment(SteamState[] baseLine, SteamState state, double value)
     {
-        return SteamSegments.InterpolateByEnthalpy(baseLine, state.Pressure, value);
+        return SteamSegments.InterpolatePressureSegmentsByEntropy(baseLine, state.Pressure, value);
     }
 
 
     // Pconst-diag 指定した圧力値の状態量の取得
     internal override SteamState StretchSegment(SteamState[] baseLine, SteamState state, double value)
     {
-        return SteamSegments.InterpolateByEntropy(baseLine, state.Pressure, value);
+        return SteamSegments.InterpolatePressureSegmentsByVolume(baseLine, state.Pressure, value);
     }
 
 
     // Pconst-diag 指定した体積値の状態量の取得
     internal override SteamState ClampSegment(SteamState[] baseLine, SteamState state, double value)
     {
-        return SteamSegments.InterpolateSaturated(baseLine, state.Pressure, value);
+        return SteamSegments.InterpolatePressureSegmentsByQuality(baseLine, state.Pressure, value);
     }
 }
 

@@ -858,70 +858,70 @@ internal sealed class DiagramRenderer
     // input snaps to an edge.
     b = SteamConstants.ClampBetween(b, 273.15, 2273.15);
     SteamState[] l = SteamSegments.BuildTemperatureSegments(b);
-    SetCurrentState(SteamSegments.InterpolateByVolume(l, b, a));
+    SetCurrentState(SteamSegments.InterpolateTemperatureSegmentsByPressure(l, b, a));
   }
 
   internal void SetIsolineAlongPressure(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumEnthalpy, SteamConstants.ChartMaximumEnthalpy);
     SteamState[] l = SteamSegments.BuildEnthalpySegments(b);
-    SetCurrentState(SteamSegments.InterpolateReversedVolume(l, b, a));
+    SetCurrentState(SteamSegments.InterpolateEnthalpySegmentsByPressure(l, b, a));
   }
 
   internal void SetIsolineAlongVolume(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumEntropy, SteamConstants.ChartMaximumEntropy);
     SteamState[] l = SteamSegments.BuildEntropySegments(b);
-    SetCurrentState(SteamSegments.InterpolateSwappedVolume(l, b, a));
+    SetCurrentState(SteamSegments.InterpolateEntropySegmentsByPressure(l, b, a));
   }
 
   internal void SetIsolineAlongEntropy(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumVolume, SteamConstants.ChartMaximumVolume);
     SteamState[] l = SteamSegments.BuildVolumeSegments(b);
-    SetCurrentState(SteamSegments.InterpolateSwappedVolumeDescending(l, b, a));
+    SetCurrentState(SteamSegments.InterpolateVolumeSegmentsByPressure(l, b, a));
   }
 
   internal void SetIsolineAlongPressureAlt(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumEnthalpy, SteamConstants.ChartMaximumEnthalpy);
     SteamState[] l = SteamSegments.BuildEnthalpySegments(b);
-    SetCurrentState(SteamSegments.InterpolateReversedPressure(l, b, a));
+    SetCurrentState(SteamSegments.InterpolateEnthalpySegmentsByTemperature(l, b, a));
   }
 
   internal void SetIsolineAlongVolumeAlt(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumEntropy, SteamConstants.ChartMaximumEntropy);
     SteamState[] l = SteamSegments.BuildEntropySegments(b);
-    SetCurrentState(SteamSegments.InterpolateSwappedPressure(l, b, a));
+    SetCurrentState(SteamSegments.InterpolateEntropySegmentsByTemperature(l, b, a));
   }
 
   internal void SetIsolineAlongEntropyAlt(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumVolume, SteamConstants.ChartMaximumVolume);
     SteamState[] l = SteamSegments.BuildVolumeSegments(b);
-    SetCurrentState(SteamSegments.InterpolateSwappedPressureDescending(l, b, a));
+    SetCurrentState(SteamSegments.InterpolateVolumeSegmentsByTemperature(l, b, a));
   }
 
   internal void SetIsolineAlongVolumeDensity(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumEntropy, SteamConstants.ChartMaximumEntropy);
     SteamState[] l = SteamSegments.BuildEntropySegments(b);
-    SetCurrentState(SteamSegments.InterpolateSwappedTemperature(l, b, a));
+    SetCurrentState(SteamSegments.InterpolateEntropySegmentsByEnthalpy(l, b, a));
   }
 
   internal void SetIsolineAlongTemperatureFixed(double a, double b)
   {
     a = SteamConstants.ClampBetween(a, SteamConstants.ChartMinimumEnthalpy, SteamConstants.ChartMaximumEnthalpy);
     SteamState[] l = SteamSegments.BuildEnthalpySegments(a);
-    SetCurrentState(SteamSegments.InterpolateReversedEnthalpy(l, a, b));
+    SetCurrentState(SteamSegments.InterpolateEnthalpySegmentsByVolume(l, a, b));
   }
 
   internal void SetIsolineAlongVolumeFixed(double a, double b)
   {
     a = SteamConstants.ClampBetween(a, SteamConstants.ChartMinimumEntropy, SteamConstants.ChartMaximumEntropy);
     SteamState[] l = SteamSegments.BuildEntropySegments(a);
-    SetCurrentState(SteamSegments.InterpolateSwappedEnthalpy(l, a, b));
+    SetCurrentState(SteamSegments.InterpolateEntropySegmentsByVolume(l, a, b));
   }
 
   internal void SetQualityIsolineA(double a, double b)
@@ -929,35 +929,35 @@ internal sealed class DiagramRenderer
     // Quality is clamped to 0..1 before the segments are built.
     b = SteamConstants.ClampBetween(b, 0, 1);
     SteamState[] l = SteamSegments.BuildQualitySegments(b);
-    SetCurrentState(SteamSegments.InterpolatePairByVolume(l, b, a));
+    SetCurrentState(SteamSegments.InterpolateQualitySegmentsByPressure(l, b, a));
   }
 
   internal void SetQualityIsolineB(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, 0, 1);
     SteamState[] l = SteamSegments.BuildQualitySegments(b);
-    SetCurrentState(SteamSegments.InterpolatePairByPressure(l, b, a));
+    SetCurrentState(SteamSegments.InterpolateQualitySegmentsByTemperature(l, b, a));
   }
 
   internal void SetQualityIsolineC(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, 0, 1);
     SteamState[] l = SteamSegments.BuildQualitySegments(b);
-    SetCurrentState(SteamSegments.InterpolatePairByTemperature(l, b, a));
+    SetCurrentState(SteamSegments.InterpolateQualitySegmentsByEnthalpy(l, b, a));
   }
 
   internal void SetQualityIsolineD(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, 0, 1);
     SteamState[] l = SteamSegments.BuildQualitySegments(b);
-    SetCurrentState(SteamSegments.InterpolatePairByEnthalpy(l, b, a));
+    SetCurrentState(SteamSegments.InterpolateQualitySegmentsByEntropy(l, b, a));
   }
 
   internal void SetQualityIsolineE(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, 0, 1);
     SteamState[] l = SteamSegments.BuildQualitySegments(b);
-    SetCurrentState(SteamSegments.InterpolatePairSaturated(l, b, a));
+    SetCurrentState(SteamSegments.InterpolateQualitySegmentsByVolume(l, b, a));
   }
 
 

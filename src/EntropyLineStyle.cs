@@ -141,7 +141,7 @@ internal sealed class EntropyLineStyle : ChartStyleBase
     for (int i = 1; i <= points.Length - 1; i++) {
       SteamState next = points[i];
       while (enthalpy < next.Enthalpy) {
-        current = SteamSegments.InterpolateSwappedTemperature(points, entropy, enthalpy);
+        current = SteamSegments.InterpolateEntropySegmentsByEnthalpy(points, entropy, enthalpy);
         result.Add(current);
         enthalpy += step;
       }
@@ -194,12 +194,12 @@ internal sealed class EntropyLineStyle : ChartStyleBase
     for (i = 1; i <= points.Length - 1; i++) {
       next = points[i];
       while (enthalpy < next.Enthalpy) {
-        current = SteamSegments.InterpolateSwappedTemperature(points, entropy, enthalpy);
+        current = SteamSegments.InterpolateEntropySegmentsByEnthalpy(points, entropy, enthalpy);
         // When a sample's volume falls below the current threshold, the point for that threshold
         // volume is inserted before the sample. At most one threshold is inserted per sample, and
         // only above entropy 1000.
         if (entropy > 1000.0 && current.SpecificVolume < limits[limitIndex]) {
-          result.Add(SteamSegments.InterpolateSwappedEnthalpy(points, entropy, limits[limitIndex]));
+          result.Add(SteamSegments.InterpolateEntropySegmentsByVolume(points, entropy, limits[limitIndex]));
           limitIndex++;
         }
         result.Add(current);
@@ -239,7 +239,7 @@ internal sealed class EntropyLineStyle : ChartStyleBase
       to = start.Enthalpy;
       reversed = true;
     }
-    SteamState first = SteamSegments.InterpolateSwappedTemperature(segments, entropy, from);
+    SteamState first = SteamSegments.InterpolateEntropySegmentsByEnthalpy(segments, entropy, from);
     result.Add(first);
     double[] limits;
     int limitIndex;
@@ -261,9 +261,9 @@ internal sealed class EntropyLineStyle : ChartStyleBase
     lastEnthalpy = from;
     nextEnthalpy = from + step;
     while (nextEnthalpy < to) {
-      current = SteamSegments.InterpolateSwappedTemperature(segments, entropy, nextEnthalpy);
+      current = SteamSegments.InterpolateEntropySegmentsByEnthalpy(segments, entropy, nextEnthalpy);
       if (entropy > 1000.0 && current.SpecificVolume < limits[limitIndex]) {
-        limitState = SteamSegments.InterpolateSwappedEnthalpy(segments, entropy, limits[limitIndex]);
+        limitState = SteamSegments.InterpolateEntropySegmentsByVolume(segments, entropy, limits[limitIndex]);
         for (i = 0; i < segments.Length; i++) {
           if (lastEnthalpy < segments[i].Enthalpy && segments[i].Enthalpy < limitState.Enthalpy) {
             result.Add(segments[i]);
@@ -289,7 +289,7 @@ internal sealed class EntropyLineStyle : ChartStyleBase
         result.Add(segments[j]);
       }
     }
-    last = SteamSegments.InterpolateSwappedTemperature(segments, entropy, to);
+    last = SteamSegments.InterpolateEntropySegmentsByEnthalpy(segments, entropy, to);
     result.Add(last);
     if (reversed) {
       result.Reverse();
@@ -330,28 +330,28 @@ internal sealed class EntropyLineStyle : ChartStyleBase
   /// Rebuilds the line for the state's entropy and interpolates at the state's enthalpy.
   /// </summary>
   internal override SteamState GetNeighbor(SteamState state) {
-    return SteamSegments.InterpolateSwappedTemperature(this.SplitPath(state), state.Entropy, state.Enthalpy);
+    return SteamSegments.InterpolateEntropySegmentsByEnthalpy(this.SplitPath(state), state.Entropy, state.Enthalpy);
   }
   /// <summary>
   /// These helpers hold entropy at state.Entropy and solve along points for the given value.
   /// </summary>
   internal override SteamState ScaleSegment(SteamState[] points, SteamState state, double value) {
-    return SteamSegments.InterpolateSwappedVolume(points, state.Entropy, value);
+    return SteamSegments.InterpolateEntropySegmentsByPressure(points, state.Entropy, value);
   }
   internal override SteamState OffsetSegment(SteamState[] points, SteamState state, double value) {
-    return SteamSegments.InterpolateSwappedPressure(points, state.Entropy, value);
+    return SteamSegments.InterpolateEntropySegmentsByTemperature(points, state.Entropy, value);
   }
   internal override SteamState RotateSegment(SteamState[] points, SteamState state, double value) {
-    return SteamSegments.InterpolateSwappedTemperature(points, state.Entropy, value);
+    return SteamSegments.InterpolateEntropySegmentsByEnthalpy(points, state.Entropy, value);
   }
   internal override SteamState MirrorSegment(SteamState[] points, SteamState state, double value) {
     new ScaleUnsupportedError(MinMaxQuery.Sconst__getMinMax);
     return new SteamState();
   }
   internal override SteamState StretchSegment(SteamState[] points, SteamState state, double value) {
-    return SteamSegments.InterpolateSwappedEnthalpy(points, state.Entropy, value);
+    return SteamSegments.InterpolateEntropySegmentsByVolume(points, state.Entropy, value);
   }
   internal override SteamState ClampSegment(SteamState[] points, SteamState state, double value) {
-    return SteamSegments.InterpolateSwappedSaturated(points, state.Entropy, value);
+    return SteamSegments.InterpolateEntropySegmentsByQuality(points, state.Entropy, value);
   }
 }

@@ -143,7 +143,7 @@ internal sealed class QualityLineStyle : ChartStyleBase
             // previous point and the next one.
             while ((pressure < next.Pressure))
             {
-                current = SteamSegments.InterpolatePairByVolume(points, quality, pressure);
+                current = SteamSegments.InterpolateQualitySegmentsByPressure(points, quality, pressure);
                 result.Add(current);
                 if ((pressure < 1000))
                 {
@@ -208,13 +208,13 @@ internal sealed class QualityLineStyle : ChartStyleBase
             // from 900 the next values are 1000, 2000 and so on.
             while (pressure < next.Pressure)
             {
-                current = SteamSegments.InterpolatePairByVolume(points, quality, pressure);
+                current = SteamSegments.InterpolateQualitySegmentsByPressure(points, quality, pressure);
                 // When the interpolated volume drops below the current threshold, an extra point
                 // is added at that exact volume before the stepped point, and the next threshold
                 // becomes active.
                 if (current.SpecificVolume < thresholds[band])
                 {
-                    result.Add(SteamSegments.InterpolatePairSaturated(points, quality, thresholds[band]));
+                    result.Add(SteamSegments.InterpolateQualitySegmentsByVolume(points, quality, thresholds[band]));
                     band++;
                 }
 
@@ -260,7 +260,7 @@ internal sealed class QualityLineStyle : ChartStyleBase
             reversed = true;
         }
 
-        SteamState first = SteamSegments.InterpolatePairByPressure(segments, quality, low);
+        SteamState first = SteamSegments.InterpolateQualitySegmentsByTemperature(segments, quality, low);
         result.Add(first);
         double[] thresholds = new double[] {
             0.1,
@@ -281,12 +281,12 @@ internal sealed class QualityLineStyle : ChartStyleBase
         double temperature = (low + step);
         while (temperature < high)
         {
-            SteamState current = SteamSegments.InterpolatePairByPressure(segments, quality, temperature);
+            SteamState current = SteamSegments.InterpolateQualitySegmentsByTemperature(segments, quality, temperature);
             // Same threshold crossing as in Simplify, but the extra points come from segments
             // built for the start quality.
             if (current.SpecificVolume < thresholds[band])
             {
-                result.Add(SteamSegments.InterpolatePairSaturated(segments, quality, thresholds[band]));
+                result.Add(SteamSegments.InterpolateQualitySegmentsByVolume(segments, quality, thresholds[band]));
                 band++;
             }
 
@@ -294,7 +294,7 @@ internal sealed class QualityLineStyle : ChartStyleBase
             temperature = temperature + step;
         }
 
-        SteamState last = SteamSegments.InterpolatePairByPressure(segments, quality, high);
+        SteamState last = SteamSegments.InterpolateQualitySegmentsByTemperature(segments, quality, high);
         result.Add(last);
         // Points are built from low to high temperature, then reversed so the result runs from the
         // from state to the to state.
@@ -336,32 +336,32 @@ internal sealed class QualityLineStyle : ChartStyleBase
 
     internal override SteamState GetNeighbor(SteamState state)
     {
-        return SteamSegments.InterpolatePairByVolume(SplitPath(state), state.Quality, state.Pressure);
+        return SteamSegments.InterpolateQualitySegmentsByPressure(SplitPath(state), state.Quality, state.Pressure);
     }
 
     internal override SteamState ScaleSegment(SteamState[] points, SteamState point, double value)
     {
-        return SteamSegments.InterpolatePairByVolume(points, point.Quality, value);
+        return SteamSegments.InterpolateQualitySegmentsByPressure(points, point.Quality, value);
     }
 
     internal override SteamState OffsetSegment(SteamState[] points, SteamState point, double value)
     {
-        return SteamSegments.InterpolatePairByPressure(points, point.Quality, value);
+        return SteamSegments.InterpolateQualitySegmentsByTemperature(points, point.Quality, value);
     }
 
     internal override SteamState RotateSegment(SteamState[] points, SteamState point, double value)
     {
-        return SteamSegments.InterpolatePairByTemperature(points, point.Quality, value);
+        return SteamSegments.InterpolateQualitySegmentsByEnthalpy(points, point.Quality, value);
     }
 
     internal override SteamState MirrorSegment(SteamState[] points, SteamState point, double value)
     {
-        return SteamSegments.InterpolatePairByEnthalpy(points, point.Quality, value);
+        return SteamSegments.InterpolateQualitySegmentsByEntropy(points, point.Quality, value);
     }
 
     internal override SteamState StretchSegment(SteamState[] points, SteamState point, double value)
     {
-        return SteamSegments.InterpolatePairSaturated(points, point.Quality, value);
+        return SteamSegments.InterpolateQualitySegmentsByVolume(points, point.Quality, value);
     }
 
     internal override SteamState ClampSegment(SteamState[] points, SteamState point, double value)

@@ -655,7 +655,7 @@ internal static class SteamSegments {
   /// An empty array throws IndexOutOfRangeException on segments[0]. A NaN value fails every
   /// comparison and falls through to null.
   /// </summary>
-  internal static SteamState InterpolateByPressure(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolatePressureSegmentsByTemperature(SteamState[] segments, double constant, double value) {
     int count = segments.Length; /* 判断是哪一个区域 */
     if (value < segments[0].Temperature) {
       return segments[0];
@@ -675,10 +675,10 @@ internal static class SteamSegments {
     return null;
   }
   /// <summary>
-  /// This is the same scheme as InterpolateByPressure, matched on Enthalpy in ascending order, and
+  /// This is the same scheme as InterpolatePressureSegmentsByTemperature, matched on Enthalpy in ascending order, and
   /// it computes from the constant and the value.
   /// </summary>
-  internal static SteamState InterpolateByTemperature(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolatePressureSegmentsByEnthalpy(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value < segments[0].Enthalpy) {
       return segments[0];
@@ -694,7 +694,7 @@ internal static class SteamSegments {
     }
     return null;
   }
-  internal static SteamState InterpolateByEnthalpy(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolatePressureSegmentsByEntropy(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value < segments[0].Entropy) {
       return segments[0];
@@ -710,7 +710,7 @@ internal static class SteamSegments {
     }
     return null;
   }
-  internal static SteamState InterpolateByEntropy(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolatePressureSegmentsByVolume(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value < segments[0].SpecificVolume) {
       return segments[0];
@@ -726,14 +726,14 @@ internal static class SteamSegments {
     }
     return null;
   }
-  internal static SteamState InterpolateSaturated(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolatePressureSegmentsByQuality(SteamState[] segments, double constant, double value) {
     return SteamProperties.CreateSaturationPoint(constant, value);
   }
   /// <summary>
   /// Here the value is the pressure and the constant is the temperature, so the arguments go to
-  /// CreateStateByPressureTemp in the opposite order from InterpolateByPressure.
+  /// CreateStateByPressureTemp in the opposite order from InterpolatePressureSegmentsByTemperature.
   /// </summary>
-  internal static SteamState InterpolateByVolume(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateTemperatureSegmentsByPressure(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value < segments[0].Pressure) {
       return segments[0];
@@ -754,7 +754,7 @@ internal static class SteamSegments {
   /// at or below the value closes the band. The clamps are mirrored, so values above the first
   /// point return segments[0].
   /// </summary>
-  internal static SteamState InterpolateDescendingPressure(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateTemperatureSegmentsByEnthalpy(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value > segments[0].Enthalpy) {
       return segments[0];
@@ -771,9 +771,9 @@ internal static class SteamSegments {
     return null;
   }
   /// <summary>
-  /// This is descending like InterpolateDescendingPressure, matched on Entropy.
+  /// This is descending like InterpolateTemperatureSegmentsByEnthalpy, matched on Entropy.
   /// </summary>
-  internal static SteamState InterpolateDescendingTemperature(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateTemperatureSegmentsByEntropy(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value > segments[0].Entropy) {
       return segments[0];
@@ -792,7 +792,7 @@ internal static class SteamSegments {
   /// <summary>
   /// This is descending, matched on SpecificVolume.
   /// </summary>
-  internal static SteamState InterpolateDescendingEnthalpy(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateTemperatureSegmentsByVolume(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value > segments[0].SpecificVolume) {
       return segments[0];
@@ -808,14 +808,14 @@ internal static class SteamSegments {
     }
     return null;
   }
-  internal static SteamState InterpolateSaturatedDescending(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateTemperatureSegmentsByQuality(SteamState[] segments, double constant, double value) {
     return SteamProperties.CreateSaturationPointAlt(constant, value);
   }
   /// <summary>
   /// The value is the pressure and the constant goes second, in the opposite order from
-  /// InterpolateByTemperature.
+  /// InterpolatePressureSegmentsByEnthalpy.
   /// </summary>
-  internal static SteamState InterpolateReversedVolume(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateEnthalpySegmentsByPressure(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value < segments[0].Pressure) {
       return segments[0];
@@ -835,7 +835,7 @@ internal static class SteamSegments {
   /// The value is the temperature, passed first, with the constant second. This is the path
   /// SteamPropertyAt uses.
   /// </summary>
-  internal static SteamState InterpolateReversedPressure(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateEnthalpySegmentsByTemperature(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value < segments[0].Temperature) {
       return segments[0];
@@ -854,7 +854,7 @@ internal static class SteamSegments {
   /// <summary>
   /// This is descending on Entropy. The constant is passed first and the value second.
   /// </summary>
-  internal static SteamState InterpolateReversedTemperature(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateEnthalpySegmentsByEntropy(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value > segments[0].Entropy) {
       return segments[0];
@@ -873,7 +873,7 @@ internal static class SteamSegments {
   /// <summary>
   /// This is descending on SpecificVolume, with the value passed before the constant.
   /// </summary>
-  internal static SteamState InterpolateReversedEnthalpy(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateEnthalpySegmentsByVolume(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value > segments[0].SpecificVolume) {
       return segments[0];
@@ -889,13 +889,13 @@ internal static class SteamSegments {
     }
     return null;
   }
-  internal static SteamState InterpolateReversedSaturated(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateEnthalpySegmentsByQuality(SteamState[] segments, double constant, double value) {
     return SteamProperties.CreateMixtureByQuality(value, constant);
   }
   /// <summary>
   /// This is ascending on Pressure, with the value passed as the first argument.
   /// </summary>
-  internal static SteamState InterpolateSwappedVolume(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateEntropySegmentsByPressure(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value < segments[0].Pressure) {
       return segments[0];
@@ -914,7 +914,7 @@ internal static class SteamSegments {
   /// <summary>
   /// This is ascending on Temperature, with the value passed first.
   /// </summary>
-  internal static SteamState InterpolateSwappedPressure(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateEntropySegmentsByTemperature(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value < segments[0].Temperature) {
       return segments[0];
@@ -930,7 +930,7 @@ internal static class SteamSegments {
     }
     return null;
   }
-  internal static SteamState InterpolateSwappedTemperature(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateEntropySegmentsByEnthalpy(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value < segments[0].Enthalpy) {
       return segments[0];
@@ -949,7 +949,7 @@ internal static class SteamSegments {
   /// <summary>
   /// This is descending on SpecificVolume, with the value passed first.
   /// </summary>
-  internal static SteamState InterpolateSwappedEnthalpy(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateEntropySegmentsByVolume(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value > segments[0].SpecificVolume) {
       return segments[0];
@@ -965,14 +965,14 @@ internal static class SteamSegments {
     }
     return null;
   }
-  internal static SteamState InterpolateSwappedSaturated(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateEntropySegmentsByQuality(SteamState[] segments, double constant, double value) {
     return SteamProperties.CreateMixtureByQualityAlt(value, constant);
   }
   /// <summary>
   /// This is ascending on Pressure. The value goes first, in the opposite order from
-  /// InterpolateByEntropy.
+  /// InterpolatePressureSegmentsByVolume.
   /// </summary>
-  internal static SteamState InterpolateSwappedVolumeDescending(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateVolumeSegmentsByPressure(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value < segments[0].Pressure) {
       return segments[0];
@@ -988,7 +988,7 @@ internal static class SteamSegments {
     }
     return null;
   }
-  internal static SteamState InterpolateSwappedPressureDescending(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateVolumeSegmentsByTemperature(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value < segments[0].Temperature) {
       return segments[0];
@@ -1005,10 +1005,10 @@ internal static class SteamSegments {
     return null;
   }
   /// <summary>
-  /// The constant goes first here, in the opposite order from InterpolateReversedEnthalpy, although
+  /// The constant goes first here, in the opposite order from InterpolateEnthalpySegmentsByVolume, although
   /// both call CreateStateByVolumeEnergy.
   /// </summary>
-  internal static SteamState InterpolateSwappedTemperatureDescending(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateVolumeSegmentsByEnthalpy(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value < segments[0].Enthalpy) {
       return segments[0];
@@ -1024,7 +1024,7 @@ internal static class SteamSegments {
     }
     return null;
   }
-  internal static SteamState InterpolateSwappedEnthalpyDescending(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateVolumeSegmentsByEntropy(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
     if (value < segments[0].Entropy) {
       return segments[0];
@@ -1040,14 +1040,14 @@ internal static class SteamSegments {
     }
     return null;
   }
-  internal static SteamState InterpolateSwappedSaturatedDescending(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateVolumeSegmentsByQuality(SteamState[] segments, double constant, double value) {
     return SteamProperties.CreateMixtureByQualityB(value, constant);
   }
   /// <summary>
   /// This needs exactly the two end points of the quality line, and any other length returns null.
   /// Values outside the pressure span return a stored end point.
   /// </summary>
-  internal static SteamState InterpolatePairByVolume(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateQualitySegmentsByPressure(SteamState[] segments, double constant, double value) {
     if (segments.Length != 2) {
       return null;
     }
@@ -1059,7 +1059,7 @@ internal static class SteamSegments {
     }
     return SteamProperties.CreateSaturationPoint(value, constant);
   }
-  internal static SteamState InterpolatePairByPressure(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateQualitySegmentsByTemperature(SteamState[] segments, double constant, double value) {
     if (segments.Length != 2) {
       return null;
     }
@@ -1075,13 +1075,13 @@ internal static class SteamSegments {
   /// The length is checked, but the value is not clamped, so out-of-range values go straight to
   /// CreateMixtureByQuality.
   /// </summary>
-  internal static SteamState InterpolatePairByTemperature(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateQualitySegmentsByEnthalpy(SteamState[] segments, double constant, double value) {
     if (segments.Length != 2) {
       return null;
     }
     return SteamProperties.CreateMixtureByQuality(constant, value);
   }
-  internal static SteamState InterpolatePairByEnthalpy(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateQualitySegmentsByEntropy(SteamState[] segments, double constant, double value) {
     if (segments.Length != 2) {
       return null;
     }
@@ -1090,7 +1090,7 @@ internal static class SteamSegments {
   /// <summary>
   /// SpecificVolume falls from the first point to the second here, so the clamps are reversed.
   /// </summary>
-  internal static SteamState InterpolatePairSaturated(SteamState[] segments, double constant, double value) {
+  internal static SteamState InterpolateQualitySegmentsByVolume(SteamState[] segments, double constant, double value) {
     if (segments.Length != 2) {
       return null;
     }
@@ -1111,6 +1111,6 @@ internal static class SteamSegments {
     SteamState[] segments = BuildEnthalpySegments(enthalpy);
     // The enthalpy is the held constant and the temperature is the sought value, matched on
     // Temperature in ascending order.
-    return InterpolateReversedPressure(segments, enthalpy, temperature);
+    return InterpolateEnthalpySegmentsByTemperature(segments, enthalpy, temperature);
   }
 }

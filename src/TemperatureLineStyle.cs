@@ -133,7 +133,7 @@ internal sealed class TemperatureLineStyle : ChartStyleBase
             // 100 then 260, samples at 100, 150, 200, 250 come before the point at 260.
             while (ys1 < cp.Entropy)
             {
-                cpt = SteamSegments.InterpolateDescendingTemperature(inP, teta, ys1);
+                cpt = SteamSegments.InterpolateTemperatureSegmentsByEntropy(inP, teta, ys1);
                 gpint.Add(cpt);
                 ys1 += step;
             }
@@ -177,13 +177,13 @@ internal sealed class TemperatureLineStyle : ChartStyleBase
             SteamState cp = inP[i];
             while (ys1 < cp.Entropy)
             {
-                SteamState cpt = SteamSegments.InterpolateDescendingTemperature(inP, teta, ys1);
+                SteamState cpt = SteamSegments.InterpolateTemperatureSegmentsByEntropy(inP, teta, ys1);
                 // Each level is crossed at most once per step; when the level is passed, the exact
                 // crossing point is inserted before the sampled point, which breaks the curve at
                 // that specific volume.
                 if (cpt.SpecificVolume > levelYs[levelInd])
                 {
-                    gpint.Add(SteamSegments.InterpolateDescendingEnthalpy(inP, teta, levelYs[levelInd]));
+                    gpint.Add(SteamSegments.InterpolateTemperatureSegmentsByVolume(inP, teta, levelYs[levelInd]));
                     levelInd++;
                 }
                 gpint.Add(cpt);
@@ -213,7 +213,7 @@ internal sealed class TemperatureLineStyle : ChartStyleBase
             ys1 = cpstart.Entropy;
             rev = true;
         }
-        SteamState cp = SteamSegments.InterpolateDescendingTemperature(tetaInArr, teta, ys0);
+        SteamState cp = SteamSegments.InterpolateTemperatureSegmentsByEntropy(tetaInArr, teta, ys0);
         gpint.Add(cp);
 
         double[] levelYs = { 0.01, 0.1, 1d, SteamConstants.ChartMaximumVolume };
@@ -235,10 +235,10 @@ internal sealed class TemperatureLineStyle : ChartStyleBase
         double ys = ys0 + step;
         while (ys < ys1)
         {
-            SteamState cpt = SteamSegments.InterpolateDescendingTemperature(tetaInArr, teta, ys);
+            SteamState cpt = SteamSegments.InterpolateTemperatureSegmentsByEntropy(tetaInArr, teta, ys);
             if (cpt.SpecificVolume > levelYs[levelInd])
             {
-                SteamState cpl = SteamSegments.InterpolateDescendingEnthalpy(tetaInArr, teta, levelYs[levelInd]);
+                SteamState cpl = SteamSegments.InterpolateTemperatureSegmentsByVolume(tetaInArr, teta, levelYs[levelInd]);
                 // Points of the curve lying between the previous output and the level crossing are
                 // copied in, so corners of the curve are kept between samples.
                 for (int i = 0; i < tetaInArr.Length; i++)
@@ -275,7 +275,7 @@ internal sealed class TemperatureLineStyle : ChartStyleBase
         }
         // The exact end entropy is always added, even when it is closer than one step to the last
         // sample.
-        cp = SteamSegments.InterpolateDescendingTemperature(tetaInArr, teta, ys1);
+        cp = SteamSegments.InterpolateTemperatureSegmentsByEntropy(tetaInArr, teta, ys1);
         gpint.Add(cp);
 
         if (rev)
@@ -316,12 +316,12 @@ internal sealed class TemperatureLineStyle : ChartStyleBase
     #region Функции получения SteamState по позиции изотермы
     internal override SteamState GetNeighbor(SteamState cpin)
     {
-        return SteamSegments.InterpolateDescendingTemperature(SplitPath(cpin), cpin.Temperature, cpin.Entropy);
+        return SteamSegments.InterpolateTemperatureSegmentsByEntropy(SplitPath(cpin), cpin.Temperature, cpin.Entropy);
     }
 
     internal override SteamState ScaleSegment(SteamState[] startP, SteamState cpin, double val)
     {
-        return SteamSegments.InterpolateByVolume(startP, cpin.Temperature, val);
+        return SteamSegments.InterpolateTemperatureSegmentsByPressure(startP, cpin.Temperature, val);
     }
 
     internal override SteamState OffsetSegment(SteamState[] startP, SteamState cpin, double val)
@@ -333,22 +333,22 @@ internal sealed class TemperatureLineStyle : ChartStyleBase
 
     internal override SteamState RotateSegment(SteamState[] startP, SteamState cpin, double val)
     {
-        return SteamSegments.InterpolateDescendingPressure(startP, cpin.Temperature, val);
+        return SteamSegments.InterpolateTemperatureSegmentsByEnthalpy(startP, cpin.Temperature, val);
     }
 
     internal override SteamState MirrorSegment(SteamState[] startP, SteamState cpin, double val)
     {
-        return SteamSegments.InterpolateDescendingTemperature(startP, cpin.Temperature, val);
+        return SteamSegments.InterpolateTemperatureSegmentsByEntropy(startP, cpin.Temperature, val);
     }
 
     internal override SteamState StretchSegment(SteamState[] startP, SteamState cpin, double val)
     {
-        return SteamSegments.InterpolateDescendingEnthalpy(startP, cpin.Temperature, val);
+        return SteamSegments.InterpolateTemperatureSegmentsByVolume(startP, cpin.Temperature, val);
     }
 
     internal override SteamState ClampSegment(SteamState[] startP, SteamState cpin, double val)
     {
-        return SteamSegments.InterpolateSaturatedDescending(startP, cpin.Temperature, val);
+        return SteamSegments.InterpolateTemperatureSegmentsByQuality(startP, cpin.Temperature, val);
     }
     #endregion Функции получения SteamState по позиции изотермы
 }

@@ -132,7 +132,7 @@ internal sealed class VolumeLineStyle : ChartStyleBase {
 			// entropy is never reset between points, so samples only go forward. A point whose
 			// entropy is already behind the cursor is added with no samples before it.
 			while ((entropy < current.Entropy)) {
-				interpolated = SteamSegments.InterpolateSwappedEnthalpyDescending(points, volume, entropy);
+				interpolated = SteamSegments.InterpolateVolumeSegmentsByEntropy(points, volume, entropy);
 				result.Add(interpolated);
 				entropy = (entropy + step);
 			}
@@ -164,14 +164,14 @@ internal sealed class VolumeLineStyle : ChartStyleBase {
 			end = from.Entropy;
 			reversed = true;
 		}
-		SteamState head = SteamSegments.InterpolateSwappedEnthalpyDescending(segments, volume, start);
+		SteamState head = SteamSegments.InterpolateVolumeSegmentsByEntropy(segments, volume, start);
 		result.Add(head);
 		double previous = start;
 		double next = (start + step);
 		SteamState point;
 		int i;
 		while ((next < end)) {
-			point = SteamSegments.InterpolateSwappedEnthalpyDescending(segments, volume, next);
+			point = SteamSegments.InterpolateVolumeSegmentsByEntropy(segments, volume, next);
 			for (i = 0; (i < segments.Length); i++) {
 				// Only segment points strictly between the previous sample and the next one are
 				// added. This keeps the list ordered without repeats.
@@ -190,7 +190,7 @@ internal sealed class VolumeLineStyle : ChartStyleBase {
 				result.Add(segments[i]);
 			}
 		}
-		SteamState tail = SteamSegments.InterpolateSwappedEnthalpyDescending(segments, volume, end);
+		SteamState tail = SteamSegments.InterpolateVolumeSegmentsByEntropy(segments, volume, end);
 		result.Add(tail);
 		if (reversed) {
 			result.Reverse();
@@ -223,23 +223,23 @@ internal sealed class VolumeLineStyle : ChartStyleBase {
 
 	internal override SteamState GetNeighbor(SteamState state) {
 		return SteamSegments.
-			InterpolateSwappedEnthalpyDescending(SplitPath(state), state.SpecificVolume, state.Entropy);
+			InterpolateVolumeSegmentsByEntropy(SplitPath(state), state.SpecificVolume, state.Entropy);
 	}
 	
 	internal override SteamState ScaleSegment(SteamState[] points, SteamState reference, double value) {
-		return SteamSegments.InterpolateSwappedVolumeDescending(points, reference.SpecificVolume, value);
+		return SteamSegments.InterpolateVolumeSegmentsByPressure(points, reference.SpecificVolume, value);
 	}
 	
 	internal override SteamState OffsetSegment(SteamState[] points, SteamState reference, double value) {
-		return SteamSegments.InterpolateSwappedPressureDescending(points, reference.SpecificVolume, value);
+		return SteamSegments.InterpolateVolumeSegmentsByTemperature(points, reference.SpecificVolume, value);
 	}
 	
 	internal override SteamState RotateSegment(SteamState[] points, SteamState reference, double value) {
-		return SteamSegments.InterpolateSwappedTemperatureDescending(points, reference.SpecificVolume, value);
+		return SteamSegments.InterpolateVolumeSegmentsByEnthalpy(points, reference.SpecificVolume, value);
 	}
 	
 	internal override SteamState MirrorSegment(SteamState[] points, SteamState reference, double value) {
-		return SteamSegments.InterpolateSwappedEnthalpyDescending(points, reference.SpecificVolume, value);
+		return SteamSegments.InterpolateVolumeSegmentsByEntropy(points, reference.SpecificVolume, value);
 	}
 	
 	internal override SteamState StretchSegment(SteamState[] points, SteamState reference, double value) {
@@ -249,6 +249,6 @@ internal sealed class VolumeLineStyle : ChartStyleBase {
 	}
 	
 	internal override SteamState ClampSegment(SteamState[] points, SteamState reference, double value) {
-		return SteamSegments.InterpolateSwappedSaturatedDescending(points, reference.SpecificVolume, value);
+		return SteamSegments.InterpolateVolumeSegmentsByQuality(points, reference.SpecificVolume, value);
 	}
 }
