@@ -165,7 +165,7 @@ internal sealed partial class DefaultChartStyle : ChartStyleBase
     /// </summary>
     internal override SteamState GetNeighbor(SteamState value)
     {
-        return SteamProperties.FindRegionByQuality(value.Enthalpy, value.Entropy);
+        return SteamProperties.FindRegionByEnthalpyEntropy(value.Enthalpy, value.Entropy);
     }
 
     /// <summary>

@@ -215,7 +215,7 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
                 // threshold is handled per step.
                 if (point.SpecificVolume > boundaries[level])
                 {
-                    result.Add(SteamProperties.FindRegionByGibbs(boundaries[level], enthalpy));
+                    result.Add(SteamProperties.FindRegionByVolumeEnthalpy(boundaries[level], enthalpy));
                     level++;
                 }
                 result.Add(point);

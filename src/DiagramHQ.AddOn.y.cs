@@ -213,7 +213,7 @@ internal sealed class PvAxis : CoordinateAxisBase
         // margin.
         double pressure = (880.0 - point.Y) * 125000.0;
         double volume = ScaleConverter.ToValue(point.X);
-        return SteamProperties.FindRegionByEnthalpy(pressure, volume);
+        return SteamProperties.FindRegionByPressureVolume(pressure, volume);
     }
 
 
@@ -384,7 +384,7 @@ internal sealed class TsAxis : CoordinateAxisBase
         // 10-unit margin.
         double temperature = (880.0 - point.Y) * 2.5 + 273.15;
         double entropy = point.X * 12.5;
-        return SteamProperties.FindRegionByVolume(temperature, entropy);
+        return SteamProperties.FindRegionByTemperatureEntropy(temperature, entropy);
     }
 
 

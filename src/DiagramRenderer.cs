@@ -92,7 +92,7 @@ internal sealed class DiagramRenderer
     // quality.
     double a = 2000000;
     double t = 5075;
-    this.currentState = SteamProperties.FindRegionByQuality(a, t);
+    this.currentState = SteamProperties.FindRegionByEnthalpyEntropy(a, t);
     ChangeMode(ConstantKind.Xconst);
   }
 
@@ -779,48 +779,48 @@ internal sealed class DiagramRenderer
 
   internal void SetStateFromPressureEntropy(double a, double b)
   {
-    SetCurrentState(SteamProperties.FindRegionByPressure(a, b));
+    SetCurrentState(SteamProperties.FindRegionByPressureEnthalpy(a, b));
   }
 
   internal void SetStateFromTemperatureEntropy(double a, double b)
   {
-    SetCurrentState(SteamProperties.FindRegionByTemperature(a, b));
+    SetCurrentState(SteamProperties.FindRegionByPressureEntropy(a, b));
   }
 
   internal void SetStateFromPressureVolume(double a, double b)
   {
-    SetCurrentState(SteamProperties.FindRegionByEnthalpy(a, b));
+    SetCurrentState(SteamProperties.FindRegionByPressureVolume(a, b));
   }
 
   internal void SetStateFromTemperatureVolume(double a, double b)
   {
-    SetCurrentState(SteamProperties.FindRegionByEntropy(a, b));
+    SetCurrentState(SteamProperties.FindRegionByTemperatureEnthalpy(a, b));
   }
 
   internal void SetStateFromTemperatureEnthalpy(double a, double b)
   {
-    SetCurrentState(SteamProperties.FindRegionByVolume(a, b));
+    SetCurrentState(SteamProperties.FindRegionByTemperatureEntropy(a, b));
   }
 
   internal void SetStateFromPressureTemperature(double a, double b)
   {
-    SetCurrentState(SteamProperties.FindRegionByInternalEnergy(a, b));
+    SetCurrentState(SteamProperties.FindRegionByTemperatureVolume(a, b));
   }
 
   internal void SetStateFromEnthalpyPressure(double a, double b)
   {
-    SetCurrentState(SteamProperties.FindRegionByQuality(a, b));
+    SetCurrentState(SteamProperties.FindRegionByEnthalpyEntropy(a, b));
   }
 
   internal void SetStateFromEntropyTemperature(double a, double b)
   {
     // The arguments are passed in swapped order (b, a).
-    SetCurrentState(SteamProperties.FindRegionByGibbs(b, a));
+    SetCurrentState(SteamProperties.FindRegionByVolumeEnthalpy(b, a));
   }
 
   internal void SetStateFromEnthalpyEntropy(double a, double b)
   {
-    SetCurrentState(SteamProperties.FindRegionByHelmholtz(b, a));
+    SetCurrentState(SteamProperties.FindRegionByVolumeEntropy(b, a));
   }
 
   internal void SetStateFromPressureQuality(double a, double b)

@@ -464,7 +464,7 @@ internal sealed class HsAxis : CoordinateAxisBase
         // The factors 10000 and 12.5 are the reciprocals of the 0.0001 and 0.08 used in ToPoint.
         double enthalpy = (880d - point.Y) * 10000d;
         double entropy = point.X * 12.5;
-        return SteamProperties.FindRegionByQuality(enthalpy, entropy);
+        return SteamProperties.FindRegionByEnthalpyEntropy(enthalpy, entropy);
     }
 
     internal override Segment[] GetTickSegments(SteamState state)
@@ -587,7 +587,7 @@ internal sealed class PsAxis : CoordinateAxisBase
     {
         double pressure = (880d - point.Y) * 125000d;
         double entropy = point.X * 12.5;
-        return SteamProperties.FindRegionByTemperature(pressure, entropy);
+        return SteamProperties.FindRegionByPressureEntropy(pressure, entropy);
     }
 
     internal override Segment[] GetTickSegments(SteamState state)

@@ -28,7 +28,7 @@ sealed class RouteEditor
     {
         var tt = 2000000;
         var ff = 45000.0/10;
-        origin = SteamProperties.FindRegionByQuality(tt, ff);
+        origin = SteamProperties.FindRegionByEnthalpyEntropy(tt, ff);
 
         MarkerBrush = Brushes.Red;
         MarkerBrush.Freeze();

@@ -14,7 +14,7 @@ internal static class SteamProperties
 	/// If the detector reports a boundary kind, the interpolator settles the region. A result of 0
 	/// rebuilds the state as the out-of-range placeholder.
 	/// </summary>
-	internal static SteamState FindRegionByPressure(double first, double second)
+	internal static SteamState FindRegionByPressureEnthalpy(double first, double second)
 	{
 		RegionKind kind;
 		int region = RegionDetector.ClassifyRegionByBoundaryA(first, second, out kind);
@@ -33,7 +33,7 @@ internal static class SteamProperties
 		return state;
 	}
 
-	internal static SteamState FindRegionByTemperature(double first, double second)
+	internal static SteamState FindRegionByPressureEntropy(double first, double second)
 	{
 		RegionKind kind;
 		int region = RegionDetector.ClassifyRegionByBoundaryB(first, second, out kind);
@@ -50,11 +50,11 @@ internal static class SteamProperties
 		return state;
 	}
 
-	internal static SteamState FindRegionByEnthalpy(double first, double second)
+	internal static SteamState FindRegionByPressureVolume(double first, double second)
 	{
 		RegionKind kind;
 		int region = RegionDetector.ClassifyRegionByBoundaryC(first, second, out kind);
-		SteamState state = CreateStateByTemperatureVolume(region, first, second);
+		SteamState state = CreateStateByPressureVolume(region, first, second);
 		if (kind == RegionKind.None)
 		{
 			return state;
@@ -62,12 +62,12 @@ internal static class SteamProperties
 		state.RegionCode = StateInterpolator.ResolveRegion(state, kind);
 		if (state.RegionCode == 0)
 		{
-			return CreateStateByTemperatureVolume(0, first, second);
+			return CreateStateByPressureVolume(0, first, second);
 		}
 		return state;
 	}
 
-	internal static SteamState FindRegionByEntropy(double first, double second)
+	internal static SteamState FindRegionByTemperatureEnthalpy(double first, double second)
 	{
 		RegionKind kind;
 		int region = RegionDetector.ClassifyRegionByLimitA(first, second, out kind);
@@ -84,7 +84,7 @@ internal static class SteamProperties
 		return state;
 	}
 
-	internal static SteamState FindRegionByVolume(double first, double second)
+	internal static SteamState FindRegionByTemperatureEntropy(double first, double second)
 	{
 		RegionKind kind;
 		int region = RegionDetector.ClassifyRegionByLimitB(first, second, out kind);
@@ -101,11 +101,11 @@ internal static class SteamProperties
 		return state;
 	}
 
-	internal static SteamState FindRegionByInternalEnergy(double first, double second)
+	internal static SteamState FindRegionByTemperatureVolume(double first, double second)
 	{
 		RegionKind kind;
 		int region = RegionDetector.ClassifyRegionByLimitC(first, second, out kind);
-		SteamState state = CreateStateByEnthalpyEntropy(region, first, second);
+		SteamState state = CreateStateByTemperatureVolume(region, first, second);
 		if (kind == RegionKind.None)
 		{
 			return state;
@@ -113,32 +113,15 @@ internal static class SteamProperties
 		state.RegionCode = StateInterpolator.ResolveRegion(state, kind);
 		if (state.RegionCode == 0)
 		{
-			return CreateStateByEnthalpyEntropy(0, first, second);
+			return CreateStateByTemperatureVolume(0, first, second);
 		}
 		return state;
 	}
 
-	internal static SteamState FindRegionByGibbs(double first, double second)
+	internal static SteamState FindRegionByVolumeEnthalpy(double first, double second)
 	{
 		RegionKind kind;
 		int region = RegionDetector.ClassifyRegionByUpperA(first, second, out kind);
-		SteamState state = CreateStateByVolumeEnergy(region, first, second);
-		if (kind == RegionKind.None)
-		{
-			return state;
-		}
-		state.RegionCode = StateInterpolator.ResolveRegion(state, kind);
-		if (state.RegionCode == 0)
-		{
-			return CreateStateByVolumeEnergy(0, first, second);
-		}
-		return state;
-	}
-
-	internal static SteamState FindRegionByHelmholtz(double first, double second)
-	{
-		RegionKind kind;
-		int region = RegionDetector.ClassifyRegionByUpperB(first, second, out kind);
 		SteamState state = CreateStateByVolumeEnthalpy(region, first, second);
 		if (kind == RegionKind.None)
 		{
@@ -152,11 +135,11 @@ internal static class SteamProperties
 		return state;
 	}
 
-	internal static SteamState FindRegionByQuality(double first, double second)
+	internal static SteamState FindRegionByVolumeEntropy(double first, double second)
 	{
 		RegionKind kind;
-		int region = RegionDetector.ClassifyRegionByUpperC(first, second, out kind);
-		SteamState state = CreateStateByQualityPressure(region, first, second);
+		int region = RegionDetector.ClassifyRegionByUpperB(first, second, out kind);
+		SteamState state = CreateStateByVolumeEntropy(region, first, second);
 		if (kind == RegionKind.None)
 		{
 			return state;
@@ -164,7 +147,24 @@ internal static class SteamProperties
 		state.RegionCode = StateInterpolator.ResolveRegion(state, kind);
 		if (state.RegionCode == 0)
 		{
-			return CreateStateByQualityPressure(0, first, second);
+			return CreateStateByVolumeEntropy(0, first, second);
+		}
+		return state;
+	}
+
+	internal static SteamState FindRegionByEnthalpyEntropy(double first, double second)
+	{
+		RegionKind kind;
+		int region = RegionDetector.ClassifyRegionByUpperC(first, second, out kind);
+		SteamState state = CreateStateByEnthalpyEntropy(region, first, second);
+		if (kind == RegionKind.None)
+		{
+			return state;
+		}
+		state.RegionCode = StateInterpolator.ResolveRegion(state, kind);
+		if (state.RegionCode == 0)
+		{
+			return CreateStateByEnthalpyEntropy(0, first, second);
 		}
 		return state;
 	}
@@ -329,7 +329,7 @@ internal static class SteamProperties
 		};
 	}
 
-	internal static SteamState CreateStateByTemperatureVolume(int region, double first, double second)
+	internal static SteamState CreateStateByPressureVolume(int region, double first, double second)
 	{
 		if (region == 1)
 		{
@@ -434,7 +434,7 @@ internal static class SteamProperties
 	/// Despite the name, this routes to the temperature-volume evaluators, so the first input is
 	/// temperature and the second is volume.
 	/// </summary>
-	internal static SteamState CreateStateByEnthalpyEntropy(int region, double first, double second)
+	internal static SteamState CreateStateByTemperatureVolume(int region, double first, double second)
 	{
 		if (region == 1)
 		{
@@ -467,7 +467,7 @@ internal static class SteamProperties
 		};
 	}
 
-	internal static SteamState CreateStateByVolumeEnergy(int region, double first, double second)
+	internal static SteamState CreateStateByVolumeEnthalpy(int region, double first, double second)
 	{
 		if (region == 1)
 		{
@@ -500,7 +500,7 @@ internal static class SteamProperties
 		};
 	}
 
-	internal static SteamState CreateStateByVolumeEnthalpy(int region, double first, double second)
+	internal static SteamState CreateStateByVolumeEntropy(int region, double first, double second)
 	{
 		if (region == 1)
 		{
@@ -537,7 +537,7 @@ internal static class SteamProperties
 	/// The region evaluators are called with enthalpy and entropy, and the placeholder stores first
 	/// as enthalpy and second as entropy.
 	/// </summary>
-	internal static SteamState CreateStateByQualityPressure(int region, double first, double second)
+	internal static SteamState CreateStateByEnthalpyEntropy(int region, double first, double second)
 	{
 		if (region == 1)
 		{

@@ -721,7 +721,7 @@ internal static class SteamSegments {
     for (int i = 1; i < count; i++) {
       if (value <= segments[i].SpecificVolume) {
         int region = segments[i].ValidityCode;
-        return SteamProperties.CreateStateByTemperatureVolume(region, constant, value);
+        return SteamProperties.CreateStateByPressureVolume(region, constant, value);
       }
     }
     return null;
@@ -803,7 +803,7 @@ internal static class SteamSegments {
     for (int i = 1; i < count; i++) {
       if (value >= segments[i].SpecificVolume) {
         int region = segments[i].ValidityCode;
-        return SteamProperties.CreateStateByEnthalpyEntropy(region, constant, value);
+        return SteamProperties.CreateStateByTemperatureVolume(region, constant, value);
       }
     }
     return null;
@@ -865,7 +865,7 @@ internal static class SteamSegments {
     for (int i = 1; i < count; i++) {
       if (value >= segments[i].Entropy) {
         int region = segments[i].ValidityCode;
-        return SteamProperties.CreateStateByQualityPressure(region, constant, value);
+        return SteamProperties.CreateStateByEnthalpyEntropy(region, constant, value);
       }
     }
     return null;
@@ -884,7 +884,7 @@ internal static class SteamSegments {
     for (int i = 1; i < count; i++) {
       if (value >= segments[i].SpecificVolume) {
         int region = segments[i].ValidityCode;
-        return SteamProperties.CreateStateByVolumeEnergy(region, value, constant);
+        return SteamProperties.CreateStateByVolumeEnthalpy(region, value, constant);
       }
     }
     return null;
@@ -941,7 +941,7 @@ internal static class SteamSegments {
     for (int i = 1; i < count; i++) {
       if (value <= segments[i].Enthalpy) {
         int region = segments[i].ValidityCode;
-        return SteamProperties.CreateStateByQualityPressure(region, value, constant);
+        return SteamProperties.CreateStateByEnthalpyEntropy(region, value, constant);
       }
     }
     return null;
@@ -960,7 +960,7 @@ internal static class SteamSegments {
     for (int i = 1; i < count; i++) {
       if (value >= segments[i].SpecificVolume) {
         int region = segments[i].ValidityCode;
-        return SteamProperties.CreateStateByVolumeEnthalpy(region, value, constant);
+        return SteamProperties.CreateStateByVolumeEntropy(region, value, constant);
       }
     }
     return null;
@@ -983,7 +983,7 @@ internal static class SteamSegments {
     for (int i = 1; i < count; i++) {
       if (value <= segments[i].Pressure) {
         int region = segments[i].ValidityCode;
-        return SteamProperties.CreateStateByTemperatureVolume(region, value, constant);
+        return SteamProperties.CreateStateByPressureVolume(region, value, constant);
       }
     }
     return null;
@@ -999,14 +999,14 @@ internal static class SteamSegments {
     for (int i = 1; i < count; i++) {
       if (value <= segments[i].Temperature) {
         int region = segments[i].ValidityCode;
-        return SteamProperties.CreateStateByEnthalpyEntropy(region, value, constant);
+        return SteamProperties.CreateStateByTemperatureVolume(region, value, constant);
       }
     }
     return null;
   }
   /// <summary>
   /// The constant goes first here, in the opposite order from InterpolateEnthalpySegmentsByVolume, although
-  /// both call CreateStateByVolumeEnergy.
+  /// both call CreateStateByVolumeEnthalpy.
   /// </summary>
   internal static SteamState InterpolateVolumeSegmentsByEnthalpy(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
@@ -1019,7 +1019,7 @@ internal static class SteamSegments {
     for (int i = 1; i < count; i++) {
       if (value <= segments[i].Enthalpy) {
         int region = segments[i].ValidityCode;
-        return SteamProperties.CreateStateByVolumeEnergy(region, constant, value);
+        return SteamProperties.CreateStateByVolumeEnthalpy(region, constant, value);
       }
     }
     return null;
@@ -1035,7 +1035,7 @@ internal static class SteamSegments {
     for (int i = 1; i < count; i++) {
       if (value <= segments[i].Entropy) {
         int region = segments[i].ValidityCode;
-        return SteamProperties.CreateStateByVolumeEnthalpy(region, constant, value);
+        return SteamProperties.CreateStateByVolumeEntropy(region, constant, value);
       }
     }
     return null;

@@ -68,15 +68,15 @@ public class CoreTests
 		SteamState state;
 		switch (pair)
 		{
-			case "pH": state = SteamProperties.FindRegionByPressure(p, h); break;
-			case "pS": state = SteamProperties.FindRegionByTemperature(p, s); break;
-			case "pV": state = SteamProperties.FindRegionByEnthalpy(p, v); break;
-			case "TH": state = SteamProperties.FindRegionByEntropy(t, h); break;
-			case "TS": state = SteamProperties.FindRegionByVolume(t, s); break;
-			case "TV": state = SteamProperties.FindRegionByInternalEnergy(t, v); break;
-			case "HS": state = SteamProperties.FindRegionByQuality(h, s); break;
-			case "VH": state = SteamProperties.FindRegionByGibbs(v, h); break;
-			case "VS": state = SteamProperties.FindRegionByHelmholtz(v, s); break;
+			case "pH": state = SteamProperties.FindRegionByPressureEnthalpy(p, h); break;
+			case "pS": state = SteamProperties.FindRegionByPressureEntropy(p, s); break;
+			case "pV": state = SteamProperties.FindRegionByPressureVolume(p, v); break;
+			case "TH": state = SteamProperties.FindRegionByTemperatureEnthalpy(t, h); break;
+			case "TS": state = SteamProperties.FindRegionByTemperatureEntropy(t, s); break;
+			case "TV": state = SteamProperties.FindRegionByTemperatureVolume(t, v); break;
+			case "HS": state = SteamProperties.FindRegionByEnthalpyEntropy(h, s); break;
+			case "VH": state = SteamProperties.FindRegionByVolumeEnthalpy(v, h); break;
+			case "VS": state = SteamProperties.FindRegionByVolumeEntropy(v, s); break;
 			case "pX": state = SteamProperties.CreateSaturationPoint(p, x); break;
 			case "TX": state = SteamProperties.CreateSaturationPointAlt(t, x); break;
 			case "HX": state = SteamProperties.CreateMixtureByQuality(x, h); break;
@@ -269,7 +269,7 @@ public class CoreTests
 	{
 		SteamState vapour = SteamProperties.CreateSaturationPointAlt(temperature, 1.0);
 
-		SteamState state = SteamProperties.FindRegionByPressure(vapour.Pressure * factor, vapour.Enthalpy);
+		SteamState state = SteamProperties.FindRegionByPressureEnthalpy(vapour.Pressure * factor, vapour.Enthalpy);
 
 		Assert.Equal(region, state.RegionCode);
 	}
@@ -293,9 +293,9 @@ public class CoreTests
 		switch (pair)
 		{
 			case "pT": state = SteamProperties.FindRegion(first, second); break;
-			case "pH": state = SteamProperties.FindRegionByPressure(first, second); break;
-			case "pS": state = SteamProperties.FindRegionByTemperature(first, second); break;
-			case "pV": state = SteamProperties.FindRegionByEnthalpy(first, second); break;
+			case "pH": state = SteamProperties.FindRegionByPressureEnthalpy(first, second); break;
+			case "pS": state = SteamProperties.FindRegionByPressureEntropy(first, second); break;
+			case "pV": state = SteamProperties.FindRegionByPressureVolume(first, second); break;
 			case "pX": state = SteamProperties.CreateSaturationPoint(first, second); break;
 			default: state = SteamProperties.CreateSaturationPointAlt(first, second); break;
 		}

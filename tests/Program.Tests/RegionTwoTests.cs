@@ -65,9 +65,9 @@ public class RegionTwoTests
 	/// the tolerances of NumericSolver's one- and two-dimensional solves. At 1e+06 Pa and 800 K the
 	/// v-s seed solve reaches 1e+08 Pa with an entropy whose backward temperature lies far above
 	/// region 2. The pairs go through the dispatcher as SteamSegments' interpolators call it; its
-	/// method names do not tell the pair (CreateStateByTemperatureVolume takes p and v,
-	/// CreateStateByEnthalpyEntropy T and v, CreateStateByVolumeEnergy v and h,
-	/// CreateStateByVolumeEnthalpy v and s, CreateStateByQualityPressure h and s).
+	/// method names do not tell the pair (CreateStateByPressureVolume takes p and v,
+	/// CreateStateByTemperatureVolume T and v, CreateStateByVolumeEnthalpy v and h,
+	/// CreateStateByVolumeEntropy v and s, CreateStateByEnthalpyEntropy h and s).
 	/// </summary>
 	[Theory]
 	[InlineData("ph", 1e+06, 600d)]
@@ -104,12 +104,12 @@ public class RegionTwoTests
 				pressureTolerance = 1e-4;
 				break;
 			case "hs":
-				state = SteamProperties.CreateStateByQualityPressure(2, start.Enthalpy, start.Entropy);
+				state = SteamProperties.CreateStateByEnthalpyEntropy(2, start.Enthalpy, start.Entropy);
 				temperatureTolerance = 0.03;
 				pressureTolerance = 1e-4;
 				break;
 			case "pv":
-				state = SteamProperties.CreateStateByTemperatureVolume(2, pressure, start.SpecificVolume);
+				state = SteamProperties.CreateStateByPressureVolume(2, pressure, start.SpecificVolume);
 				break;
 			case "th":
 				state = SteamProperties.CreateStateByTemperatureEnthalpy(2, temperature, start.Enthalpy);
@@ -118,15 +118,15 @@ public class RegionTwoTests
 				state = SteamProperties.CreateStateByTemperatureEntropy(2, temperature, start.Entropy);
 				break;
 			case "tv":
-				state = SteamProperties.CreateStateByEnthalpyEntropy(2, temperature, start.SpecificVolume);
+				state = SteamProperties.CreateStateByTemperatureVolume(2, temperature, start.SpecificVolume);
 				break;
 			case "vh":
-				state = SteamProperties.CreateStateByVolumeEnergy(2, start.SpecificVolume, start.Enthalpy);
+				state = SteamProperties.CreateStateByVolumeEnthalpy(2, start.SpecificVolume, start.Enthalpy);
 				temperatureTolerance = 1e-4;
 				pressureTolerance = 1e-7;
 				break;
 			default:
-				state = SteamProperties.CreateStateByVolumeEnthalpy(2, start.SpecificVolume, start.Entropy);
+				state = SteamProperties.CreateStateByVolumeEntropy(2, start.SpecificVolume, start.Entropy);
 				temperatureTolerance = 1e-4;
 				pressureTolerance = 1e-7;
 				break;
@@ -176,7 +176,7 @@ public class RegionTwoTests
 	{
 		SteamState start = RegionFiveProperties.ComputeState(1100d, 1100d);
 
-		SteamState state = SteamProperties.CreateStateByQualityPressure(5, start.Enthalpy, start.Entropy);
+		SteamState state = SteamProperties.CreateStateByEnthalpyEntropy(5, start.Enthalpy, start.Entropy);
 
 		Assert.Equal(1100d, state.Temperature, 0.01);
 		Assert.Equal(1100d, state.Pressure, 0.01);
