@@ -355,34 +355,34 @@ internal sealed class AppContext
     activeMode.State.SetVapourFraction(value);
   }
   internal void SetZoomXY(double first, double second) {
-    activeMode.State.SetStateFromPressureEnthalpy(first, second);
+    activeMode.State.SetStateFromPressureTemperature(first, second);
   }
   internal void SetPanXY(double first, double second) {
-    activeMode.State.SetStateFromPressureEntropy(first, second);
+    activeMode.State.SetStateFromPressureEnthalpy(first, second);
   }
   internal void SetOffsetXY(double first, double second) {
-    activeMode.State.SetStateFromTemperatureEntropy(first, second);
+    activeMode.State.SetStateFromPressureEntropy(first, second);
   }
   internal void SetScaleXY(double first, double second) {
     activeMode.State.SetStateFromPressureVolume(first, second);
   }
   internal void SetRotationXY(double first, double second) {
-    activeMode.State.SetStateFromTemperatureVolume(first, second);
-  }
-  internal void SetSkewXY(double first, double second) {
     activeMode.State.SetStateFromTemperatureEnthalpy(first, second);
   }
+  internal void SetSkewXY(double first, double second) {
+    activeMode.State.SetStateFromTemperatureEntropy(first, second);
+  }
   internal void SetStretchXY(double first, double second) {
-    activeMode.State.SetStateFromPressureTemperature(first, second);
+    activeMode.State.SetStateFromTemperatureVolume(first, second);
   }
   internal void SetShiftXY(double first, double second) {
-    activeMode.State.SetStateFromEnthalpyPressure(first, second);
+    activeMode.State.SetStateFromEnthalpyEntropy(first, second);
   }
   internal void SetTiltXY(double first, double second) {
-    activeMode.State.SetStateFromEntropyTemperature(first, second);
+    activeMode.State.SetStateFromEnthalpyVolume(first, second);
   }
   internal void SetBiasXY(double first, double second) {
-    activeMode.State.SetStateFromEnthalpyEntropy(first, second);
+    activeMode.State.SetStateFromEntropyVolume(first, second);
   }
   internal void SetGainXY(double first, double second) {
     activeMode.State.SetStateFromPressureQuality(first, second);
@@ -391,10 +391,10 @@ internal sealed class AppContext
     activeMode.State.SetStateFromTemperatureQuality(first, second);
   }
   internal void SetMarginXY(double first, double second) {
-    activeMode.State.SetStateFromEntropyQuality(first, second);
+    activeMode.State.SetStateFromEnthalpyQuality(first, second);
   }
   internal void SetPaddingXY(double first, double second) {
-    activeMode.State.SetStateFromVolumeTemperature(first, second);
+    activeMode.State.SetStateFromEntropyQuality(first, second);
   }
   internal void SetAnchorXY(double first, double second) {
     activeMode.State.SetStateFromVolumeQuality(first, second);

@@ -223,7 +223,7 @@ internal sealed class DiagramRenderer
     {
       if (Mode == ConstantKind.All)
       {
-        SetStateFromEnthalpyPressure(c.Enthalpy, c.Entropy);
+        SetStateFromEnthalpyEntropy(c.Enthalpy, c.Entropy);
       }
       else if (Mode == ConstantKind.Sconst)
       {
@@ -278,7 +278,7 @@ internal sealed class DiagramRenderer
     {
       if (this.Mode == ConstantKind.All)
       {
-        SetStateFromTemperatureEnthalpy(c.Temperature, c.Entropy);
+        SetStateFromTemperatureEntropy(c.Temperature, c.Entropy);
       }
       else if (Mode == ConstantKind.Sconst)
       {
@@ -298,7 +298,7 @@ internal sealed class DiagramRenderer
     {
       if (this.Mode == ConstantKind.All)
       {
-        SetStateFromTemperatureEntropy(c.Pressure, c.Entropy);
+        SetStateFromPressureEntropy(c.Pressure, c.Entropy);
       }
       else if (Mode == ConstantKind.Pconst)
       {
@@ -314,7 +314,7 @@ internal sealed class DiagramRenderer
     {
       if (this.Mode == ConstantKind.All)
       {
-        SetStateFromPressureEnthalpy(c.Pressure, c.Temperature);
+        SetStateFromPressureTemperature(c.Pressure, c.Temperature);
       }
       else if (Mode == ConstantKind.Pconst)
       {
@@ -772,17 +772,17 @@ internal sealed class DiagramRenderer
 
   //
   // Задание состояния по паре параметров
-  internal void SetStateFromPressureEnthalpy(double a, double b)
+  internal void SetStateFromPressureTemperature(double a, double b)
   {
     SetCurrentState(SteamProperties.FindRegion(a, b));
   }
 
-  internal void SetStateFromPressureEntropy(double a, double b)
+  internal void SetStateFromPressureEnthalpy(double a, double b)
   {
     SetCurrentState(SteamProperties.FindRegionByPressureEnthalpy(a, b));
   }
 
-  internal void SetStateFromTemperatureEntropy(double a, double b)
+  internal void SetStateFromPressureEntropy(double a, double b)
   {
     SetCurrentState(SteamProperties.FindRegionByPressureEntropy(a, b));
   }
@@ -792,33 +792,33 @@ internal sealed class DiagramRenderer
     SetCurrentState(SteamProperties.FindRegionByPressureVolume(a, b));
   }
 
-  internal void SetStateFromTemperatureVolume(double a, double b)
+  internal void SetStateFromTemperatureEnthalpy(double a, double b)
   {
     SetCurrentState(SteamProperties.FindRegionByTemperatureEnthalpy(a, b));
   }
 
-  internal void SetStateFromTemperatureEnthalpy(double a, double b)
+  internal void SetStateFromTemperatureEntropy(double a, double b)
   {
     SetCurrentState(SteamProperties.FindRegionByTemperatureEntropy(a, b));
   }
 
-  internal void SetStateFromPressureTemperature(double a, double b)
+  internal void SetStateFromTemperatureVolume(double a, double b)
   {
     SetCurrentState(SteamProperties.FindRegionByTemperatureVolume(a, b));
   }
 
-  internal void SetStateFromEnthalpyPressure(double a, double b)
+  internal void SetStateFromEnthalpyEntropy(double a, double b)
   {
     SetCurrentState(SteamProperties.FindRegionByEnthalpyEntropy(a, b));
   }
 
-  internal void SetStateFromEntropyTemperature(double a, double b)
+  internal void SetStateFromEnthalpyVolume(double a, double b)
   {
     // The arguments are passed in swapped order (b, a).
     SetCurrentState(SteamProperties.FindRegionByVolumeEnthalpy(b, a));
   }
 
-  internal void SetStateFromEnthalpyEntropy(double a, double b)
+  internal void SetStateFromEntropyVolume(double a, double b)
   {
     SetCurrentState(SteamProperties.FindRegionByVolumeEntropy(b, a));
   }
@@ -833,12 +833,12 @@ internal sealed class DiagramRenderer
     SetCurrentState(SteamProperties.CreateSaturationPointAlt(a, b));
   }
 
-  internal void SetStateFromEntropyQuality(double a, double b)
+  internal void SetStateFromEnthalpyQuality(double a, double b)
   {
     SetCurrentState(SteamProperties.CreateMixtureByQuality(b, a));
   }
 
-  internal void SetStateFromVolumeTemperature(double a, double b)
+  internal void SetStateFromEntropyQuality(double a, double b)
   {
     SetCurrentState(SteamProperties.CreateMixtureByQualityAlt(b, a));
   }
@@ -983,15 +983,15 @@ internal sealed class DiagramRenderer
       {
         if (k == DiagramKind.EnthalpyEntropy)
         {
-          SetStateFromEnthalpyPressure(this.currentState.Enthalpy, s);
+          SetStateFromEnthalpyEntropy(this.currentState.Enthalpy, s);
         }
         else if (k == DiagramKind.TemperatureEntropy)
         {
-          SetStateFromTemperatureEnthalpy(this.currentState.Temperature, s);
+          SetStateFromTemperatureEntropy(this.currentState.Temperature, s);
         }
         else
         {
-          SetStateFromTemperatureEntropy(this.currentState.Pressure, s);
+          SetStateFromPressureEntropy(this.currentState.Pressure, s);
         }
       }
       else if (this.Mode == ConstantKind.Xconst && 0.36 < this.currentState.Quality && this.currentState.Quality < 0.57)
@@ -1013,7 +1013,7 @@ internal sealed class DiagramRenderer
       double t = this.currentState.Temperature - 0.1;
       if (this.Mode == ConstantKind.All)
       {
-        SetStateFromPressureEnthalpy(this.currentState.Pressure, t);
+        SetStateFromPressureTemperature(this.currentState.Pressure, t);
       }
       else
       {
@@ -1057,15 +1057,15 @@ internal sealed class DiagramRenderer
       {
         if (k == DiagramKind.EnthalpyEntropy)
         {
-          SetStateFromEnthalpyPressure(this.currentState.Enthalpy, s);
+          SetStateFromEnthalpyEntropy(this.currentState.Enthalpy, s);
         }
         else if (k == DiagramKind.TemperatureEntropy)
         {
-          SetStateFromTemperatureEnthalpy(this.currentState.Temperature, s);
+          SetStateFromTemperatureEntropy(this.currentState.Temperature, s);
         }
         else
         {
-          SetStateFromTemperatureEntropy(this.currentState.Pressure, s);
+          SetStateFromPressureEntropy(this.currentState.Pressure, s);
         }
       }
       else if (this.Mode == ConstantKind.Xconst && 0.36 < this.currentState.Quality && this.currentState.Quality < 0.57)
@@ -1087,7 +1087,7 @@ internal sealed class DiagramRenderer
       double t = this.currentState.Temperature + 0.1;
       if (this.Mode == ConstantKind.All)
       {
-        SetStateFromPressureEnthalpy(this.currentState.Pressure, t);
+        SetStateFromPressureTemperature(this.currentState.Pressure, t);
       }
       else
       {
@@ -1129,7 +1129,7 @@ internal sealed class DiagramRenderer
       double h = this.currentState.Enthalpy + 1000;
       if (this.Mode == ConstantKind.All)
       {
-        SetStateFromEnthalpyPressure(h, this.currentState.Entropy);
+        SetStateFromEnthalpyEntropy(h, this.currentState.Entropy);
       }
       else if (this.Mode == ConstantKind.Xconst && this.currentState.Enthalpy > SteamConstants.CriticalPointWater.Enthalpy)
       {
@@ -1149,7 +1149,7 @@ internal sealed class DiagramRenderer
       double t = this.currentState.Temperature + 0.1;
       if (this.Mode == ConstantKind.All)
       {
-        SetStateFromTemperatureEnthalpy(t, this.currentState.Entropy);
+        SetStateFromTemperatureEntropy(t, this.currentState.Entropy);
       }
       else
       {
@@ -1167,11 +1167,11 @@ internal sealed class DiagramRenderer
       {
         if (k == DiagramKind.PressureEntropy)
         {
-          SetStateFromTemperatureEntropy(p, this.currentState.Entropy);
+          SetStateFromPressureEntropy(p, this.currentState.Entropy);
         }
         else if (k == DiagramKind.PressureTemperature)
         {
-          SetStateFromPressureEnthalpy(p, this.currentState.Temperature);
+          SetStateFromPressureTemperature(p, this.currentState.Temperature);
         }
         else
         {
@@ -1202,7 +1202,7 @@ internal sealed class DiagramRenderer
       double h = this.currentState.Enthalpy - 1000;
       if (this.Mode == ConstantKind.All)
       {
-        SetStateFromEnthalpyPressure(h, this.currentState.Entropy);
+        SetStateFromEnthalpyEntropy(h, this.currentState.Entropy);
       }
       else if (this.Mode == ConstantKind.Xconst && this.currentState.Enthalpy > SteamConstants.CriticalPointWater.Enthalpy)
       {
@@ -1222,7 +1222,7 @@ internal sealed class DiagramRenderer
       double t = this.currentState.Temperature - 0.1;
       if (this.Mode == ConstantKind.All)
       {
-        SetStateFromTemperatureEnthalpy(t, this.currentState.Entropy);
+        SetStateFromTemperatureEntropy(t, this.currentState.Entropy);
       }
       else
       {
@@ -1240,11 +1240,11 @@ internal sealed class DiagramRenderer
       {
         if (k == DiagramKind.PressureEntropy)
         {
-          SetStateFromTemperatureEntropy(p, this.currentState.Entropy);
+          SetStateFromPressureEntropy(p, this.currentState.Entropy);
         }
         else if (k == DiagramKind.PressureTemperature)
         {
-          SetStateFromPressureEnthalpy(p, this.currentState.Temperature);
+          SetStateFromPressureTemperature(p, this.currentState.Temperature);
         }
         else
         {
