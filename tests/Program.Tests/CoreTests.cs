@@ -132,19 +132,20 @@ public class CoreTests
 
 	/// <summary>
 	/// Saturated states stored by the tables, from each of the saturation formulas: liquid from
-	/// region 1 (SteamTables, by temperature), liquid and vapour from region 3 (StateTables2,
-	/// ConfigTables, by pressure) and mixtures on the 611.213 Pa line (SaturationTables). The end
-	/// rows at 611.213 Pa and 273.15 K, at 1.65292e+07 Pa and at the critical point are stored
-	/// constants off the line and are left out.
+	/// region 1 (SaturatedLiquidTables, by temperature), liquid and vapour from region 3
+	/// (SaturatedLiquidNearCriticalTables, SaturatedVaporNearCriticalTables, by pressure) and
+	/// mixtures on the 611.213 Pa line (LowPressureTwoPhaseTables). The end rows at 611.213 Pa and
+	/// 273.15 K, at 1.65292e+07 Pa and at the critical point are stored constants off the line and
+	/// are left out.
 	/// </summary>
 	[Theory]
-	[InlineData("SteamTables")]
-	[InlineData("StateTables2")]
-	[InlineData("ConfigTables")]
-	[InlineData("SaturationTables")]
+	[InlineData("SaturatedLiquidTables")]
+	[InlineData("SaturatedLiquidNearCriticalTables")]
+	[InlineData("SaturatedVaporNearCriticalTables")]
+	[InlineData("LowPressureTwoPhaseTables")]
 	public void SaturationPointGivesTheStoredRows(string name)
 	{
-		SegmentTable[] tables = name == "SteamTables" ? SteamTables.TableSections : name == "StateTables2" ? StateTables2.Segments : name == "ConfigTables" ? ConfigTables.ReferenceSets : SaturationTables.PhaseModels;
+		SegmentTable[] tables = name == "SaturatedLiquidTables" ? SaturatedLiquidTables.TableSections : name == "SaturatedLiquidNearCriticalTables" ? SaturatedLiquidNearCriticalTables.Segments : name == "SaturatedVaporNearCriticalTables" ? SaturatedVaporNearCriticalTables.ReferenceSets : LowPressureTwoPhaseTables.PhaseModels;
 		int compared = 0;
 		foreach (SegmentTable table in tables)
 		{
@@ -154,7 +155,7 @@ public class CoreTests
 				{
 					continue;
 				}
-				SteamState state = name == "SteamTables" ? SteamProperties.CreateSaturationPointAlt(row.Scale, row.Bias) : SteamProperties.CreateSaturationPoint(row.Magnitude, row.Bias);
+				SteamState state = name == "SaturatedLiquidTables" ? SteamProperties.CreateSaturationPointAlt(row.Scale, row.Bias) : SteamProperties.CreateSaturationPoint(row.Magnitude, row.Bias);
 				AssertSameState(row, state, 1e-12);
 				Assert.Equal(row.Bias, state.Quality);
 				compared++;
@@ -178,7 +179,7 @@ public class CoreTests
 	/// Each line's crossings, from SteamSegments' formulas and from SegmentBuilder's tables, run
 	/// through the same regions in the same order, through the tables of those boundaries (their
 	/// RegionKind names the line each follows). A crossing on the saturated vapour line beside
-	/// region 2 (SteamProperties2.CorrelationSets) lies within that table's margins of its
+	/// region 2 (SaturatedVaporTables.CorrelationSets) lies within that table's margins of its
 	/// interpolated state, which is what RegionDetector relies on.
 	/// </summary>
 	[Theory]
@@ -220,7 +221,7 @@ public class CoreTests
 		for (int i = 0; i < segments.Length; i++)
 		{
 			SegmentTable table = segments[i].Source;
-			if (Array.IndexOf(SteamProperties2.CorrelationSets, table) < 0)
+			if (Array.IndexOf(SaturatedVaporTables.CorrelationSets, table) < 0)
 			{
 				continue;
 			}
@@ -235,13 +236,13 @@ public class CoreTests
 	}
 
 	/// <summary>
-	/// The quality line runs from the 611.213 Pa line (stored as SaturationTables' row at x = 1/19)
-	/// to the critical point.
+	/// The quality line runs from the 611.213 Pa line (stored as LowPressureTwoPhaseTables' row at
+	/// x = 1/19) to the critical point.
 	/// </summary>
 	[Fact]
 	public void QualityIsolineRunsFromTheTripleLineToTheCriticalPoint()
 	{
-		StateVector stored = SaturationTables.PhaseModels[0].Markers[1];
+		StateVector stored = LowPressureTwoPhaseTables.PhaseModels[0].Markers[1];
 
 		SteamState[] crossings = SteamSegments.BuildQualitySegments(stored.Bias);
 

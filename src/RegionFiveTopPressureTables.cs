@@ -3,7 +3,7 @@
 /// ten single-vector terms, all built once by the static constructor and then only read through
 /// HighRegions.
 /// </summary>
-internal static class HighTemperatureTables {
+internal static class RegionFiveTopPressureTables {
     /// <summary>
     /// Eighteen points ordered by rising Scale, from 1073.15 to 2273.15; every point shares
     /// Magnitude 50000000.
@@ -36,7 +36,7 @@ internal static class HighTemperatureTables {
     /// Runs once, before any member of this class is first used. HighRegions is assigned last, so
     /// it only ever refers to fully populated vectors.
     /// </summary>
-    static HighTemperatureTables() {
+    static RegionFiveTopPressureTables() {
         StateVector[] points;
         SegmentTable table;
         points = new StateVector[18];

@@ -2,7 +2,7 @@
 /// Fixed reference data for a single segment table. The static constructor fills every field once,
 /// before any member is first used.
 /// </summary>
-internal static class SaturationTables {
+internal static class LowPressureTwoPhaseTables {
     /// <summary>
     /// Twenty rows in order. Bias steps from 0 to 1 by 1/19, so row i has Bias = i/19 (row 1:
     /// 5.26315789473684e-2, row 19: 1).
@@ -24,7 +24,7 @@ internal static class SaturationTables {
     /// reads each field when it runs, so a field set afterwards would leave the segment holding the
     /// earlier value (null for the array).
     /// </summary>
-    static SaturationTables() {
+    static LowPressureTwoPhaseTables() {
         SegmentTable segment;
         {
             // Offset, Rate and Coefficient rise almost linearly with Bias. For example, Offset

@@ -2,7 +2,7 @@
 /// Fixed reference data, filled once by the static constructor. The fields are writable, so any
 /// code that reassigns them changes what every later lookup sees.
 /// </summary>
-internal static class StateTables2 {
+internal static class SaturatedLiquidNearCriticalTables {
     internal static StateVector[] PrimarySamples;
     internal static StateVector[] SecondarySamples;
     internal static StateVector ReferenceStateA;
@@ -41,7 +41,7 @@ internal static class StateTables2 {
     /// must be assigned before Segments, because each SegmentTable copies the references that exist
     /// at that moment.
     /// </summary>
-    static StateTables2() {
+    static SaturatedLiquidNearCriticalTables() {
         // Thirty samples ordered by rising pressure and temperature. Temperature goes up by about
         // 0.81 K per step, from 623.15 to about 646.60. Every sample has Kind 4 and Bias 0.
         PrimarySamples = new StateVector[] {

@@ -3,7 +3,7 @@
 /// the static constructor, and SectionTable ties each range's rows to its own set of coefficient
 /// vectors.
 /// </summary>
-internal static class StateTables
+internal static class MaxTemperatureLowPressureTables
 {
     /// <summary>
     /// The three row tables overlap at their ends. The last row of TableLow equals the first row of
@@ -61,7 +61,7 @@ internal static class StateTables
     /// and all the coefficient fields, so it must stay last. If it ran earlier, those slots would
     /// be stored as null.
     /// </summary>
-    static StateTables() {
+    static MaxTemperatureLowPressureTables() {
 	StateVector low0, low1, low2, low3, low4, low5, low6, low7, low8, low9,
 	    low10, low11, low12, low13, mid0, mid1, mid2, mid3, mid4, mid5, mid6,
 	    mid7, mid8, mid9, mid10, mid11, mid12, mid13, mid14, mid15, mid16,

@@ -3,14 +3,14 @@
 /// array and, per range, one term of each kind. Everything is assigned once, in the static
 /// constructor, before any member is first read.
 /// </summary>
-internal static class ThermoTables2
+internal static class MinTemperatureHighPressureTables
 {
 	internal static StateVector[] LowRangeStates, MidRangeStates, HighRangeStates;
 	internal static StateVector DeltaPrimary, DeltaSecondary, DeltaTertiary, PressureTermOne, PressureTermTwo, PressureTermThree, ResidualOne, ResidualTwo, ResidualThree;
 	internal static StateVector ResidualFour, ResidualFive, ResidualSix, CorrectionOne, CorrectionTwo, CorrectionThree, CorrectionFour, CorrectionFive, CorrectionSix;
 	internal static StateVector CrossTermOne, CrossTermTwo, CrossTermThree, CrossTermFour, CrossTermFive, CrossTermSix, LimitTermOne, LimitTermTwo, LimitTermThree, TailTermOne, TailTermTwo, TailTermThree;
 	internal static SegmentTable[] Segments;
-	static ThermoTables2()
+	static MinTemperatureHighPressureTables()
 	{
 		// 水
 		LowRangeStates = new StateVector[]
@@ -358,7 +358,7 @@ internal static class ThermoTables2
 		// with ResidualFour/Five/Six and CorrectionFour/Five/Six and CrossTermFour/Five/Six
 		// following the same order. Swapping one term between entries pairs a range with another
 		// range's coefficients.
-		ThermoTables2.Segments = new SegmentTable[]
+		MinTemperatureHighPressureTables.Segments = new SegmentTable[]
 		{ new SegmentTable
 			{
 				// SegmentCount is taken from the array length so it matches Markers. The arrays

@@ -2,7 +2,7 @@
 /// Fixed saturation reference data is held in two row tables, twenty term vectors, and the two
 /// segment sets that group them.
 /// </summary>
-internal static class ConfigTables
+internal static class SaturatedVaporNearCriticalTables
 {
     internal static StateVector[] PrimaryProfiles;
 
@@ -56,7 +56,7 @@ internal static class ConfigTables
     /// reads the fields assigned above it, and any field it reads before assignment would still be
     /// null.
     /// </summary>
-    static ConfigTables()
+    static SaturatedVaporNearCriticalTables()
     {
         // Rows go up strictly in Magnitude and in Scale, and Rate and Coefficient go down
         // strictly, from 16529200.0 at 623.15 to 21930772.7243153 at 646.595551403149. Scale

@@ -1,4 +1,4 @@
-internal static class SteamTables {
+internal static class SaturatedLiquidTables {
  internal static StateVector[] SteamRows;
  internal static StateVector[] BoundaryRows;
  internal static StateVector[] SaturationRows;
@@ -40,7 +40,7 @@ internal static class SteamTables {
  /// and row array must be assigned before a SegmentTable points at it, or that table would capture
  /// a null.
  /// </summary>
- static SteamTables() {
+ static SaturatedLiquidTables() {
   SegmentTable steamTable;
   SegmentTable boundaryTable;
   SegmentTable saturationTable;

@@ -2,7 +2,7 @@
 /// Static coefficient tables for the fixed-temperature isotherm, gathered into one SegmentTable in
 /// RegionTwoModels. All values are fixed in the static constructor and shared by every caller.
 /// </summary>
-internal static class RegionTwoTables {
+internal static class RegionOneThreeBoundaryTables {
     internal static StateVector[] StateTableTwo;
 
     internal static StateVector BasisTwo;
@@ -27,7 +27,7 @@ internal static class RegionTwoTables {
 
     internal static SegmentTable[] RegionTwoModels;
 
-    static RegionTwoTables() {
+    static RegionOneThreeBoundaryTables() {
         // Ten rows, matching SegmentCount 10, all at Scale 623.15 with Magnitude rising from
         // 1.65292e+07 to 1e+08. Offset, Rate and Coefficient all fall as Magnitude rises. Keep the
         // rows in ascending Magnitude order.
@@ -146,8 +146,8 @@ internal static class RegionTwoTables {
         model.FirstIndex = 1;
         model.SecondIndex = 3;
         model.Markers = StateTableTwo;
-        // The marker pairing here differs from RegionOneTables. For example, MarkerOne takes
-        // OffsetTwo here but an all-zero vector there, so slot assignments cannot be carried
+        // The marker pairing here differs from LowPressureRegionFiveTables. For example, MarkerOne
+        // takes OffsetTwo here but an all-zero vector there, so slot assignments cannot be carried
         // between the two files by field name.
         model.MarkerSix = BasisTwo;
         model.MarkerOne = OffsetTwo;

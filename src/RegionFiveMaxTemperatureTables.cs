@@ -1,4 +1,4 @@
-internal static class ModelTables
+internal static class RegionFiveMaxTemperatureTables
 {
     internal static StateVector[] PrimaryTable;
     internal static StateVector[] SecondaryTable;
@@ -35,7 +35,7 @@ internal static class ModelTables
     internal static StateVector EndThree;
     internal static SegmentTable[] Bands;
 
-    static ModelTables()
+    static RegionFiveMaxTemperatureTables()
     {
         // The first entry is built inline rather than through Point because it differs in Bias
         // (1.5 instead of -1); its Kind and Scale match Point, so changing Point's defaults would

@@ -2,7 +2,7 @@
 /// This is a static, data-only holder. All fields are internal and can be written, not readonly, so
 /// any assembly code that assigns to them changes the values for every reader.
 /// </summary>
-static class CoefficientTables2 {
+static class MaxTemperatureHighPressureTables {
 
 /// <summary>
 /// Entries are in ascending order of Magnitude, from 5.0e7 up to 1.0e8. The first and last rows

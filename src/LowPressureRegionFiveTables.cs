@@ -3,7 +3,7 @@
 /// RegionOneModels. Every field is set once by the static constructor; callers share the same
 /// instances, so a change made through any reference is seen by all of them.
 /// </summary>
-internal static class RegionOneTables {
+internal static class LowPressureRegionFiveTables {
     internal static StateVector[] StateTable;
 
     internal static StateVector ZeroBasis;
@@ -28,7 +28,7 @@ internal static class RegionOneTables {
 
     internal static SegmentTable[] RegionOneModels;
 
-    static RegionOneTables() {
+    static LowPressureRegionFiveTables() {
         // Eighteen rows, matching SegmentCount 18. Magnitude is held at 611.213 throughout while
         // Scale steps evenly from 1073.15 to 2273.15, each step being (2273.15 - 1073.15) / 17,
         // about 70.588. Rows must stay in ascending Scale order, because row position is the only
@@ -147,8 +147,8 @@ internal static class RegionOneTables {
             Coefficient = 0d,
             Bias = 0d,
         };
-        // The index values here differ from those in RegionTwoTables, so each region's model keeps
-        // its own settings and they should not be copied across.
+        // The index values here differ from those in RegionOneThreeBoundaryTables, so each region's
+        // model keeps its own settings and they should not be copied across.
         SegmentTable model = new SegmentTable();
         model.Data = RegionKind.Hdplo;
         // Must equal StateTable.Length (18); it is set by hand and is not derived from the array.

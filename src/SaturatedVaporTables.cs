@@ -1,10 +1,11 @@
 /// <summary>
 /// The saturated vapour line (quality 1) beside region 2, from the triple line at 273.15 K to
-/// 623.15 K, as the boundary tables SegmentBuilder searches: the twin of SteamTables.TableSections,
-/// which holds the saturated liquid line beside region 1. The line is split where the vapour's
-/// enthalpy peaks, so that each table runs one way in every property.
+/// 623.15 K, as the boundary tables SegmentBuilder searches: the twin of
+/// SaturatedLiquidTables.TableSections, which holds the saturated liquid line beside region 1. The
+/// line is split where the vapour's enthalpy peaks, so that each table runs one way in every
+/// property.
 /// </summary>
-internal static class SteamProperties2
+internal static class SaturatedVaporTables
 {
     /// <summary>
     /// [0] runs from 273.15 K up to the enthalpy maximum at 508.44292279119 K (the enthalpy rises,
@@ -20,7 +21,7 @@ internal static class SteamProperties2
     /// The tables are built once, before first use. Their rows and margins come from
     /// RegionFourProperties and RegionTwoProperties, so nothing those read may read this class.
     /// </summary>
-    static SteamProperties2()
+    static SaturatedVaporTables()
     {
         CorrelationSets = new SegmentTable[]
         {
@@ -60,14 +61,15 @@ internal static class SteamProperties2
     /// state is taken at twenty equal temperature steps across every segment, the table is looked
     /// up at the sample's pressure, temperature, enthalpy, entropy and volume in turn, and the
     /// deviation of each other property is taken relative to the exact value, as (exact - looked
-    /// up) / exact. The largest and smallest deviations, starting from 0 and widened by one percent,
-    /// are the upper (MarkerSix to MarkerTen) and lower (MarkerOne to MarkerFive) margins of that
-    /// lookup. Temperature deviations are not kept, nor pressure deviations for the pressure and
-    /// temperature lookups, so those components stay 0 as in every stored table. Applied to the rows
-    /// of SteamTables.TableSections[1] and [2], this gives back most of their stored margins to
-    /// within 0.3 percent; it differs by up to 16 percent for lookups by volume beside the liquid's
-    /// volume minimum and next to an end row that lies off the line, and the relative deviations
-    /// next to the zero crossings of enthalpy and entropy in [0] depend on the sample points.
+    /// up) / exact. The largest and smallest deviations, starting from 0 and widened by one
+    /// percent, are the upper (MarkerSix to MarkerTen) and lower (MarkerOne to MarkerFive) margins
+    /// of that lookup. Temperature deviations are not kept, nor pressure deviations for the
+    /// pressure and temperature lookups, so those components stay 0 as in every stored table.
+    /// Applied to the rows of SaturatedLiquidTables.TableSections[1] and [2], this gives back most
+    /// of their stored margins to within 0.3 percent; it differs by up to 16 percent for lookups by
+    /// volume beside the liquid's volume minimum and next to an end row that lies off the line, and
+    /// the relative deviations next to the zero crossings of enthalpy and entropy in [0] depend on
+    /// the sample points.
     /// </summary>
     private static void SetMargins(SegmentTable table, double quality)
     {

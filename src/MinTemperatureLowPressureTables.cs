@@ -6,7 +6,7 @@ using System.Windows;
 /// so any code in the assembly can replace an array or a Term, and every table that refers to it
 /// will see the change.
 /// </summary>
-static class CoefficientTables
+static class MinTemperatureLowPressureTables
 {
     /// <summary>
     /// The four Coefficients arrays cover consecutive Magnitude ranges. Each array's first entry
@@ -67,7 +67,7 @@ static class CoefficientTables
     /// Runs once, before the first access to any member of this class. If anything here throws,
     /// every later access to the class fails with a TypeInitializationException.
     /// </summary>
-    static CoefficientTables()
+    static MinTemperatureLowPressureTables()
     {
         // Within each array, Magnitude strictly increases from entry to entry, and Scale is always
         // 273.15.
@@ -718,17 +718,17 @@ static class CoefficientTables
             CurrentIndex = 1,
             FirstIndex = 1,
             SecondIndex = 0,
-            Markers = CoefficientTables.PrimaryCoefficients,
-            MarkerSix = CoefficientTables.Term01,
-            MarkerOne = CoefficientTables.Term05,
-            MarkerSeven = CoefficientTables.Term09,
-            MarkerTwo = CoefficientTables.Term13,
-            MarkerEight = CoefficientTables.Term17,
-            MarkerThree = CoefficientTables.Term21,
-            MarkerNine = CoefficientTables.Term25,
-            MarkerFour = CoefficientTables.Term29,
-            MarkerTen = CoefficientTables.Term33,
-            MarkerFive = CoefficientTables.Term37
+            Markers = MinTemperatureLowPressureTables.PrimaryCoefficients,
+            MarkerSix = MinTemperatureLowPressureTables.Term01,
+            MarkerOne = MinTemperatureLowPressureTables.Term05,
+            MarkerSeven = MinTemperatureLowPressureTables.Term09,
+            MarkerTwo = MinTemperatureLowPressureTables.Term13,
+            MarkerEight = MinTemperatureLowPressureTables.Term17,
+            MarkerThree = MinTemperatureLowPressureTables.Term21,
+            MarkerNine = MinTemperatureLowPressureTables.Term25,
+            MarkerFour = MinTemperatureLowPressureTables.Term29,
+            MarkerTen = MinTemperatureLowPressureTables.Term33,
+            MarkerFive = MinTemperatureLowPressureTables.Term37
           },
           new SegmentTable()
           {
@@ -737,17 +737,17 @@ static class CoefficientTables
             CurrentIndex = 1,
             FirstIndex = 1,
             SecondIndex = 0,
-            Markers = CoefficientTables.SecondaryCoefficients,
-            MarkerSix = CoefficientTables.Term02,
-            MarkerOne = CoefficientTables.Term06,
-            MarkerSeven = CoefficientTables.Term10,
-            MarkerTwo = CoefficientTables.Term14,
-            MarkerEight = CoefficientTables.Term18,
-            MarkerThree = CoefficientTables.Term22,
-            MarkerNine = CoefficientTables.Term26,
-            MarkerFour = CoefficientTables.Term30,
-            MarkerTen = CoefficientTables.Term34,
-            MarkerFive = CoefficientTables.Term38
+            Markers = MinTemperatureLowPressureTables.SecondaryCoefficients,
+            MarkerSix = MinTemperatureLowPressureTables.Term02,
+            MarkerOne = MinTemperatureLowPressureTables.Term06,
+            MarkerSeven = MinTemperatureLowPressureTables.Term10,
+            MarkerTwo = MinTemperatureLowPressureTables.Term14,
+            MarkerEight = MinTemperatureLowPressureTables.Term18,
+            MarkerThree = MinTemperatureLowPressureTables.Term22,
+            MarkerNine = MinTemperatureLowPressureTables.Term26,
+            MarkerFour = MinTemperatureLowPressureTables.Term30,
+            MarkerTen = MinTemperatureLowPressureTables.Term34,
+            MarkerFive = MinTemperatureLowPressureTables.Term38
           },
           new SegmentTable()
           {
@@ -756,17 +756,17 @@ static class CoefficientTables
             CurrentIndex = 1,
             FirstIndex = 1,
             SecondIndex = 0,
-            Markers = CoefficientTables.TertiaryCoefficients,
-            MarkerSix = CoefficientTables.Term03,
-            MarkerOne = CoefficientTables.Term07,
-            MarkerSeven = CoefficientTables.Term11,
-            MarkerTwo = CoefficientTables.Term15,
-            MarkerEight = CoefficientTables.Term19,
-            MarkerThree = CoefficientTables.Term23,
-            MarkerNine = CoefficientTables.Term27,
-            MarkerFour = CoefficientTables.Term31,
-            MarkerTen = CoefficientTables.Term35,
-            MarkerFive = CoefficientTables.Term39
+            Markers = MinTemperatureLowPressureTables.TertiaryCoefficients,
+            MarkerSix = MinTemperatureLowPressureTables.Term03,
+            MarkerOne = MinTemperatureLowPressureTables.Term07,
+            MarkerSeven = MinTemperatureLowPressureTables.Term11,
+            MarkerTwo = MinTemperatureLowPressureTables.Term15,
+            MarkerEight = MinTemperatureLowPressureTables.Term19,
+            MarkerThree = MinTemperatureLowPressureTables.Term23,
+            MarkerNine = MinTemperatureLowPressureTables.Term27,
+            MarkerFour = MinTemperatureLowPressureTables.Term31,
+            MarkerTen = MinTemperatureLowPressureTables.Term35,
+            MarkerFive = MinTemperatureLowPressureTables.Term39
           },
           new SegmentTable()
           {
@@ -775,17 +775,17 @@ static class CoefficientTables
             CurrentIndex = 1,
             FirstIndex = 1,
             SecondIndex = 0,
-            Markers = CoefficientTables.QuaternaryCoefficients,
-            MarkerSix = CoefficientTables.Term04,
-            MarkerOne = CoefficientTables.Term08,
-            MarkerSeven = CoefficientTables.Term12,
-            MarkerTwo = CoefficientTables.Term16,
-            MarkerEight = CoefficientTables.Term20,
-            MarkerThree = CoefficientTables.Term24,
-            MarkerNine = CoefficientTables.Term28,
-            MarkerFour = CoefficientTables.Term32,
-            MarkerTen = CoefficientTables.Term36,
-            MarkerFive = CoefficientTables.Term40
+            Markers = MinTemperatureLowPressureTables.QuaternaryCoefficients,
+            MarkerSix = MinTemperatureLowPressureTables.Term04,
+            MarkerOne = MinTemperatureLowPressureTables.Term08,
+            MarkerSeven = MinTemperatureLowPressureTables.Term12,
+            MarkerTwo = MinTemperatureLowPressureTables.Term16,
+            MarkerEight = MinTemperatureLowPressureTables.Term20,
+            MarkerThree = MinTemperatureLowPressureTables.Term24,
+            MarkerNine = MinTemperatureLowPressureTables.Term28,
+            MarkerFour = MinTemperatureLowPressureTables.Term32,
+            MarkerTen = MinTemperatureLowPressureTables.Term36,
+            MarkerFive = MinTemperatureLowPressureTables.Term40
           }
         };
     }

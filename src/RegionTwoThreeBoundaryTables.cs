@@ -2,7 +2,7 @@
 /// Static tables only, with no methods. Each boundary curve is an ordered array of points. Each
 /// region in Regions ties one curve to ten coefficient sets and its index settings.
 /// </summary>
-internal static class ThermoTables
+internal static class RegionTwoThreeBoundaryTables
 {
 #region Enthalpy-related stuff
     /// <summary>

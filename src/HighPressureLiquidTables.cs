@@ -3,7 +3,7 @@
 /// low segment and a coarser 30-point mid segment, each with its own zero points and correction
 /// terms.
 /// </summary>
-internal static class LowTemperatureTables {
+internal static class HighPressureLiquidTables {
     /// <summary>
     /// Ten points with Scale running from 273.15 to 275 in equal steps of (275 - 273.15) / 9 =
     /// 0.20556; all share Magnitude 100000000, Kind 1 and Bias -1.
@@ -62,7 +62,7 @@ internal static class LowTemperatureTables {
     /// Runs once, before first use. LowTempPoints and MidTempPoints are each fully filled before
     /// they are published, and LowRegions is set last.
     /// </summary>
-    static LowTemperatureTables() {
+    static HighPressureLiquidTables() {
         StateVector[] points;
         SegmentTable lowTable;
         SegmentTable midTable;
