@@ -525,8 +525,8 @@ internal sealed class AppContext
     }
   }
   internal static string FormatLongValue(double value) {
-    // Uses the same formats as FormatValue, shifted up two decades. For example, 500.0 here gets
-    // the format FormatValue gives values below 10.
+    // From 100 up this uses FormatValue's formats shifted up two decades (500.0 gets the format
+    // FormatValue gives values below 10); below 100 it has two formats of its own.
     double magnitude = System.Math.Abs(value);
     if (magnitude < 10.0) {
       return value.ToString(StringTable.bxn(369355360));
@@ -558,8 +558,8 @@ internal sealed class AppContext
     }
   }
   internal static string FormatTinyValue(double value) {
-    // Uses the same formats as FormatShortValue, shifted down one decade. For example, 0.5 gets
-    // the format FormatShortValue gives values below 10.
+    // Below 100 this uses FormatShortValue's formats shifted down one decade (0.5 gets the format
+    // FormatShortValue gives values below 10); 100 to 1000 has a format of its own.
     double magnitude = System.Math.Abs(value);
     if (magnitude < 1.0) {
       return magnitude.ToString(StringTable.bxn(369355350));

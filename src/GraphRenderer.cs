@@ -39,8 +39,7 @@ internal sealed class GraphRenderer {
             4.0};
     
     /// <summary>
-    /// Zoom thresholds for the vertical labels. There are only two bands, so vertical labels thin
-    /// out in three steps.
+    /// Zoom thresholds for the vertical labels. The two thresholds give three label densities.
     /// </summary>
     private readonly double[] verticalZoomSteps = new double[] {
             0.85,
@@ -175,8 +174,8 @@ internal sealed class GraphRenderer {
         if ((AppContext.Diagram.ActiveAxis.Kind == DiagramKind.PressureVolume)) {
             int columnIndex = this.firstColumn;
             int columnIncrement = 1;
-            // skipCounter starts at 2. Below the first step (zoom 1.7) the first column is drawn
-            // and every fourth after it; below 4.0 every second; otherwise every column.
+            // skipCounter starts at 2. Below zoom 1.7 the first column is skipped, the second drawn
+            // and every fourth after it; below 4.0 the first and every second; otherwise every column.
             int skipCounter = 2;
             value = ScaleConverter.IndexToValue(columnIndex);
             while ((position < this.plotArea.Width)) {

@@ -81,7 +81,8 @@ internal static class RegionDetector
   {
     region = 0;
     Segment[] segments = SegmentBuilder.EnthalpySegments(enthalpy);
-    // A null segment list means the property value lies outside every boundary, and 0 is returned.
+    // EnthalpySegments never returns null; a value outside every band gives an empty array, both
+    // loops are skipped and 0 is returned.
     if (segments == null)
     {
       return 0;

@@ -358,8 +358,8 @@ internal static class RegionOneProperties
 		double entropyTolerance = 1e-09 * Math.Abs(entropy);
 		double enthalpyTolerance = 1e-09 * Math.Abs(enthalpy);
 		double toleranceProduct = entropyTolerance * enthalpyTolerance;
-		// The starting best product is 1e12 times the tolerance product, so only states reasonably
-		// close to the target are recorded. The first state is always recorded.
+		// The first state is always recorded and its error product replaces the starting one; later
+		// states are recorded only with a smaller product.
 		double bestProduct = toleranceProduct * 1e+12;
 		SteamState bestState = null;
 		int stallCount = 0;

@@ -289,9 +289,9 @@ internal static class RegionThreeProperties
         double v1 = 0.000000001 * Math.Abs(h);
         double v2 = 0.000000001 * Math.Abs(p);
         double v3 = v1 * v2;
-        // s1 is the "best so far" threshold, set to 1e12·v1·v2, which is far above any first miss.
-        // As a result the first iteration always records tm, so tm is not null when the stall exit
-        // uses it.
+        // s1 is the "best so far" threshold, set to 1e12·v1·v2. A pass is recorded only below it, so
+        // a first guess whose misses multiply to more than that records nothing, and tm is then
+        // still null when the stall exit uses it.
         double s1 = v3 * 1000000000000;
         SteamState tm = null;
         int ss = 0;
@@ -932,9 +932,8 @@ internal static class RegionThreeProperties
         double p2 = p * p;
         double p4 = p2 * p2;
         double p8 = p4 * p4;
-        // The most negative pressure exponent is −12, so tm starts at π⁻⁸ after... the running
-        // chain instead starts from 1/π⁸ and multiplies upward as the table exponent rises. A π of
-        // zero gives infinity.
+        // The most negative pressure exponent is −12, so tm starts at 1/h8, π⁻¹², and multiplies
+        // upward as the table exponent rises. A π of zero gives infinity.
         double tm = 1 / h8;
         s = 0;
         double tp = 1;
@@ -3275,7 +3274,7 @@ internal static class RegionThreeProperties
         return r;
     }
     /// <summary>
-    /// R·(−τ²φ_ττ), computed from the stored τ only.
+    /// R·(−τ²φ_ττ), computed from the stored δ and τ with no fresh evaluation.
     /// </summary>
     internal static double CalcInternalEnergy(SteamState h)
     {

@@ -174,8 +174,8 @@ sealed class ReportPrinter
         }
 
         {
-            // After the loop, p is one past the last row. With rows 20 units apart and starting at
-            // 20 + row * 20 relative to the margin, the rule sits just under the last row's text.
+            // After the loop, p is one past the last row. Row n's text starts 20·n + 10 below the
+            // margin, so the rule at 20 + p·20 lies under the last row's text.
             double ylin = 20 + p * 20;
             dc.DrawLine(
                 new Pen(Brushes.Black, 0.5),

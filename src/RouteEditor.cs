@@ -384,8 +384,8 @@ sealed class RouteEditor
         }
     }
     /// <summary>
-    /// Only moves lastIndex back; the Nodes entry and its copy in AllNodes stay in place and are
-    /// overwritten by the next add.
+    /// Only moves lastIndex back; the Nodes entry stays and is overwritten by the next add, while
+    /// AllNodes keeps its copy and the next add appends another.
     /// </summary>
     internal void RemoveLastNode() // UndoMemory
     {
@@ -444,7 +444,8 @@ sealed class RouteEditor
     }
 
     /// <summary>
-    /// Compares exactly, so a state that differs from the last node in any way counts as new.
+    /// Compares entropy and enthalpy with the last node exactly; a state differing in either counts
+    /// as new.
     /// </summary>
     bool IsNewState(double ho, double po)
     {

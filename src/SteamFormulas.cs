@@ -27,7 +27,7 @@ internal static class SteamFormulas {
 
     /// <summary>
     /// Quadratic in the unscaled input, returned times 1_000_000. For 623.15 the bracket is 348.052
-    /// - 727.327 + 395.809, about 16.534, so the result is about 16_534_000.
+    /// - 727.333 + 395.809, about 16.529, so the result is about 16_529_000.
     /// </summary>
     internal static double BoundaryPressureFromEnthalpy(double value) {
         double scaled = value / 1;

@@ -326,7 +326,7 @@ internal sealed class TemperatureLineStyle : ChartStyleBase
 
     internal override SteamState OffsetSegment(SteamState[] startP, SteamState cpin, double val)
     {
-        // The error object is created but not thrown, and an empty state is returned.
+        // Constructing ScaleUnsupportedError throws, so the return below is never reached.
         new ScaleUnsupportedError(MinMaxQuery.Tconst__getMinMax);
         return new SteamState();
     }

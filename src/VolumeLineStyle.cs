@@ -243,7 +243,7 @@ internal sealed class VolumeLineStyle : ChartStyleBase {
 	}
 	
 	internal override SteamState StretchSegment(SteamState[] points, SteamState reference, double value) {
-		// The error object is created but never thrown, and an empty state is returned.
+		// Constructing ScaleUnsupportedError throws, so the return below is never reached.
 		new ScaleUnsupportedError(MinMaxQuery.Vconst__getMinMax);
 		return new SteamState();
 	}
