@@ -336,125 +336,125 @@ internal sealed class AppContext
   /// These setters and the methods below forward their arguments unchanged to the active mode, so
   /// their effect depends on the mode chosen by SetMode.
   /// </summary>
-  internal void SetZoomX(double value) {
+  internal void SetPressure(double value) {
     activeMode.State.SetPressure(value);
   }
-  internal void SetZoomY(double value) {
+  internal void SetTemperature(double value) {
     activeMode.State.SetTemperature(value);
   }
-  internal void SetOffsetX(double value) {
+  internal void SetEnthalpy(double value) {
     activeMode.State.SetEnthalpy(value);
   }
-  internal void SetOffsetY(double value) {
+  internal void SetEntropy(double value) {
     activeMode.State.SetEntropy(value);
   }
-  internal void SetScaleX(double value) {
+  internal void SetVolume(double value) {
     activeMode.State.SetVolume(value);
   }
-  internal void SetScaleY(double value) {
+  internal void SetVapourFraction(double value) {
     activeMode.State.SetVapourFraction(value);
   }
-  internal void SetZoomXY(double first, double second) {
+  internal void SetStateFromPressureTemperature(double first, double second) {
     activeMode.State.SetStateFromPressureTemperature(first, second);
   }
-  internal void SetPanXY(double first, double second) {
+  internal void SetStateFromPressureEnthalpy(double first, double second) {
     activeMode.State.SetStateFromPressureEnthalpy(first, second);
   }
-  internal void SetOffsetXY(double first, double second) {
+  internal void SetStateFromPressureEntropy(double first, double second) {
     activeMode.State.SetStateFromPressureEntropy(first, second);
   }
-  internal void SetScaleXY(double first, double second) {
+  internal void SetStateFromPressureVolume(double first, double second) {
     activeMode.State.SetStateFromPressureVolume(first, second);
   }
-  internal void SetRotationXY(double first, double second) {
+  internal void SetStateFromTemperatureEnthalpy(double first, double second) {
     activeMode.State.SetStateFromTemperatureEnthalpy(first, second);
   }
-  internal void SetSkewXY(double first, double second) {
+  internal void SetStateFromTemperatureEntropy(double first, double second) {
     activeMode.State.SetStateFromTemperatureEntropy(first, second);
   }
-  internal void SetStretchXY(double first, double second) {
+  internal void SetStateFromTemperatureVolume(double first, double second) {
     activeMode.State.SetStateFromTemperatureVolume(first, second);
   }
-  internal void SetShiftXY(double first, double second) {
+  internal void SetStateFromEnthalpyEntropy(double first, double second) {
     activeMode.State.SetStateFromEnthalpyEntropy(first, second);
   }
-  internal void SetTiltXY(double first, double second) {
+  internal void SetStateFromEnthalpyVolume(double first, double second) {
     activeMode.State.SetStateFromEnthalpyVolume(first, second);
   }
-  internal void SetBiasXY(double first, double second) {
+  internal void SetStateFromEntropyVolume(double first, double second) {
     activeMode.State.SetStateFromEntropyVolume(first, second);
   }
-  internal void SetGainXY(double first, double second) {
+  internal void SetStateFromPressureQuality(double first, double second) {
     activeMode.State.SetStateFromPressureQuality(first, second);
   }
-  internal void SetLimitXY(double first, double second) {
+  internal void SetStateFromTemperatureQuality(double first, double second) {
     activeMode.State.SetStateFromTemperatureQuality(first, second);
   }
-  internal void SetMarginXY(double first, double second) {
+  internal void SetStateFromEnthalpyQuality(double first, double second) {
     activeMode.State.SetStateFromEnthalpyQuality(first, second);
   }
-  internal void SetPaddingXY(double first, double second) {
+  internal void SetStateFromEntropyQuality(double first, double second) {
     activeMode.State.SetStateFromEntropyQuality(first, second);
   }
-  internal void SetAnchorXY(double first, double second) {
+  internal void SetStateFromVolumeQuality(double first, double second) {
     activeMode.State.SetStateFromVolumeQuality(first, second);
   }
-  internal void MoveTo(double first, double second) {
-    activeMode.MoveBy(first, second);
+  internal void SetStateByPressureOnTemperatureLine(double first, double second) {
+    activeMode.SetStateByPressureOnTemperatureLine(first, second);
   }
-  internal void MoveBy(double first, double second) {
-    activeMode.ResizeBy(first, second);
+  internal void SetStateByPressureOnEnthalpyLine(double first, double second) {
+    activeMode.SetStateByPressureOnEnthalpyLine(first, second);
   }
-  internal void ResizeTo(double first, double second) {
-    activeMode.ZoomAt(first, second);
+  internal void SetStateByPressureOnEntropyLine(double first, double second) {
+    activeMode.SetStateByPressureOnEntropyLine(first, second);
   }
-  internal void ResizeBy(double first, double second) {
-    activeMode.PanTo(first, second);
+  internal void SetStateByPressureOnVolumeLine(double first, double second) {
+    activeMode.SetStateByPressureOnVolumeLine(first, second);
   }
-  internal void SetBounds(double first, double second) {
-    activeMode.RotateBy(first, second);
+  internal void SetStateByTemperatureOnEnthalpyLine(double first, double second) {
+    activeMode.SetStateByTemperatureOnEnthalpyLine(first, second);
   }
-  internal void SetRange(double first, double second) {
-    activeMode.SkewBy(first, second);
+  internal void SetStateByTemperatureOnEntropyLine(double first, double second) {
+    activeMode.SetStateByTemperatureOnEntropyLine(first, second);
   }
-  internal void SetWindow(double first, double second) {
-    activeMode.ScaleTo(first, second);
+  internal void SetStateByTemperatureOnVolumeLine(double first, double second) {
+    activeMode.SetStateByTemperatureOnVolumeLine(first, second);
   }
-  internal void SetFrame(double first, double second) {
-    activeMode.BeginDrag(first, second);
+  internal void SetStateByEnthalpyOnEntropyLine(double first, double second) {
+    activeMode.SetStateByEnthalpyOnEntropyLine(first, second);
   }
-  internal void SetCrop(double first, double second) {
-    activeMode.EndDrag(first, second);
+  internal void SetStateOnEnthalpyLineByVolume(double first, double second) {
+    activeMode.SetStateOnEnthalpyLineByVolume(first, second);
   }
-  internal void SetClip(double first, double second) {
-    activeMode.DragTo(first, second);
+  internal void SetStateOnEntropyLineByVolume(double first, double second) {
+    activeMode.SetStateOnEntropyLineByVolume(first, second);
   }
-  internal void SetCenter(double first, double second) {
-    activeMode.DrawOverlay(first, second);
+  internal void SetStateByPressureOnQualityLine(double first, double second) {
+    activeMode.SetStateByPressureOnQualityLine(first, second);
   }
-  internal void SetSpan(double first, double second) {
-    activeMode.DrawGuides(first, second);
+  internal void SetStateByTemperatureOnQualityLine(double first, double second) {
+    activeMode.SetStateByTemperatureOnQualityLine(first, second);
   }
-  internal void SetStep(double first, double second) {
-    activeMode.DrawHandles(first, second);
+  internal void SetStateByEnthalpyOnQualityLine(double first, double second) {
+    activeMode.SetStateByEnthalpyOnQualityLine(first, second);
   }
-  internal void SetInterval(double first, double second) {
-    activeMode.DrawSelection(first, second);
+  internal void SetStateByEntropyOnQualityLine(double first, double second) {
+    activeMode.SetStateByEntropyOnQualityLine(first, second);
   }
-  internal void SetCycle(double first, double second) {
-    activeMode.DrawPreview(first, second);
+  internal void SetStateByVolumeOnQualityLine(double first, double second) {
+    activeMode.SetStateByVolumeOnQualityLine(first, second);
   }
-  internal void ZoomIn() {
-    activeMode.Undo();
+  internal void StepUp() {
+    activeMode.StepUp();
   }
-  internal void ZoomOut() {
-    activeMode.Redo();
+  internal void StepDown() {
+    activeMode.StepDown();
   }
-  internal void PanLeft() {
-    activeMode.Commit();
+  internal void StepLeft() {
+    activeMode.StepLeft();
   }
-  internal void PanRight() {
-    activeMode.Cancel();
+  internal void StepRight() {
+    activeMode.StepRight();
   }
   internal void ShowMainPanel() {
     bool confirmed = cycleStore.ConfirmReset();
@@ -489,16 +489,16 @@ internal sealed class AppContext
   internal void ResetZoom() {
     activeMode.Load();
   }
-  internal void StartDrag() {
+  internal void IncrementZoom() {
     zoom.IncrementZoom();
   }
-  internal void EndDrag() {
+  internal void DecrementZoom() {
     zoom.DecrementZoom();
   }
-  internal void RefreshCanvas() {
+  internal void ZoomIn() {
     zoom.ZoomIn();
   }
-  internal void ClearCanvas() {
+  internal void ZoomOut() {
     zoom.ZoomOut();
   }
   internal void SetCursorIndex(int index) {

@@ -298,99 +298,99 @@ internal sealed partial class DefaultViewMode : ViewModeBase
     /// The info window's two-value calculations: each builds the line of one of the two values and
     /// finds the state on it at the other value.
     /// </summary>
-    internal override void MoveBy(double x, double y)
+    internal override void SetStateByPressureOnTemperatureLine(double x, double y)
     {
-        this.State.SetIsolineAlongTemperature(x, y);
+        this.State.SetStateByPressureOnTemperatureLine(x, y);
     }
 
-    internal override void ResizeBy(double x, double y)
+    internal override void SetStateByPressureOnEnthalpyLine(double x, double y)
     {
-        this.State.SetIsolineAlongPressure(x, y);
+        this.State.SetStateByPressureOnEnthalpyLine(x, y);
     }
 
-    internal override void ZoomAt(double x, double y)
+    internal override void SetStateByPressureOnEntropyLine(double x, double y)
     {
-        this.State.SetIsolineAlongVolume(x, y);
+        this.State.SetStateByPressureOnEntropyLine(x, y);
     }
 
-    internal override void PanTo(double x, double y)
+    internal override void SetStateByPressureOnVolumeLine(double x, double y)
     {
-        this.State.SetIsolineAlongEntropy(x, y);
+        this.State.SetStateByPressureOnVolumeLine(x, y);
     }
 
-    internal override void RotateBy(double x, double y)
+    internal override void SetStateByTemperatureOnEnthalpyLine(double x, double y)
     {
-        this.State.SetIsolineAlongPressureAlt(x, y);
+        this.State.SetStateByTemperatureOnEnthalpyLine(x, y);
     }
 
-    internal override void SkewBy(double x, double y)
+    internal override void SetStateByTemperatureOnEntropyLine(double x, double y)
     {
-        this.State.SetIsolineAlongVolumeAlt(x, y);
+        this.State.SetStateByTemperatureOnEntropyLine(x, y);
     }
 
-    internal override void ScaleTo(double x, double y)
+    internal override void SetStateByTemperatureOnVolumeLine(double x, double y)
     {
-        this.State.SetIsolineAlongEntropyAlt(x, y);
+        this.State.SetStateByTemperatureOnVolumeLine(x, y);
     }
 
-    internal override void BeginDrag(double x, double y)
+    internal override void SetStateByEnthalpyOnEntropyLine(double x, double y)
     {
-        this.State.SetIsolineAlongVolumeDensity(x, y);
+        this.State.SetStateByEnthalpyOnEntropyLine(x, y);
     }
 
-    internal override void EndDrag(double x, double y)
+    internal override void SetStateOnEnthalpyLineByVolume(double x, double y)
     {
-        this.State.SetIsolineAlongTemperatureFixed(x, y);
+        this.State.SetStateOnEnthalpyLineByVolume(x, y);
     }
 
-    internal override void DragTo(double x, double y)
+    internal override void SetStateOnEntropyLineByVolume(double x, double y)
     {
-        this.State.SetIsolineAlongVolumeFixed(x, y);
+        this.State.SetStateOnEntropyLineByVolume(x, y);
     }
 
-    internal override void DrawOverlay(double x, double y)
+    internal override void SetStateByPressureOnQualityLine(double x, double y)
     {
-        this.State.SetQualityIsolineA(x, y);
+        this.State.SetStateByPressureOnQualityLine(x, y);
     }
 
-    internal override void DrawGuides(double x, double y)
+    internal override void SetStateByTemperatureOnQualityLine(double x, double y)
     {
-        this.State.SetQualityIsolineB(x, y);
+        this.State.SetStateByTemperatureOnQualityLine(x, y);
     }
 
-    internal override void DrawHandles(double x, double y)
+    internal override void SetStateByEnthalpyOnQualityLine(double x, double y)
     {
-        this.State.SetQualityIsolineC(x, y);
+        this.State.SetStateByEnthalpyOnQualityLine(x, y);
     }
 
-    internal override void DrawSelection(double x, double y)
+    internal override void SetStateByEntropyOnQualityLine(double x, double y)
     {
-        this.State.SetQualityIsolineD(x, y);
+        this.State.SetStateByEntropyOnQualityLine(x, y);
     }
 
-    internal override void DrawPreview(double x, double y)
+    internal override void SetStateByVolumeOnQualityLine(double x, double y)
     {
-        this.State.SetQualityIsolineE(x, y);
+        this.State.SetStateByVolumeOnQualityLine(x, y);
     }
 
-    internal override void Commit()
+    internal override void StepLeft()
     {
-        this.State.StepDown();
+        this.State.StepLeft();
     }
 
-    internal override void Cancel()
+    internal override void StepRight()
+    {
+        this.State.StepRight();
+    }
+
+    internal override void StepUp()
     {
         this.State.StepUp();
     }
 
-    internal override void Undo()
+    internal override void StepDown()
     {
-        this.State.StepEnthalpyUp();
-    }
-
-    internal override void Redo()
-    {
-        this.State.StepEnthalpyDown();
+        this.State.StepDown();
     }
 
     /// <summary>
@@ -428,25 +428,25 @@ internal abstract class ViewModeBase
     internal abstract List<SteamState> GetVisiblePoints();
     internal abstract List<SteamState> GetSelectedPoints();
     internal abstract Cursor GetHoverCursor();
-    internal abstract void MoveBy(double x, double y);
-    internal abstract void ResizeBy(double x, double y);
-    internal abstract void ZoomAt(double x, double y);
-    internal abstract void PanTo(double x, double y);
-    internal abstract void RotateBy(double x, double y);
-    internal abstract void SkewBy(double x, double y);
-    internal abstract void ScaleTo(double x, double y);
-    internal abstract void BeginDrag(double x, double y);
-    internal abstract void EndDrag(double x, double y);
-    internal abstract void DragTo(double x, double y);
-    internal abstract void DrawOverlay(double x, double y);
-    internal abstract void DrawGuides(double x, double y);
-    internal abstract void DrawHandles(double x, double y);
-    internal abstract void DrawSelection(double x, double y);
-    internal abstract void DrawPreview(double x, double y);
-    internal abstract void Commit();
-    internal abstract void Cancel();
-    internal abstract void Undo();
-    internal abstract void Redo();
+    internal abstract void SetStateByPressureOnTemperatureLine(double x, double y);
+    internal abstract void SetStateByPressureOnEnthalpyLine(double x, double y);
+    internal abstract void SetStateByPressureOnEntropyLine(double x, double y);
+    internal abstract void SetStateByPressureOnVolumeLine(double x, double y);
+    internal abstract void SetStateByTemperatureOnEnthalpyLine(double x, double y);
+    internal abstract void SetStateByTemperatureOnEntropyLine(double x, double y);
+    internal abstract void SetStateByTemperatureOnVolumeLine(double x, double y);
+    internal abstract void SetStateByEnthalpyOnEntropyLine(double x, double y);
+    internal abstract void SetStateOnEnthalpyLineByVolume(double x, double y);
+    internal abstract void SetStateOnEntropyLineByVolume(double x, double y);
+    internal abstract void SetStateByPressureOnQualityLine(double x, double y);
+    internal abstract void SetStateByTemperatureOnQualityLine(double x, double y);
+    internal abstract void SetStateByEnthalpyOnQualityLine(double x, double y);
+    internal abstract void SetStateByEntropyOnQualityLine(double x, double y);
+    internal abstract void SetStateByVolumeOnQualityLine(double x, double y);
+    internal abstract void StepLeft();
+    internal abstract void StepRight();
+    internal abstract void StepUp();
+    internal abstract void StepDown();
     internal abstract void Save();
     internal abstract void Load();
 

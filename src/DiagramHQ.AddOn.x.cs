@@ -922,135 +922,135 @@ internal sealed class ModeController : ViewModeBase
     }
 
 
-    internal override void MoveBy(double x, double y)
+    internal override void SetStateByPressureOnTemperatureLine(double x, double y)
     {
-        this.State.SetIsolineAlongTemperature(x, y);
+        this.State.SetStateByPressureOnTemperatureLine(x, y);
         this.SyncSelection();
     }
 
 
-    internal override void ResizeBy(double x, double y)
+    internal override void SetStateByPressureOnEnthalpyLine(double x, double y)
     {
-        this.State.SetIsolineAlongPressure(x, y);
+        this.State.SetStateByPressureOnEnthalpyLine(x, y);
         this.SyncSelection();
     }
 
 
-    internal override void ZoomAt(double x, double y)
+    internal override void SetStateByPressureOnEntropyLine(double x, double y)
     {
-        this.State.SetIsolineAlongVolume(x, y);
+        this.State.SetStateByPressureOnEntropyLine(x, y);
         this.SyncSelection();
     }
 
 
-    internal override void PanTo(double x, double y)
+    internal override void SetStateByPressureOnVolumeLine(double x, double y)
     {
-        this.State.SetIsolineAlongEntropy(x, y);
+        this.State.SetStateByPressureOnVolumeLine(x, y);
         this.SyncSelection();
     }
 
 
-    internal override void RotateBy(double x, double y)
+    internal override void SetStateByTemperatureOnEnthalpyLine(double x, double y)
     {
-        this.State.SetIsolineAlongPressureAlt(x, y);
+        this.State.SetStateByTemperatureOnEnthalpyLine(x, y);
         this.SyncSelection();
     }
 
 
-    internal override void SkewBy(double x, double y)
+    internal override void SetStateByTemperatureOnEntropyLine(double x, double y)
     {
-        this.State.SetIsolineAlongVolumeAlt(x, y);
+        this.State.SetStateByTemperatureOnEntropyLine(x, y);
         this.SyncSelection();
     }
 
 
-    internal override void ScaleTo(double x, double y)
+    internal override void SetStateByTemperatureOnVolumeLine(double x, double y)
     {
-        this.State.SetIsolineAlongEntropyAlt(x, y);
+        this.State.SetStateByTemperatureOnVolumeLine(x, y);
         this.SyncSelection();
     }
 
 
-    internal override void BeginDrag(double x, double y)
+    internal override void SetStateByEnthalpyOnEntropyLine(double x, double y)
     {
-        this.State.SetIsolineAlongVolumeDensity(x, y);
+        this.State.SetStateByEnthalpyOnEntropyLine(x, y);
         this.SyncSelection();
     }
 
 
-    internal override void EndDrag(double x, double y)
+    internal override void SetStateOnEnthalpyLineByVolume(double x, double y)
     {
-        this.State.SetIsolineAlongTemperatureFixed(x, y);
+        this.State.SetStateOnEnthalpyLineByVolume(x, y);
         this.SyncSelection();
     }
 
 
-    internal override void DragTo(double x, double y)
+    internal override void SetStateOnEntropyLineByVolume(double x, double y)
     {
-        this.State.SetIsolineAlongVolumeFixed(x, y);
+        this.State.SetStateOnEntropyLineByVolume(x, y);
         this.SyncSelection();
     }
 
 
-    internal override void DrawOverlay(double x, double y)
+    internal override void SetStateByPressureOnQualityLine(double x, double y)
     {
-        this.State.SetQualityIsolineA(x, y);
+        this.State.SetStateByPressureOnQualityLine(x, y);
         this.SyncSelection();
     }
 
 
-    internal override void DrawGuides(double x, double y)
+    internal override void SetStateByTemperatureOnQualityLine(double x, double y)
     {
-        this.State.SetQualityIsolineB(x, y);
+        this.State.SetStateByTemperatureOnQualityLine(x, y);
         this.SyncSelection();
     }
 
 
-    internal override void DrawHandles(double x, double y)
+    internal override void SetStateByEnthalpyOnQualityLine(double x, double y)
     {
-        this.State.SetQualityIsolineC(x, y);
+        this.State.SetStateByEnthalpyOnQualityLine(x, y);
         this.SyncSelection();
     }
 
 
-    internal override void DrawSelection(double x, double y)
+    internal override void SetStateByEntropyOnQualityLine(double x, double y)
     {
-        this.State.SetQualityIsolineD(x, y);
+        this.State.SetStateByEntropyOnQualityLine(x, y);
         this.SyncSelection();
     }
 
 
-    internal override void DrawPreview(double x, double y)
+    internal override void SetStateByVolumeOnQualityLine(double x, double y)
     {
-        this.State.SetQualityIsolineE(x, y);
+        this.State.SetStateByVolumeOnQualityLine(x, y);
         this.SyncSelection();
     }
 
 
-    internal override void Commit()
+    internal override void StepLeft()
     {
-        this.State.StepDown();
+        this.State.StepLeft();
         this.SyncSelection();
     }
 
 
-    internal override void Cancel()
+    internal override void StepRight()
+    {
+        this.State.StepRight();
+        this.SyncSelection();
+    }
+
+
+    internal override void StepUp()
     {
         this.State.StepUp();
         this.SyncSelection();
     }
 
 
-    internal override void Undo()
+    internal override void StepDown()
     {
-        this.State.StepEnthalpyUp();
-        this.SyncSelection();
-    }
-
-
-    internal override void Redo()
-    {
-        this.State.StepEnthalpyDown();
+        this.State.StepDown();
         this.SyncSelection();
     }
 

@@ -852,7 +852,7 @@ internal sealed class DiagramRenderer
 
   //
   // Задание состояния на линии постоянного параметра
-  internal void SetIsolineAlongTemperature(double a, double b)
+  internal void SetStateByPressureOnTemperatureLine(double a, double b)
   {
     // The isoline value is clamped to 273.15..2273.15 before segments are built, so out-of-range
     // input snaps to an edge.
@@ -861,70 +861,70 @@ internal sealed class DiagramRenderer
     SetCurrentState(SteamSegments.InterpolateTemperatureSegmentsByPressure(l, b, a));
   }
 
-  internal void SetIsolineAlongPressure(double a, double b)
+  internal void SetStateByPressureOnEnthalpyLine(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumEnthalpy, SteamConstants.ChartMaximumEnthalpy);
     SteamState[] l = SteamSegments.BuildEnthalpySegments(b);
     SetCurrentState(SteamSegments.InterpolateEnthalpySegmentsByPressure(l, b, a));
   }
 
-  internal void SetIsolineAlongVolume(double a, double b)
+  internal void SetStateByPressureOnEntropyLine(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumEntropy, SteamConstants.ChartMaximumEntropy);
     SteamState[] l = SteamSegments.BuildEntropySegments(b);
     SetCurrentState(SteamSegments.InterpolateEntropySegmentsByPressure(l, b, a));
   }
 
-  internal void SetIsolineAlongEntropy(double a, double b)
+  internal void SetStateByPressureOnVolumeLine(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumVolume, SteamConstants.ChartMaximumVolume);
     SteamState[] l = SteamSegments.BuildVolumeSegments(b);
     SetCurrentState(SteamSegments.InterpolateVolumeSegmentsByPressure(l, b, a));
   }
 
-  internal void SetIsolineAlongPressureAlt(double a, double b)
+  internal void SetStateByTemperatureOnEnthalpyLine(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumEnthalpy, SteamConstants.ChartMaximumEnthalpy);
     SteamState[] l = SteamSegments.BuildEnthalpySegments(b);
     SetCurrentState(SteamSegments.InterpolateEnthalpySegmentsByTemperature(l, b, a));
   }
 
-  internal void SetIsolineAlongVolumeAlt(double a, double b)
+  internal void SetStateByTemperatureOnEntropyLine(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumEntropy, SteamConstants.ChartMaximumEntropy);
     SteamState[] l = SteamSegments.BuildEntropySegments(b);
     SetCurrentState(SteamSegments.InterpolateEntropySegmentsByTemperature(l, b, a));
   }
 
-  internal void SetIsolineAlongEntropyAlt(double a, double b)
+  internal void SetStateByTemperatureOnVolumeLine(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumVolume, SteamConstants.ChartMaximumVolume);
     SteamState[] l = SteamSegments.BuildVolumeSegments(b);
     SetCurrentState(SteamSegments.InterpolateVolumeSegmentsByTemperature(l, b, a));
   }
 
-  internal void SetIsolineAlongVolumeDensity(double a, double b)
+  internal void SetStateByEnthalpyOnEntropyLine(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, SteamConstants.ChartMinimumEntropy, SteamConstants.ChartMaximumEntropy);
     SteamState[] l = SteamSegments.BuildEntropySegments(b);
     SetCurrentState(SteamSegments.InterpolateEntropySegmentsByEnthalpy(l, b, a));
   }
 
-  internal void SetIsolineAlongTemperatureFixed(double a, double b)
+  internal void SetStateOnEnthalpyLineByVolume(double a, double b)
   {
     a = SteamConstants.ClampBetween(a, SteamConstants.ChartMinimumEnthalpy, SteamConstants.ChartMaximumEnthalpy);
     SteamState[] l = SteamSegments.BuildEnthalpySegments(a);
     SetCurrentState(SteamSegments.InterpolateEnthalpySegmentsByVolume(l, a, b));
   }
 
-  internal void SetIsolineAlongVolumeFixed(double a, double b)
+  internal void SetStateOnEntropyLineByVolume(double a, double b)
   {
     a = SteamConstants.ClampBetween(a, SteamConstants.ChartMinimumEntropy, SteamConstants.ChartMaximumEntropy);
     SteamState[] l = SteamSegments.BuildEntropySegments(a);
     SetCurrentState(SteamSegments.InterpolateEntropySegmentsByVolume(l, a, b));
   }
 
-  internal void SetQualityIsolineA(double a, double b)
+  internal void SetStateByPressureOnQualityLine(double a, double b)
   {
     // Quality is clamped to 0..1 before the segments are built.
     b = SteamConstants.ClampBetween(b, 0, 1);
@@ -932,28 +932,28 @@ internal sealed class DiagramRenderer
     SetCurrentState(SteamSegments.InterpolateQualitySegmentsByPressure(l, b, a));
   }
 
-  internal void SetQualityIsolineB(double a, double b)
+  internal void SetStateByTemperatureOnQualityLine(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, 0, 1);
     SteamState[] l = SteamSegments.BuildQualitySegments(b);
     SetCurrentState(SteamSegments.InterpolateQualitySegmentsByTemperature(l, b, a));
   }
 
-  internal void SetQualityIsolineC(double a, double b)
+  internal void SetStateByEnthalpyOnQualityLine(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, 0, 1);
     SteamState[] l = SteamSegments.BuildQualitySegments(b);
     SetCurrentState(SteamSegments.InterpolateQualitySegmentsByEnthalpy(l, b, a));
   }
 
-  internal void SetQualityIsolineD(double a, double b)
+  internal void SetStateByEntropyOnQualityLine(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, 0, 1);
     SteamState[] l = SteamSegments.BuildQualitySegments(b);
     SetCurrentState(SteamSegments.InterpolateQualitySegmentsByEntropy(l, b, a));
   }
 
-  internal void SetQualityIsolineE(double a, double b)
+  internal void SetStateByVolumeOnQualityLine(double a, double b)
   {
     b = SteamConstants.ClampBetween(b, 0, 1);
     SteamState[] l = SteamSegments.BuildQualitySegments(b);
@@ -963,8 +963,8 @@ internal sealed class DiagramRenderer
 
 
   //
-  // Шаг вниз по оси ординат
-  internal void StepDown()
+  // Шаг влево по оси абсцисс
+  internal void StepLeft()
   {
     DiagramKind k = AppContext.Diagram.ActiveAxis.Kind;
 
@@ -1041,8 +1041,8 @@ internal sealed class DiagramRenderer
 
 
   //
-  // Шаг вверх по оси ординат
-  internal void StepUp()
+  // Шаг вправо по оси абсцисс
+  internal void StepRight()
   {
     DiagramKind k = AppContext.Diagram.ActiveAxis.Kind;
 
@@ -1115,8 +1115,8 @@ internal sealed class DiagramRenderer
 
 
   //
-  // Шаг вверх по оси абсцисс
-  internal void StepEnthalpyUp()
+  // Шаг вверх по оси ординат
+  internal void StepUp()
   {
     DiagramKind k = AppContext.Diagram.ActiveAxis.Kind;
 
@@ -1188,8 +1188,8 @@ internal sealed class DiagramRenderer
 
 
   //
-  // Шаг вниз по оси абсцисс
-  internal void StepEnthalpyDown()
+  // Шаг вниз по оси ординат
+  internal void StepDown()
   {
     DiagramKind k = AppContext.Diagram.ActiveAxis.Kind;
 

@@ -465,133 +465,133 @@ sealed class SliderDragTool : ViewModeBase
     /// Every input handler forwards to State, then recomputes the fraction so the marker
     /// stays on the segment.
     /// </summary>
-    internal override void MoveBy(double xil, double yil)
+    internal override void SetStateByPressureOnTemperatureLine(double xil, double yil)
     {
-        State.SetIsolineAlongTemperature(xil, yil);
+        State.SetStateByPressureOnTemperatureLine(xil, yil);
         bool ngq = checkAssumption();
         checkAssumptionFlags(ngq);
     }
 
-    internal override void ResizeBy(double xil, double yil)
+    internal override void SetStateByPressureOnEnthalpyLine(double xil, double yil)
     {
-        State.SetIsolineAlongPressure(xil, yil);
+        State.SetStateByPressureOnEnthalpyLine(xil, yil);
         bool ye = checkAssumption();
         checkAssumptionFlags(ye);
     }
 
-    internal override void ZoomAt(double xil, double yil)
+    internal override void SetStateByPressureOnEntropyLine(double xil, double yil)
     {
-        State.SetIsolineAlongVolume(xil, yil);
+        State.SetStateByPressureOnEntropyLine(xil, yil);
         bool ys = checkAssumption();
         checkAssumptionFlags(ys);
     }
 
-    internal override void PanTo(double xil, double yil)
+    internal override void SetStateByPressureOnVolumeLine(double xil, double yil)
     {
-        State.SetIsolineAlongEntropy(xil, yil);
+        State.SetStateByPressureOnVolumeLine(xil, yil);
         bool yz = checkAssumption();
         checkAssumptionFlags(yz);
     }
 
-    internal override void RotateBy(double xil, double yil)
+    internal override void SetStateByTemperatureOnEnthalpyLine(double xil, double yil)
     {
-        State.SetIsolineAlongPressureAlt(xil, yil);
+        State.SetStateByTemperatureOnEnthalpyLine(xil, yil);
         bool nga = checkAssumption();
         checkAssumptionFlags(nga);
     }
 
-    internal override void SkewBy(double xil, double yil)
+    internal override void SetStateByTemperatureOnEntropyLine(double xil, double yil)
     {
-        State.SetIsolineAlongVolumeAlt(xil, yil);
+        State.SetStateByTemperatureOnEntropyLine(xil, yil);
         bool y = checkAssumption();
         checkAssumptionFlags(y);
     }
 
-    internal override void ScaleTo(double xil, double yil)
+    internal override void SetStateByTemperatureOnVolumeLine(double xil, double yil)
     {
-        State.SetIsolineAlongEntropyAlt(xil, yil);
+        State.SetStateByTemperatureOnVolumeLine(xil, yil);
         bool ngj = checkAssumption();
         checkAssumptionFlags(ngj);
     }
 
-    internal override void BeginDrag(double xil, double yil)
+    internal override void SetStateByEnthalpyOnEntropyLine(double xil, double yil)
     {
-        State.SetIsolineAlongVolumeDensity(xil, yil);
+        State.SetStateByEnthalpyOnEntropyLine(xil, yil);
         bool yl = checkAssumption();
         checkAssumptionFlags(yl);
     }
 
-    internal override void EndDrag(double xil, double yil)
+    internal override void SetStateOnEnthalpyLineByVolume(double xil, double yil)
     {
-        State.SetIsolineAlongTemperatureFixed(xil, yil);
+        State.SetStateOnEnthalpyLineByVolume(xil, yil);
         bool yp = checkAssumption();
         checkAssumptionFlags(yp);
     }
 
-    internal override void DragTo(double xil, double yil)
+    internal override void SetStateOnEntropyLineByVolume(double xil, double yil)
     {
-        State.SetIsolineAlongVolumeFixed(xil, yil);
+        State.SetStateOnEntropyLineByVolume(xil, yil);
         bool ngp = checkAssumption();
         checkAssumptionFlags(ngp);
     }
 
-    internal override void DrawOverlay(double xil, double yil)
+    internal override void SetStateByPressureOnQualityLine(double xil, double yil)
     {
-        State.SetQualityIsolineA(xil, yil);
+        State.SetStateByPressureOnQualityLine(xil, yil);
         bool ngs = checkAssumption();
         checkAssumptionFlags(ngs);
     }
 
-    internal override void DrawGuides(double xil, double yil)
+    internal override void SetStateByTemperatureOnQualityLine(double xil, double yil)
     {
-        State.SetQualityIsolineB(xil, yil);
+        State.SetStateByTemperatureOnQualityLine(xil, yil);
         bool ngz = checkAssumption();
         checkAssumptionFlags(ngz);
     }
 
-    internal override void DrawHandles(double xil, double yil)
+    internal override void SetStateByEnthalpyOnQualityLine(double xil, double yil)
     {
-        State.SetQualityIsolineC(xil, yil);
+        State.SetStateByEnthalpyOnQualityLine(xil, yil);
         bool ngb = checkAssumption();
         checkAssumptionFlags(ngb);
     }
 
-    internal override void DrawSelection(double xil, double yil)
+    internal override void SetStateByEntropyOnQualityLine(double xil, double yil)
     {
-        State.SetQualityIsolineD(xil, yil);
+        State.SetStateByEntropyOnQualityLine(xil, yil);
         bool ykz = checkAssumption();
         checkAssumptionFlags(ykz);
     }
 
-    internal override void DrawPreview(double xil, double yil)
+    internal override void SetStateByVolumeOnQualityLine(double xil, double yil)
     {
-        State.SetQualityIsolineE(xil, yil);
+        State.SetStateByVolumeOnQualityLine(xil, yil);
         bool ykb = checkAssumption();
         checkAssumptionFlags(ykb);
     }
 
-    internal override void Commit()
+    internal override void StepLeft()
     {
-        State.StepDown();
-        // Commit and Cancel recompute without the lock, while Undo and Redo recompute with it.
+        State.StepLeft();
+        // StepLeft and StepRight recompute without the lock, while StepUp and StepDown recompute with it.
         checkAssumptionFlags(false);
     }
 
-    internal override void Cancel()
+    internal override void StepRight()
+    {
+        State.StepRight();
+        checkAssumptionFlags(false);
+    }
+
+    internal override void StepUp()
     {
         State.StepUp();
-        checkAssumptionFlags(false);
-    }
-
-    internal override void Undo()
-    {
-        State.StepEnthalpyUp();
         checkAssumptionFlags(true);
     }
 
-    internal override void Redo()
+    internal override void StepDown()
     {
-        State.StepEnthalpyDown();
+        State.StepDown();
         checkAssumptionFlags(true);
     }
 

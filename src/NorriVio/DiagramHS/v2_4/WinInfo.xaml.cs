@@ -325,37 +325,37 @@ namespace NorriVio.DiagramHS.v2_4
                     // example, 0.5 typed in the pressure box is passed on as 500000.
                     if (first.Name == StringTable.bxn(369354335) && second.Name == StringTable.bxn(369354316) ||
                         first.Name == StringTable.bxn(369354316) && second.Name == StringTable.bxn(369354335))
-                    { double pressure = Convert.ToDouble(PressureBox.Text); double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; Host.MoveTo(pressure * 1000000, temperature); }
+                    { double pressure = Convert.ToDouble(PressureBox.Text); double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; Host.SetStateByPressureOnTemperatureLine(pressure * 1000000, temperature); }
                     else if (first.Name == StringTable.bxn(369354335) && second.Name == StringTable.bxn(369354301) ||
                              first.Name == StringTable.bxn(369354301) && second.Name == StringTable.bxn(369354335))
-                    { double pressure = Convert.ToDouble(PressureBox.Text); double enthalpy = Convert.ToDouble(EnthalpyBox.Text); Host.MoveBy(pressure * 1000000, enthalpy * 1000); }
+                    { double pressure = Convert.ToDouble(PressureBox.Text); double enthalpy = Convert.ToDouble(EnthalpyBox.Text); Host.SetStateByPressureOnEnthalpyLine(pressure * 1000000, enthalpy * 1000); }
                     else if (first.Name == StringTable.bxn(369354335) && second.Name == StringTable.bxn(369354258) ||
                              first.Name == StringTable.bxn(369354258) && second.Name == StringTable.bxn(369354335))
-                    { double pressure = Convert.ToDouble(PressureBox.Text); double entropy = Convert.ToDouble(EntropyBox.Text); Host.ResizeTo(pressure * 1000000, entropy * 1000); }
+                    { double pressure = Convert.ToDouble(PressureBox.Text); double entropy = Convert.ToDouble(EntropyBox.Text); Host.SetStateByPressureOnEntropyLine(pressure * 1000000, entropy * 1000); }
                     else if (first.Name == StringTable.bxn(369354335) && second.Name == StringTable.bxn(369354243) ||
                              first.Name == StringTable.bxn(369354243) && second.Name == StringTable.bxn(369354335))
-                    { double pressure = Convert.ToDouble(PressureBox.Text); double volume = Convert.ToDouble(VolumeBox.Text); Host.ResizeBy(pressure * 1e6, volume); }
+                    { double pressure = Convert.ToDouble(PressureBox.Text); double volume = Convert.ToDouble(VolumeBox.Text); Host.SetStateByPressureOnVolumeLine(pressure * 1e6, volume); }
 
                     else if (first.Name == StringTable.bxn(369354316) && second.Name == StringTable.bxn(369354301) ||
                              first.Name == StringTable.bxn(369354301) && second.Name == StringTable.bxn(369354316))
-                    { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; double enthalpy = Convert.ToDouble(EnthalpyBox.Text); Host.SetBounds(temperature, enthalpy * 1000); }
+                    { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; double enthalpy = Convert.ToDouble(EnthalpyBox.Text); Host.SetStateByTemperatureOnEnthalpyLine(temperature, enthalpy * 1000); }
                     else if (first.Name == StringTable.bxn(369354316) && second.Name == StringTable.bxn(369354258) ||
                              first.Name == StringTable.bxn(369354258) && second.Name == StringTable.bxn(369354316))
-                    { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; double entropy = Convert.ToDouble(EntropyBox.Text); Host.SetRange(temperature, entropy * 1000); }
+                    { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; double entropy = Convert.ToDouble(EntropyBox.Text); Host.SetStateByTemperatureOnEntropyLine(temperature, entropy * 1000); }
                     else if (first.Name == StringTable.bxn(369354316) && second.Name == StringTable.bxn(369354243) ||
                              first.Name == StringTable.bxn(369354243) && second.Name == StringTable.bxn(369354316))
-                    { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; double volume = Convert.ToDouble(VolumeBox.Text); Host.SetWindow(temperature, volume); }
+                    { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; double volume = Convert.ToDouble(VolumeBox.Text); Host.SetStateByTemperatureOnVolumeLine(temperature, volume); }
 
                     else if (first.Name == StringTable.bxn(369354301) && second.Name == StringTable.bxn(369354258) ||
                              first.Name == StringTable.bxn(369354258) && second.Name == StringTable.bxn(369354301))
-                    { double enthalpy = Convert.ToDouble(EnthalpyBox.Text); double entropy = Convert.ToDouble(EntropyBox.Text); Host.SetFrame(enthalpy * 1000, entropy * 1000); }
+                    { double enthalpy = Convert.ToDouble(EnthalpyBox.Text); double entropy = Convert.ToDouble(EntropyBox.Text); Host.SetStateByEnthalpyOnEntropyLine(enthalpy * 1000, entropy * 1000); }
                     else if (first.Name == StringTable.bxn(369354301) && second.Name == StringTable.bxn(369354243) ||
                              first.Name == StringTable.bxn(369354243) && second.Name == StringTable.bxn(369354301))
-                    { double enthalpy = Convert.ToDouble(EnthalpyBox.Text); double volume = Convert.ToDouble(VolumeBox.Text); Host.SetCrop(enthalpy * 1000, volume); }
+                    { double enthalpy = Convert.ToDouble(EnthalpyBox.Text); double volume = Convert.ToDouble(VolumeBox.Text); Host.SetStateOnEnthalpyLineByVolume(enthalpy * 1000, volume); }
 
                     else if (first.Name == StringTable.bxn(369354258) && second.Name == StringTable.bxn(369354243) ||
                              first.Name == StringTable.bxn(369354243) && second.Name == StringTable.bxn(369354258))
-                    { double entropy = Convert.ToDouble(EntropyBox.Text); double volume = Convert.ToDouble(VolumeBox.Text); Host.SetClip(entropy * 1000, volume); }
+                    { double entropy = Convert.ToDouble(EntropyBox.Text); double volume = Convert.ToDouble(VolumeBox.Text); Host.SetStateOnEntropyLineByVolume(entropy * 1000, volume); }
 
                     else
                     {
@@ -366,19 +366,19 @@ namespace NorriVio.DiagramHS.v2_4
 
                         if (first.Name == StringTable.bxn(369354335) && second.Name == StringTable.bxn(369354480) ||
                                  first.Name == StringTable.bxn(369354480) && second.Name == StringTable.bxn(369354335))
-                        { double pressure = Convert.ToDouble(PressureBox.Text); double quality = Convert.ToDouble(QualityBox.Text); Host.SetCenter(pressure * 1000000, quality); }
+                        { double pressure = Convert.ToDouble(PressureBox.Text); double quality = Convert.ToDouble(QualityBox.Text); Host.SetStateByPressureOnQualityLine(pressure * 1000000, quality); }
                         else if (first.Name == StringTable.bxn(369354316) && second.Name == StringTable.bxn(369354480) ||
                                  first.Name == StringTable.bxn(369354480) && second.Name == StringTable.bxn(369354316))
-                        { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; double quality = Convert.ToDouble(QualityBox.Text); Host.SetSpan(temperature, quality); }
+                        { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; double quality = Convert.ToDouble(QualityBox.Text); Host.SetStateByTemperatureOnQualityLine(temperature, quality); }
                         else if (first.Name == StringTable.bxn(369354301) && second.Name == StringTable.bxn(369354480) ||
                                  first.Name == StringTable.bxn(369354480) && second.Name == StringTable.bxn(369354301))
-                        { double enthalpy = Convert.ToDouble(EnthalpyBox.Text); double quality = Convert.ToDouble(QualityBox.Text); Host.SetStep(enthalpy * 1000, quality); }
+                        { double enthalpy = Convert.ToDouble(EnthalpyBox.Text); double quality = Convert.ToDouble(QualityBox.Text); Host.SetStateByEnthalpyOnQualityLine(enthalpy * 1000, quality); }
                         else if (first.Name == StringTable.bxn(369354258) && second.Name == StringTable.bxn(369354480) ||
                                  first.Name == StringTable.bxn(369354480) && second.Name == StringTable.bxn(369354258))
-                        { double entropy = Convert.ToDouble(EntropyBox.Text); double quality = Convert.ToDouble(QualityBox.Text); Host.SetInterval(entropy * 1000, quality); }
+                        { double entropy = Convert.ToDouble(EntropyBox.Text); double quality = Convert.ToDouble(QualityBox.Text); Host.SetStateByEntropyOnQualityLine(entropy * 1000, quality); }
                         else if (first.Name == StringTable.bxn(369354243) && second.Name == StringTable.bxn(369354480) ||
                                  first.Name == StringTable.bxn(369354480) && second.Name == StringTable.bxn(369354243))
-                        { double volume = Convert.ToDouble(VolumeBox.Text); double quality = Convert.ToDouble(QualityBox.Text); Host.SetCycle(volume, quality); }
+                        { double volume = Convert.ToDouble(VolumeBox.Text); double quality = Convert.ToDouble(QualityBox.Text); Host.SetStateByVolumeOnQualityLine(volume, quality); }
                     }
                 }
             }
@@ -391,20 +391,20 @@ namespace NorriVio.DiagramHS.v2_4
                     CheckBox checkedBox = firstCheck;
                     string name = checkedBox.Name;
                     if (name == StringTable.bxn(369354335))
-                    { double pressure = Convert.ToDouble(PressureBox.Text); Host.SetZoomX(pressure * 1000000); }
+                    { double pressure = Convert.ToDouble(PressureBox.Text); Host.SetPressure(pressure * 1000000); }
                     else if (name == StringTable.bxn(369354316))
-                    { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; Host.SetZoomY(temperature); }
+                    { double temperature = Convert.ToDouble(TemperatureBox.Text) + 273.15; Host.SetTemperature(temperature); }
                     else if (name == StringTable.bxn(369354301))
-                    { double enthalpy = Convert.ToDouble(EnthalpyBox.Text); Host.SetOffsetX(enthalpy * 1000); }
+                    { double enthalpy = Convert.ToDouble(EnthalpyBox.Text); Host.SetEnthalpy(enthalpy * 1000); }
                     else if (name == StringTable.bxn(369354258))
-                    { double entropy = Convert.ToDouble(EntropyBox.Text); Host.SetOffsetY(entropy * 1000); }
+                    { double entropy = Convert.ToDouble(EntropyBox.Text); Host.SetEntropy(entropy * 1000); }
                     else if (name == StringTable.bxn(369354243))
-                    { double volume = Convert.ToDouble(VolumeBox.Text); Host.SetScaleX(volume); }
+                    { double volume = Convert.ToDouble(VolumeBox.Text); Host.SetVolume(volume); }
                     else if (name == StringTable.bxn(369354480))
                     {
                         // The quality value is only applied in the two-phase region. Elsewhere the
                         // click falls through to the re-check with no change.
-                        if (AppContext.GetCurrentItem().RegionCode == 4) { double quality = Convert.ToDouble(QualityBox.Text); Host.SetScaleY(quality); }
+                        if (AppContext.GetCurrentItem().RegionCode == 4) { double quality = Convert.ToDouble(QualityBox.Text); Host.SetVapourFraction(quality); }
                     }
                 }
             }
@@ -511,20 +511,20 @@ namespace NorriVio.DiagramHS.v2_4
         internal void OnWindowPreviewKeyDown(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.Left) {
-				Host.PanLeft();
+				Host.StepLeft();
                 FinishKey(e); return; 
             }
             if (e.Key == Key.Right) {
-				Host.PanRight();
+				Host.StepRight();
                 FinishKey(e); return; 
             }
             if (e.Key == Key.Up) {
-                Host.ZoomIn(); 
+                Host.StepUp(); 
                 FinishKey(e); return; 
             }
             if (e.Key == Key.Down)
             {
-                Host.ZoomOut();
+                Host.StepDown();
                 FinishKey(e); return; 
             }
         }

@@ -193,12 +193,12 @@ namespace NorriVio.DiagramHS.v2_4 {
 
         private void Return_Click(object sender, RoutedEventArgs e)
             {
-            Controller.StartDrag();
+            Controller.IncrementZoom();
             }
 
         private void Clear_Click(object sender, RoutedEventArgs e)
             {
-            Controller.EndDrag();
+            Controller.DecrementZoom();
             }
 
         private void Setka_Click(object sender, RoutedEventArgs e)
@@ -891,25 +891,25 @@ namespace NorriVio.DiagramHS.v2_4 {
 
         private void btn10_Event(object sender, EventArgs e)
             {
-            Controller.ZoomIn();
+            Controller.StepUp();
             winInfo.RefreshFromState();
             }
 
         private void btn11_Event(object sender, EventArgs e)
             {
-            Controller.ZoomOut();
+            Controller.StepDown();
             winInfo.RefreshFromState();
             }
 
         private void btn20_Event(object sender, EventArgs e)
             {
-            Controller.PanLeft();
+            Controller.StepLeft();
             winInfo.RefreshFromState();
             }
 
         private void btn21_Event(object sender, EventArgs e)
             {
-            Controller.PanRight();
+            Controller.StepRight();
             winInfo.RefreshFromState();
             }
 
@@ -947,13 +947,13 @@ namespace NorriVio.DiagramHS.v2_4 {
             if (clampedMousePoint.Y < 0) clampedMousePoint.Y = 0;
             else if (clampedMousePoint.Y > ChartBorder.ActualHeight) clampedMousePoint.Y = ChartBorder.ActualHeight;
 
-            // Only the sign of Delta is used, so each wheel notch is one step of RefreshCanvas or ClearCanvas
+            // Only the sign of Delta is used, so each wheel notch is one step of ZoomIn or ZoomOut
             // whatever its size. A Delta of zero does nothing.
-            if (e.Delta > 0) { Controller.RefreshCanvas(); }
-            else if (e.Delta < 0) { Controller.ClearCanvas(); }
+            if (e.Delta > 0) { Controller.ZoomIn(); }
+            else if (e.Delta < 0) { Controller.ZoomOut(); }
 
             // Marking the event handled stops the ScrollViewer from also scrolling on the wheel,
-            // so a wheel turn only goes to RefreshCanvas or ClearCanvas.
+            // so a wheel turn only goes to ZoomIn or ZoomOut.
             e.Handled = true;
             }
 
