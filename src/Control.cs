@@ -24,7 +24,7 @@ internal abstract partial class ChartStyleBase
 
     internal abstract Pen GetPen();
     internal abstract Cursor GetCursor(DiagramKind kind);
-    internal abstract SteamState[] SplitPath(SteamState fix);
+    internal abstract SteamState[] BuildBaseLine(SteamState fix);
     internal abstract SteamState[] BuildPath(SteamState[] collection, SteamState first, SteamState last);
     internal abstract SteamState FindNearest(SteamState[] collect, SteamState fix);
     internal abstract SteamState[] Smooth(SteamState[] collection);
@@ -32,12 +32,12 @@ internal abstract partial class ChartStyleBase
     internal abstract SteamState[] Connect(SteamState first, SteamState last);
     internal abstract SteamState[] Interpolate(SteamState fix, SteamState last);
     internal abstract SteamState GetNeighbor(SteamState value);
-    internal abstract SteamState ScaleSegment(SteamState[] collect, SteamState value, double factor);
-    internal abstract SteamState OffsetSegment(SteamState[] collect, SteamState value, double factor);
-    internal abstract SteamState RotateSegment(SteamState[] collect, SteamState value, double factor);
-    internal abstract SteamState MirrorSegment(SteamState[] collect, SteamState value, double factor);
-    internal abstract SteamState StretchSegment(SteamState[] collect, SteamState value, double factor);
-    internal abstract SteamState ClampSegment(SteamState[] collect, SteamState value, double factor);
+    internal abstract SteamState StateAtPressure(SteamState[] collect, SteamState value, double factor);
+    internal abstract SteamState StateAtTemperature(SteamState[] collect, SteamState value, double factor);
+    internal abstract SteamState StateAtEnthalpy(SteamState[] collect, SteamState value, double factor);
+    internal abstract SteamState StateAtEntropy(SteamState[] collect, SteamState value, double factor);
+    internal abstract SteamState StateAtVolume(SteamState[] collect, SteamState value, double factor);
+    internal abstract SteamState StateAtQuality(SteamState[] collect, SteamState value, double factor);
 
     /// <summary>
     /// Styles come fully initialized from construction, because InitializeStyle runs here before
@@ -107,7 +107,7 @@ internal sealed partial class DefaultChartStyle : ChartStyleBase
     /// The All kind has no constant line, so there is no base line: the result is null, which
     /// FindNearest, Smooth, Simplify and the curve drawing all take as nothing to draw.
     /// </summary>
-    internal override SteamState[] SplitPath(SteamState fix)
+    internal override SteamState[] BuildBaseLine(SteamState fix)
     {
         return null;
     }
@@ -172,37 +172,37 @@ internal sealed partial class DefaultChartStyle : ChartStyleBase
     /// The per-segment queries move a state along a constant line, which the All kind does not
     /// have. Each one constructs the error object, which throws, so the returns are never reached.
     /// </summary>
-    internal override SteamState ScaleSegment(SteamState[] collect, SteamState value, double factor)
+    internal override SteamState StateAtPressure(SteamState[] collect, SteamState value, double factor)
     {
         new ScaleUnsupportedError(MinMaxQuery.All__getMinMax);
         return new SteamState();
     }
 
-    internal override SteamState OffsetSegment(SteamState[] collect, SteamState value, double factor)
+    internal override SteamState StateAtTemperature(SteamState[] collect, SteamState value, double factor)
     {
         new ScaleUnsupportedError(MinMaxQuery.All__getMinMax);
         return new SteamState();
     }
 
-    internal override SteamState RotateSegment(SteamState[] collect, SteamState value, double factor)
+    internal override SteamState StateAtEnthalpy(SteamState[] collect, SteamState value, double factor)
     {
         new ScaleUnsupportedError(MinMaxQuery.All__getMinMax);
         return new SteamState();
     }
 
-    internal override SteamState MirrorSegment(SteamState[] collect, SteamState value, double factor)
+    internal override SteamState StateAtEntropy(SteamState[] collect, SteamState value, double factor)
     {
         new ScaleUnsupportedError(MinMaxQuery.All__getMinMax);
         return new SteamState();
     }
 
-    internal override SteamState StretchSegment(SteamState[] collect, SteamState value, double factor)
+    internal override SteamState StateAtVolume(SteamState[] collect, SteamState value, double factor)
     {
         new ScaleUnsupportedError(MinMaxQuery.All__getMinMax);
         return new SteamState();
     }
 
-    internal override SteamState ClampSegment(SteamState[] collect, SteamState value, double factor)
+    internal override SteamState StateAtQuality(SteamState[] collect, SteamState value, double factor)
     {
         new ScaleUnsupportedError(MinMaxQuery.All__getMinMax);
         return new SteamState();

@@ -47,7 +47,7 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
 
 
     // Hconst-diag 基線要素配列の作成
-    internal override SteamState[] SplitPath(SteamState state)
+    internal override SteamState[] BuildBaseLine(SteamState state)
     {
         double enthalpy = state.Enthalpy;
         return SteamSegments.BuildEnthalpySegments(enthalpy);
@@ -81,7 +81,7 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
                 // used unchanged.
                 if (i > 0)
                 {
-                    first = this.MirrorSegment(baseLine, baseLine[i - 1], high);
+                    first = this.StateAtEntropy(baseLine, baseLine[i - 1], high);
                 }
                 result.Add(first);
                 inRange = true;
@@ -92,7 +92,7 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
                 // past low are never added.
                 if (low > baseLine[i].Entropy && i > 0)
                 {
-                    SteamState last = this.MirrorSegment(baseLine, baseLine[i - 1], low);
+                    SteamState last = this.StateAtEntropy(baseLine, baseLine[i - 1], low);
                     result.Add(last);
                     break;
                 }
@@ -357,27 +357,27 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
     internal override SteamState GetNeighbor(SteamState state)
     {
         // Snaps a state onto its constant-enthalpy line by recomputing it at its own entropy.
-        SteamState result = SteamSegments.InterpolateEnthalpySegmentsByEntropy(this.SplitPath(state), state.Enthalpy, state.Entropy);
+        SteamState result = SteamSegments.InterpolateEnthalpySegmentsByEntropy(this.BuildBaseLine(state), state.Enthalpy, state.Entropy);
         return result;
     }
 
 
     // Hconst-diag 最小値、最大値の算出
-    internal override SteamState ScaleSegment(SteamState[] baseLine, SteamState state, double value)
+    internal override SteamState StateAtPressure(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolateEnthalpySegmentsByPressure(baseLine, state.Enthalpy, value);
     }
 
 
     // Hconst-diag 偏差の算出
-    internal override SteamState OffsetSegment(SteamState[] baseLine, SteamState state, double value)
+    internal override SteamState StateAtTemperature(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolateEnthalpySegmentsByTemperature(baseLine, state.Enthalpy, value);
     }
 
 
     // Hconst-diag 最小値、最大値の算出
-    internal override SteamState RotateSegment(SteamState[] baseLine, SteamState state, double value)
+    internal override SteamState StateAtEnthalpy(SteamState[] baseLine, SteamState state, double value)
     {
         // Constructing this object always throws, so the return below is never reached.
         new ScaleUnsupportedError(MinMaxQuery.Hconst__getMinMax);
@@ -386,21 +386,21 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
 
 
     // Hconst-diag 指定した温度値の状態量の取得
-    internal override SteamState MirrorSegment(SteamState[] baseLine, SteamState state, double value)
+    internal override SteamState StateAtEntropy(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolateEnthalpySegmentsByEntropy(baseLine, state.Enthalpy, value);
     }
 
 
     // Hconst-diag 指定した圧力値の状態量の取得
-    internal override SteamState StretchSegment(SteamState[] baseLine, SteamState state, double value)
+    internal override SteamState StateAtVolume(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolateEnthalpySegmentsByVolume(baseLine, state.Enthalpy, value);
     }
 
 
     // Hconst-diag 指定した体積値の状態量の取得
-    internal override SteamState ClampSegment(SteamState[] baseLine, SteamState state, double value)
+    internal override SteamState StateAtQuality(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolateEnthalpySegmentsByQuality(baseLine, state.Enthalpy, value);
     }
@@ -533,7 +533,7 @@ internal sealed class PressureLineStyle : ChartStyleBase
 
 
     // Pconst-diag 基線要素配列の作成
-    internal override SteamState[] SplitPath(SteamState state)
+    internal override SteamState[] BuildBaseLine(SteamState state)
     {
         double pressure = state.Pressure;
         return SteamSegments.BuildPressureSegments(pressure);
@@ -561,7 +561,7 @@ internal sealed class PressureLineStyle : ChartStyleBase
             {
                 if (i > 0)
                 {
-                    first = this.MirrorSegment(baseLine, baseLine[i - 1], low);
+                    first = this.StateAtEntropy(baseLine, baseLine[i - 1], low);
                 }
                 result.Add(first);
                 inRange = true;
@@ -570,7 +570,7 @@ internal sealed class PressureLineStyle : ChartStyleBase
             {
                 if (high < baseLine[i].Entropy && i > 0)
                 {
-                    SteamState last = this.MirrorSegment(baseLine, baseLine[i - 1], high);
+                    SteamState last = this.StateAtEntropy(baseLine, baseLine[i - 1], high);
                     result.Add(last);
                     break;
                 }
@@ -719,13 +719,13 @@ internal sealed class PressureLineStyle : ChartStyleBase
     // Pconst-diag グラフ上の座標値の奇麗化
     internal override SteamState GetNeighbor(SteamState state)
     {
-        SteamState result = SteamSegments.InterpolatePressureSegmentsByEntropy(this.SplitPath(state), state.Pressure, state.Entropy);
+        SteamState result = SteamSegments.InterpolatePressureSegmentsByEntropy(this.BuildBaseLine(state), state.Pressure, state.Entropy);
         return result;
     }
 
 
     // Pconst-diag 最小値、最大値の算出
-    internal override SteamState ScaleSegment(SteamState[] baseLine, SteamState state, double value)
+    internal override SteamState StateAtPressure(SteamState[] baseLine, SteamState state, double value)
     {
         // Always throws, because this query is not supported for constant-pressure lines.
         new ScaleUnsupportedError(MinMaxQuery.Pconst__getMinMax);
@@ -734,35 +734,35 @@ internal sealed class PressureLineStyle : ChartStyleBase
 
 
     // Pconst-diag 偏差の算出
-    internal override SteamState OffsetSegment(SteamState[] baseLine, SteamState state, double value)
+    internal override SteamState StateAtTemperature(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolatePressureSegmentsByTemperature(baseLine, state.Pressure, value);
     }
 
 
     // Pconst-diag 最小値、最大値の算出
-    internal override SteamState RotateSegment(SteamState[] baseLine, SteamState state, double value)
+    internal override SteamState StateAtEnthalpy(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolatePressureSegmentsByEnthalpy(baseLine, state.Pressure, value);
     }
 
 
     // Pconst-diag 指定した温度値の状態量の取得
-    internal override SteamState MirrorSegment(SteamState[] baseLine, SteamState state, double value)
+    internal override SteamState StateAtEntropy(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolatePressureSegmentsByEntropy(baseLine, state.Pressure, value);
     }
 
 
     // Pconst-diag 指定した圧力値の状態量の取得
-    internal override SteamState StretchSegment(SteamState[] baseLine, SteamState state, double value)
+    internal override SteamState StateAtVolume(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolatePressureSegmentsByVolume(baseLine, state.Pressure, value);
     }
 
 
     // Pconst-diag 指定した体積値の状態量の取得
-    internal override SteamState ClampSegment(SteamState[] baseLine, SteamState state, double value)
+    internal override SteamState StateAtQuality(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolatePressureSegmentsByQuality(baseLine, state.Pressure, value);
     }

@@ -44,7 +44,7 @@ internal sealed class PvAxis : CoordinateAxisBase
         VolumeLineStyle vconstDiagram = new VolumeLineStyle();
         SteamState value = new SteamState();
         value.SpecificVolume = volume;
-        SteamState[] array = vconstDiagram.SplitPath(value);
+        SteamState[] array = vconstDiagram.BuildBaseLine(value);
         return vconstDiagram.Smooth(array);
     }
 

@@ -133,7 +133,7 @@ internal sealed class DiagramRenderer
     this.Model = ScaleRegistry.GetScale(t);
     // The path is built through the current state first; the state is then snapped to the nearest
     // path point before the envelope is derived.
-    this.CurvePoints = this.Model.SplitPath(currentState);
+    this.CurvePoints = this.Model.BuildBaseLine(currentState);
     SteamState c = this.Model.FindNearest(CurvePoints, currentState);
     SetCurrentState(c);
     this.Envelope = this.Model.Simplify(this.CurvePoints);
@@ -576,7 +576,7 @@ internal sealed class DiagramRenderer
     this.Model = ScaleRegistry.GetScale(this.Mode);
 
     // дополнить параметры
-    this.CurvePoints = this.Model.SplitPath(currentState);
+    this.CurvePoints = this.Model.BuildBaseLine(currentState);
 
     // With a range, the path is cut to the bounds first and the state is snapped onto it, so the
     // envelope is built from the trimmed path.
@@ -714,7 +714,7 @@ internal sealed class DiagramRenderer
     {
       v = SteamConstants.ClampBetween(v, this.RangeLower.Pressure, this.RangeUpper.Pressure);
     }
-    SteamState c = this.Model.ScaleSegment(this.CurvePoints, this.currentState, v);
+    SteamState c = this.Model.StateAtPressure(this.CurvePoints, this.currentState, v);
     SetCurrentState(c);
   }
 
@@ -724,7 +724,7 @@ internal sealed class DiagramRenderer
     {
       v = SteamConstants.ClampBetween(v, this.RangeLower.Temperature, this.RangeUpper.Temperature);
     }
-    SteamState c = this.Model.OffsetSegment(this.CurvePoints, this.currentState, v);
+    SteamState c = this.Model.StateAtTemperature(this.CurvePoints, this.currentState, v);
     SetCurrentState(c);
   }
 
@@ -734,7 +734,7 @@ internal sealed class DiagramRenderer
     {
       v = SteamConstants.ClampBetween(v, this.RangeLower.Enthalpy, this.RangeUpper.Enthalpy);
     }
-    SteamState c = this.Model.RotateSegment(this.CurvePoints, this.currentState, v);
+    SteamState c = this.Model.StateAtEnthalpy(this.CurvePoints, this.currentState, v);
     SetCurrentState(c);
   }
 
@@ -744,7 +744,7 @@ internal sealed class DiagramRenderer
     {
       v = SteamConstants.ClampBetween(v, this.RangeLower.Entropy, this.RangeUpper.Entropy);
     }
-    SteamState c = this.Model.MirrorSegment(this.CurvePoints, this.currentState, v);
+    SteamState c = this.Model.StateAtEntropy(this.CurvePoints, this.currentState, v);
     SetCurrentState(c);
   }
 
@@ -754,7 +754,7 @@ internal sealed class DiagramRenderer
     {
       v = SteamConstants.ClampBetween(v, this.RangeLower.SpecificVolume, this.RangeUpper.SpecificVolume);
     }
-    SteamState c = this.Model.StretchSegment(this.CurvePoints, this.currentState, v);
+    SteamState c = this.Model.StateAtVolume(this.CurvePoints, this.currentState, v);
     SetCurrentState(c);
   }
 
@@ -764,7 +764,7 @@ internal sealed class DiagramRenderer
     {
       v = SteamConstants.ClampBetween(v, this.RangeLower.Quality, this.RangeUpper.Quality);
     }
-    SteamState c = this.Model.ClampSegment(this.CurvePoints, this.currentState, v);
+    SteamState c = this.Model.StateAtQuality(this.CurvePoints, this.currentState, v);
     SetCurrentState(c);
   }
 

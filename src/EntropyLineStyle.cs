@@ -30,7 +30,7 @@ internal sealed class EntropyLineStyle : ChartStyleBase
   // Parameters:
   //   state:
   //     A valid element
-  internal override SteamState[] SplitPath(SteamState state) {
+  internal override SteamState[] BuildBaseLine(SteamState state) {
     double entropy = state.Entropy;
     return SteamSegments.BuildEntropySegments(entropy);
   }
@@ -69,7 +69,7 @@ internal sealed class EntropyLineStyle : ChartStyleBase
       // interpolated point at min, or by points[0] itself when that point already lies above min.
       if (min < points[i].Enthalpy && !started) {
         if (i > 0) {
-          first = this.RotateSegment(points, points[i - 1], min);
+          first = this.StateAtEnthalpy(points, points[i - 1], min);
         }
         result.Add(first);
         started = true;
@@ -78,7 +78,7 @@ internal sealed class EntropyLineStyle : ChartStyleBase
         // The first point above max is replaced by an interpolated point at max, and the walk
         // stops there. If no point exceeds min, the result is empty.
         if (max < points[i].Enthalpy && i > 0) {
-          SteamState last = this.RotateSegment(points, points[i - 1], max);
+          SteamState last = this.StateAtEnthalpy(points, points[i - 1], max);
           result.Add(last);
           break;
         }
@@ -330,28 +330,28 @@ internal sealed class EntropyLineStyle : ChartStyleBase
   /// Rebuilds the line for the state's entropy and interpolates at the state's enthalpy.
   /// </summary>
   internal override SteamState GetNeighbor(SteamState state) {
-    return SteamSegments.InterpolateEntropySegmentsByEnthalpy(this.SplitPath(state), state.Entropy, state.Enthalpy);
+    return SteamSegments.InterpolateEntropySegmentsByEnthalpy(this.BuildBaseLine(state), state.Entropy, state.Enthalpy);
   }
   /// <summary>
   /// These helpers hold entropy at state.Entropy and solve along points for the given value.
   /// </summary>
-  internal override SteamState ScaleSegment(SteamState[] points, SteamState state, double value) {
+  internal override SteamState StateAtPressure(SteamState[] points, SteamState state, double value) {
     return SteamSegments.InterpolateEntropySegmentsByPressure(points, state.Entropy, value);
   }
-  internal override SteamState OffsetSegment(SteamState[] points, SteamState state, double value) {
+  internal override SteamState StateAtTemperature(SteamState[] points, SteamState state, double value) {
     return SteamSegments.InterpolateEntropySegmentsByTemperature(points, state.Entropy, value);
   }
-  internal override SteamState RotateSegment(SteamState[] points, SteamState state, double value) {
+  internal override SteamState StateAtEnthalpy(SteamState[] points, SteamState state, double value) {
     return SteamSegments.InterpolateEntropySegmentsByEnthalpy(points, state.Entropy, value);
   }
-  internal override SteamState MirrorSegment(SteamState[] points, SteamState state, double value) {
+  internal override SteamState StateAtEntropy(SteamState[] points, SteamState state, double value) {
     new ScaleUnsupportedError(MinMaxQuery.Sconst__getMinMax);
     return new SteamState();
   }
-  internal override SteamState StretchSegment(SteamState[] points, SteamState state, double value) {
+  internal override SteamState StateAtVolume(SteamState[] points, SteamState state, double value) {
     return SteamSegments.InterpolateEntropySegmentsByVolume(points, state.Entropy, value);
   }
-  internal override SteamState ClampSegment(SteamState[] points, SteamState state, double value) {
+  internal override SteamState StateAtQuality(SteamState[] points, SteamState state, double value) {
     return SteamSegments.InterpolateEntropySegmentsByQuality(points, state.Entropy, value);
   }
 }

@@ -106,9 +106,9 @@ internal abstract class GeometryLayerBase
                 ChartStyleBase style = ScaleRegistry.GetScale((ConstantKind)family);
                 foreach (double value in values[family])
                 {
-                    // SplitPath reads only the constant of its own family.
+                    // BuildBaseLine reads only the constant of its own family.
                     SteamState state = new SteamState { Pressure = value, Temperature = value, Enthalpy = value, Entropy = value, SpecificVolume = value, Quality = value };
-                    SteamState[] line = style.Simplify(style.SplitPath(state));
+                    SteamState[] line = style.Simplify(style.BuildBaseLine(state));
                     if (line != null)
                         isolines[family].Add(line);
                 }

@@ -42,7 +42,7 @@ internal sealed class QualityLineStyle : ChartStyleBase
         }
 
     }
-    internal override SteamState[] SplitPath(SteamState state)
+    internal override SteamState[] BuildBaseLine(SteamState state)
     {
         double quality = state.Quality;
         return SteamSegments.BuildQualitySegments(quality);
@@ -72,7 +72,7 @@ internal sealed class QualityLineStyle : ChartStyleBase
                 if ((index > 0))
                 {
                     // ищем по точкам
-                    first = ScaleSegment(points, points[index - 1], low);
+                    first = StateAtPressure(points, points[index - 1], low);
                 }
 
                 // When the first point is already above the low bound, it is used as it is.
@@ -87,7 +87,7 @@ internal sealed class QualityLineStyle : ChartStyleBase
                 if (((high < points[index].Pressure) && (index > 0)))
                 {
                     // второе значение реза
-                    SteamState last = ScaleSegment(points, points[index - 1], high);
+                    SteamState last = StateAtPressure(points, points[index - 1], high);
                     result.Add(last);
                     break;
                 }
@@ -336,35 +336,35 @@ internal sealed class QualityLineStyle : ChartStyleBase
 
     internal override SteamState GetNeighbor(SteamState state)
     {
-        return SteamSegments.InterpolateQualitySegmentsByPressure(SplitPath(state), state.Quality, state.Pressure);
+        return SteamSegments.InterpolateQualitySegmentsByPressure(BuildBaseLine(state), state.Quality, state.Pressure);
     }
 
-    internal override SteamState ScaleSegment(SteamState[] points, SteamState point, double value)
+    internal override SteamState StateAtPressure(SteamState[] points, SteamState point, double value)
     {
         return SteamSegments.InterpolateQualitySegmentsByPressure(points, point.Quality, value);
     }
 
-    internal override SteamState OffsetSegment(SteamState[] points, SteamState point, double value)
+    internal override SteamState StateAtTemperature(SteamState[] points, SteamState point, double value)
     {
         return SteamSegments.InterpolateQualitySegmentsByTemperature(points, point.Quality, value);
     }
 
-    internal override SteamState RotateSegment(SteamState[] points, SteamState point, double value)
+    internal override SteamState StateAtEnthalpy(SteamState[] points, SteamState point, double value)
     {
         return SteamSegments.InterpolateQualitySegmentsByEnthalpy(points, point.Quality, value);
     }
 
-    internal override SteamState MirrorSegment(SteamState[] points, SteamState point, double value)
+    internal override SteamState StateAtEntropy(SteamState[] points, SteamState point, double value)
     {
         return SteamSegments.InterpolateQualitySegmentsByEntropy(points, point.Quality, value);
     }
 
-    internal override SteamState StretchSegment(SteamState[] points, SteamState point, double value)
+    internal override SteamState StateAtVolume(SteamState[] points, SteamState point, double value)
     {
         return SteamSegments.InterpolateQualitySegmentsByVolume(points, point.Quality, value);
     }
 
-    internal override SteamState ClampSegment(SteamState[] points, SteamState point, double value)
+    internal override SteamState StateAtQuality(SteamState[] points, SteamState point, double value)
     {
         new ScaleUnsupportedError(MinMaxQuery.Vconst__getMinMax);
         return new SteamState();

@@ -39,7 +39,7 @@ internal sealed class TemperatureLineStyle : ChartStyleBase
     #endregion Функции получения свойств из базового класса
 
     #region Функции работы с коллекцией SteamState
-    internal override SteamState[] SplitPath(SteamState wind)
+    internal override SteamState[] BuildBaseLine(SteamState wind)
     {
         double pfind = wind.Temperature;
 
@@ -70,7 +70,7 @@ internal sealed class TemperatureLineStyle : ChartStyleBase
                 {
                     // When the upper bound lies between two points, a point is interpolated at
                     // that bound; otherwise the first input point is used.
-                    cpt = MirrorSegment(cpin, cpin[i - 1], val1);
+                    cpt = StateAtEntropy(cpin, cpin[i - 1], val1);
                 }
 
                 outArr.Add(cpt);
@@ -81,7 +81,7 @@ internal sealed class TemperatureLineStyle : ChartStyleBase
             {
                 if (val0 > cpin[i].Entropy && i > 0)
                 {
-                    SteamState cps = MirrorSegment(cpin, cpin[i - 1], val0);
+                    SteamState cps = StateAtEntropy(cpin, cpin[i - 1], val0);
                     outArr.Add(cps);
                     break;
                 }
@@ -316,37 +316,37 @@ internal sealed class TemperatureLineStyle : ChartStyleBase
     #region Функции получения SteamState по позиции изотермы
     internal override SteamState GetNeighbor(SteamState cpin)
     {
-        return SteamSegments.InterpolateTemperatureSegmentsByEntropy(SplitPath(cpin), cpin.Temperature, cpin.Entropy);
+        return SteamSegments.InterpolateTemperatureSegmentsByEntropy(BuildBaseLine(cpin), cpin.Temperature, cpin.Entropy);
     }
 
-    internal override SteamState ScaleSegment(SteamState[] startP, SteamState cpin, double val)
+    internal override SteamState StateAtPressure(SteamState[] startP, SteamState cpin, double val)
     {
         return SteamSegments.InterpolateTemperatureSegmentsByPressure(startP, cpin.Temperature, val);
     }
 
-    internal override SteamState OffsetSegment(SteamState[] startP, SteamState cpin, double val)
+    internal override SteamState StateAtTemperature(SteamState[] startP, SteamState cpin, double val)
     {
         // Constructing ScaleUnsupportedError throws, so the return below is never reached.
         new ScaleUnsupportedError(MinMaxQuery.Tconst__getMinMax);
         return new SteamState();
     }
 
-    internal override SteamState RotateSegment(SteamState[] startP, SteamState cpin, double val)
+    internal override SteamState StateAtEnthalpy(SteamState[] startP, SteamState cpin, double val)
     {
         return SteamSegments.InterpolateTemperatureSegmentsByEnthalpy(startP, cpin.Temperature, val);
     }
 
-    internal override SteamState MirrorSegment(SteamState[] startP, SteamState cpin, double val)
+    internal override SteamState StateAtEntropy(SteamState[] startP, SteamState cpin, double val)
     {
         return SteamSegments.InterpolateTemperatureSegmentsByEntropy(startP, cpin.Temperature, val);
     }
 
-    internal override SteamState StretchSegment(SteamState[] startP, SteamState cpin, double val)
+    internal override SteamState StateAtVolume(SteamState[] startP, SteamState cpin, double val)
     {
         return SteamSegments.InterpolateTemperatureSegmentsByVolume(startP, cpin.Temperature, val);
     }
 
-    internal override SteamState ClampSegment(SteamState[] startP, SteamState cpin, double val)
+    internal override SteamState StateAtQuality(SteamState[] startP, SteamState cpin, double val)
     {
         return SteamSegments.InterpolateTemperatureSegmentsByQuality(startP, cpin.Temperature, val);
     }

@@ -49,7 +49,7 @@ internal sealed class VolumeLineStyle : ChartStyleBase {
 		}
 	}
 	
-	internal override SteamState[] SplitPath(SteamState state) {
+	internal override SteamState[] BuildBaseLine(SteamState state) {
 		double volume = state.SpecificVolume;
 		return SteamSegments.BuildVolumeSegments(volume);
 	}
@@ -74,7 +74,7 @@ internal sealed class VolumeLineStyle : ChartStyleBase {
 			if (((lower < points[i].Entropy) 
 						&& (started == false))) {
 				if ((i > 0)) {
-					first = MirrorSegment(points, points[(i - 1)], lower);
+					first = StateAtEntropy(points, points[(i - 1)], lower);
 				}
 				result.Add(first);
 				started = true;
@@ -84,7 +84,7 @@ internal sealed class VolumeLineStyle : ChartStyleBase {
 				// exceeded, every remaining point is kept.
 				if (((upper < points[i].Entropy) 
 							&& (i > 0))) {
-					SteamState last = MirrorSegment(points, points[(i - 1)], upper);
+					SteamState last = StateAtEntropy(points, points[(i - 1)], upper);
 					result.Add(last);
 					break;
 				}
@@ -223,32 +223,32 @@ internal sealed class VolumeLineStyle : ChartStyleBase {
 
 	internal override SteamState GetNeighbor(SteamState state) {
 		return SteamSegments.
-			InterpolateVolumeSegmentsByEntropy(SplitPath(state), state.SpecificVolume, state.Entropy);
+			InterpolateVolumeSegmentsByEntropy(BuildBaseLine(state), state.SpecificVolume, state.Entropy);
 	}
 	
-	internal override SteamState ScaleSegment(SteamState[] points, SteamState reference, double value) {
+	internal override SteamState StateAtPressure(SteamState[] points, SteamState reference, double value) {
 		return SteamSegments.InterpolateVolumeSegmentsByPressure(points, reference.SpecificVolume, value);
 	}
 	
-	internal override SteamState OffsetSegment(SteamState[] points, SteamState reference, double value) {
+	internal override SteamState StateAtTemperature(SteamState[] points, SteamState reference, double value) {
 		return SteamSegments.InterpolateVolumeSegmentsByTemperature(points, reference.SpecificVolume, value);
 	}
 	
-	internal override SteamState RotateSegment(SteamState[] points, SteamState reference, double value) {
+	internal override SteamState StateAtEnthalpy(SteamState[] points, SteamState reference, double value) {
 		return SteamSegments.InterpolateVolumeSegmentsByEnthalpy(points, reference.SpecificVolume, value);
 	}
 	
-	internal override SteamState MirrorSegment(SteamState[] points, SteamState reference, double value) {
+	internal override SteamState StateAtEntropy(SteamState[] points, SteamState reference, double value) {
 		return SteamSegments.InterpolateVolumeSegmentsByEntropy(points, reference.SpecificVolume, value);
 	}
 	
-	internal override SteamState StretchSegment(SteamState[] points, SteamState reference, double value) {
+	internal override SteamState StateAtVolume(SteamState[] points, SteamState reference, double value) {
 		// Constructing ScaleUnsupportedError throws, so the return below is never reached.
 		new ScaleUnsupportedError(MinMaxQuery.Vconst__getMinMax);
 		return new SteamState();
 	}
 	
-	internal override SteamState ClampSegment(SteamState[] points, SteamState reference, double value) {
+	internal override SteamState StateAtQuality(SteamState[] points, SteamState reference, double value) {
 		return SteamSegments.InterpolateVolumeSegmentsByQuality(points, reference.SpecificVolume, value);
 	}
 }
