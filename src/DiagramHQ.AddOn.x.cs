@@ -49,8 +49,7 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
     // Hconst-diag 基線要素配列の作成
     internal override SteamState[] BuildBaseLine(SteamState state)
     {
-        double enthalpy = state.Enthalpy;
-        return SteamSegments.BuildEnthalpySegments(enthalpy);
+        return SteamSegments.BuildEnthalpySegments(state.Enthalpy);
     }
 
 
@@ -357,8 +356,7 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
     internal override SteamState GetNeighbor(SteamState state)
     {
         // Snaps a state onto its constant-enthalpy line by recomputing it at its own entropy.
-        SteamState result = SteamSegments.InterpolateEnthalpySegmentsByEntropy(this.BuildBaseLine(state), state.Enthalpy, state.Entropy);
-        return result;
+        return SteamSegments.InterpolateEnthalpySegmentsByEntropy(this.BuildBaseLine(state), state.Enthalpy, state.Entropy);
     }
 
 
@@ -535,8 +533,7 @@ internal sealed class PressureLineStyle : ChartStyleBase
     // Pconst-diag 基線要素配列の作成
     internal override SteamState[] BuildBaseLine(SteamState state)
     {
-        double pressure = state.Pressure;
-        return SteamSegments.BuildPressureSegments(pressure);
+        return SteamSegments.BuildPressureSegments(state.Pressure);
     }
 
 
@@ -719,8 +716,7 @@ internal sealed class PressureLineStyle : ChartStyleBase
     // Pconst-diag グラフ上の座標値の奇麗化
     internal override SteamState GetNeighbor(SteamState state)
     {
-        SteamState result = SteamSegments.InterpolatePressureSegmentsByEntropy(this.BuildBaseLine(state), state.Pressure, state.Entropy);
-        return result;
+        return SteamSegments.InterpolatePressureSegmentsByEntropy(this.BuildBaseLine(state), state.Pressure, state.Entropy);
     }
 
 

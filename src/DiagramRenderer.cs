@@ -90,9 +90,7 @@ internal sealed class DiagramRenderer
     RenderCursorLayers();
     // The start state is found from the pair 2000000 and 5075, then the mode is set to constant
     // quality.
-    double a = 2000000;
-    double t = 5075;
-    this.currentState = SteamProperties.FindRegionByEnthalpyEntropy(a, t);
+    this.currentState = SteamProperties.FindRegionByEnthalpyEntropy(2000000, 5075);
     ChangeMode(ConstantKind.Xconst);
   }
 

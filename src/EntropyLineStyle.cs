@@ -31,8 +31,7 @@ internal sealed class EntropyLineStyle : ChartStyleBase
   //   state:
   //     A valid element
   internal override SteamState[] BuildBaseLine(SteamState state) {
-    double entropy = state.Entropy;
-    return SteamSegments.BuildEntropySegments(entropy);
+    return SteamSegments.BuildEntropySegments(state.Entropy);
   }
   //
   // Summary:

@@ -44,8 +44,7 @@ internal sealed class QualityLineStyle : ChartStyleBase
     }
     internal override SteamState[] BuildBaseLine(SteamState state)
     {
-        double quality = state.Quality;
-        return SteamSegments.BuildQualitySegments(quality);
+        return SteamSegments.BuildQualitySegments(state.Quality);
     }
 
     internal override SteamState[] BuildPath(SteamState[] points, SteamState start, SteamState end)

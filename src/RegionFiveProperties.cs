@@ -239,44 +239,32 @@ internal static class RegionFiveProperties
   /// </summary>
   private static double EnthalpyErrorForTemperature(double temperature, double pressure, double target)
   {
-    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
-    SteamState current = state;
-    return current.Enthalpy - target;
+    return RegionFiveProperties.ComputeState(pressure, temperature).Enthalpy - target;
   }
   
   private static double EntropyErrorForTemperature(double temperature, double pressure, double target)
   {
-    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
-    SteamState current = state;
-    return current.Entropy - target;
+    return RegionFiveProperties.ComputeState(pressure, temperature).Entropy - target;
   }
   
   private static double VolumeErrorForTemperature(double temperature, double pressure, double target)
   {
-    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
-    SteamState current = state;
-    return current.SpecificVolume - target;
+    return RegionFiveProperties.ComputeState(pressure, temperature).SpecificVolume - target;
   }
   
   private static double EnthalpyErrorForPressure(double pressure, double temperature, double target)
   {
-    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
-    SteamState current = state;
-    return current.Enthalpy - target;
+    return RegionFiveProperties.ComputeState(pressure, temperature).Enthalpy - target;
   }
   
   private static double EntropyErrorForPressure(double pressure, double temperature, double target)
   {
-    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
-    SteamState current = state;
-    return current.Entropy - target;
+    return RegionFiveProperties.ComputeState(pressure, temperature).Entropy - target;
   }
   
   private static double VolumeErrorForPressure(double pressure, double temperature, double target)
   {
-    SteamState state = RegionFiveProperties.ComputeState(pressure, temperature);
-    SteamState current = state;
-    return current.SpecificVolume - target;
+    return RegionFiveProperties.ComputeState(pressure, temperature).SpecificVolume - target;
   }
   
   private static double GetSpecificVolume(SteamState state)
@@ -300,38 +288,32 @@ internal static class RegionFiveProperties
   /// </summary>
   private static double SolveTemperatureForEnthalpy(double pressure, double enthalpy)
   {
-    double result = NumericSolver.Solve(new Func<double, double, double, double>(RegionFiveProperties.EnthalpyErrorForTemperature), pressure, enthalpy, 1073.15, 2273.15, 1E-18);
-    return result;
+    return NumericSolver.Solve(new Func<double, double, double, double>(RegionFiveProperties.EnthalpyErrorForTemperature), pressure, enthalpy, 1073.15, 2273.15, 1E-18);
   }
   
   private static double SolveTemperatureForEntropy(double pressure, double entropy)
   {
-    double result = NumericSolver.Solve(new Func<double, double, double, double>(RegionFiveProperties.EntropyErrorForTemperature), pressure, entropy, 1073.15, 2273.15, 1E-18);
-    return result;
+    return NumericSolver.Solve(new Func<double, double, double, double>(RegionFiveProperties.EntropyErrorForTemperature), pressure, entropy, 1073.15, 2273.15, 1E-18);
   }
   
   private static double SolveTemperatureForVolume(double pressure, double volume)
   {
-    double result = NumericSolver.Solve(new Func<double, double, double, double>(RegionFiveProperties.VolumeErrorForTemperature), pressure, volume, 1073.15, 2273.15, 1E-18);
-    return result;
+    return NumericSolver.Solve(new Func<double, double, double, double>(RegionFiveProperties.VolumeErrorForTemperature), pressure, volume, 1073.15, 2273.15, 1E-18);
   }
   
   private static double SolvePressureForEnthalpy(double temperature, double enthalpy)
   {
-    double result = NumericSolver.Solve(new Func<double, double, double, double>(RegionFiveProperties.EnthalpyErrorForPressure), temperature, enthalpy, 611.213, 5.0E+07, 1E-18);
-    return result;
+    return NumericSolver.Solve(new Func<double, double, double, double>(RegionFiveProperties.EnthalpyErrorForPressure), temperature, enthalpy, 611.213, 5.0E+07, 1E-18);
   }
   
   private static double SolvePressureForEntropy(double temperature, double entropy)
   {
-    double result = NumericSolver.Solve(new Func<double, double, double, double>(RegionFiveProperties.EntropyErrorForPressure), temperature, entropy, 611.213, 5.0E+07, 1E-18);
-    return result;
+    return NumericSolver.Solve(new Func<double, double, double, double>(RegionFiveProperties.EntropyErrorForPressure), temperature, entropy, 611.213, 5.0E+07, 1E-18);
   }
   
   private static double SolvePressureForVolume(double temperature, double volume)
   {
-    double result = NumericSolver.Solve(new Func<double, double, double, double>(RegionFiveProperties.VolumeErrorForPressure), temperature, volume, 611.213, 5.0E+07, 1E-18);
-    return result;
+    return NumericSolver.Solve(new Func<double, double, double, double>(RegionFiveProperties.VolumeErrorForPressure), temperature, volume, 611.213, 5.0E+07, 1E-18);
   }
   
   /// <summary>

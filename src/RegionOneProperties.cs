@@ -253,8 +253,7 @@ internal static class RegionOneProperties
 		double step = 0.1;
 		double lower = guess - step;
 		double upper = guess + step;
-		double temperature = NumericSolver.Solve(new Func<double, double, double, double>(EnthalpyResidualByTemperature), pressure, enthalpy, lower, upper, 1e-18);
-		return temperature;
+		return NumericSolver.Solve(new Func<double, double, double, double>(EnthalpyResidualByTemperature), pressure, enthalpy, lower, upper, 1e-18);
 	}
 
 	private static double SolveTemperatureForEntropy(double pressure, double entropy, double guess)
@@ -262,8 +261,7 @@ internal static class RegionOneProperties
 		double step = 0.1;
 		double lower = guess - step;
 		double upper = guess + step;
-		double temperature = NumericSolver.Solve(new Func<double, double, double, double>(EntropyResidualByTemperature), pressure, entropy, lower, upper, 1e-18);
-		return temperature;
+		return NumericSolver.Solve(new Func<double, double, double, double>(EntropyResidualByTemperature), pressure, entropy, lower, upper, 1e-18);
 	}
 
 	private static double SolveTemperatureForVolume(double pressure, double volume)
@@ -276,8 +274,7 @@ internal static class RegionOneProperties
 		{
 			upper = SteamFormulas.SaturatedPressureFromEntropy(pressure);
 		}
-		double temperature = NumericSolver.Solve(new Func<double, double, double, double>(VolumeResidualByTemperature), pressure, volume, lower, upper, 1e-18);
-		return temperature;
+		return NumericSolver.Solve(new Func<double, double, double, double>(VolumeResidualByTemperature), pressure, volume, lower, upper, 1e-18);
 	}
 
 	private static double SolvePressureForEnthalpy(double temperature, double enthalpy)
@@ -290,48 +287,42 @@ internal static class RegionOneProperties
 		{
 			upper = 1.893844999e+07;
 		}
-		double pressure = NumericSolver.Solve(new Func<double, double, double, double>(EnthalpyResidualByPressure), temperature, enthalpy, lower, upper, 1e-18);
-		return pressure;
+		return NumericSolver.Solve(new Func<double, double, double, double>(EnthalpyResidualByPressure), temperature, enthalpy, lower, upper, 1e-18);
 	}
 
 	private static double SolvePressureForEntropy(double temperature, double entropy)
 	{
 		double lower = SteamFormulas.SupercriticalPressureFromEnthalpy(temperature);
 		double upper = 1e+08;
-		double pressure = NumericSolver.Solve(new Func<double, double, double, double>(EntropyResidualByPressure), temperature, entropy, lower, upper, 1e-18);
-		return pressure;
+		return NumericSolver.Solve(new Func<double, double, double, double>(EntropyResidualByPressure), temperature, entropy, lower, upper, 1e-18);
 	}
 
 	private static double SolvePressureForEntropyLow(double temperature, double entropy)
 	{
 		double lower = SteamFormulas.SupercriticalPressureFromEnthalpy(temperature);
 		double upper = 1.893844999e+07;
-		double pressure = NumericSolver.Solve(new Func<double, double, double, double>(EntropyResidualByPressure), temperature, entropy, lower, upper, 1e-18);
-		return pressure;
+		return NumericSolver.Solve(new Func<double, double, double, double>(EntropyResidualByPressure), temperature, entropy, lower, upper, 1e-18);
 	}
 
 	private static double SolvePressureForEntropyHigh(double temperature, double entropy)
 	{
 		double lower = 1.893844999e+07;
 		double upper = 1e+08;
-		double pressure = NumericSolver.Solve(new Func<double, double, double, double>(EntropyResidualByPressure), temperature, entropy, lower, upper, 1e-18);
-		return pressure;
+		return NumericSolver.Solve(new Func<double, double, double, double>(EntropyResidualByPressure), temperature, entropy, lower, upper, 1e-18);
 	}
 
 	private static double SolvePressureForVolume(double temperature, double volume)
 	{
 		double lower = SteamFormulas.SupercriticalPressureFromEnthalpy(temperature);
 		double upper = 1e+08;
-		double pressure = NumericSolver.Solve(new Func<double, double, double, double>(VolumeResidualByPressure), temperature, volume, lower, upper, 1e-18);
-		return pressure;
+		return NumericSolver.Solve(new Func<double, double, double, double>(VolumeResidualByPressure), temperature, volume, lower, upper, 1e-18);
 	}
 
 	private static double SolvePressureForVolumeEnthalpy(double volume, double enthalpy)
 	{
 		double lower = 611.213;
 		double upper = 1e+08;
-		double pressure = NumericSolver.Solve(new Func<double, double, double, double>(EstimatedVolumeResidualByPressureEnthalpy), enthalpy, volume, lower, upper, 1e-18);
-		return pressure;
+		return NumericSolver.Solve(new Func<double, double, double, double>(EstimatedVolumeResidualByPressureEnthalpy), enthalpy, volume, lower, upper, 1e-18);
 	}
 
 	private static double SolvePressureForVolumeEntropy(double volume, double entropy)
@@ -341,8 +332,7 @@ internal static class RegionOneProperties
 		// The tolerance is absolute in the residual units, so 1e-18 effectively asks for full
 		// double precision.
 		double tolerance = 1e-18;
-		double pressure = NumericSolver.Solve(new Func<double, double, double, double>(EstimatedVolumeResidualByPressureEntropy), entropy, volume, lower, upper, tolerance);
-		return pressure;
+		return NumericSolver.Solve(new Func<double, double, double, double>(EstimatedVolumeResidualByPressureEntropy), entropy, volume, lower, upper, tolerance);
 	}
 
 	// Two-dimensional Newton iteration on pressure and temperature towards the given enthalpy and entropy.

@@ -140,8 +140,7 @@ internal static class RegionThreeProperties
     internal static SteamState StateFromDensityTemperature(double h, double p)
     {
         double tt = 1F / p;
-        SteamState d = BuildState(tt, h);
-        return d;
+        return BuildState(tt, h);
     }
     /// <summary>
     /// Here h is enthalpy and p is entropy. The starting guess comes from the backward p(h,s)
@@ -226,15 +225,13 @@ internal static class RegionThreeProperties
     {
         double v1 = 113.62433067069826;
         double v2 = 762.3345577040091;
-        double t = NumericSolver.Solve(PressureDifference, p, h, v1, v2, 1E-18);
-        return t;
+        return NumericSolver.Solve(PressureDifference, p, h, v1, v2, 1E-18);
     }
     private static double DensityFromPressureLow(double h, double p)
     {
         double v1 = 113.62433067069826;
         double v2 = 574.6896860120479;
-        double t = NumericSolver.Solve(PressureDifference, p, h, v1, v2, 1E-18);
-        return t;
+        return NumericSolver.Solve(PressureDifference, p, h, v1, v2, 1E-18);
     }
     /// <summary>
     /// Temperature is bracketed from 623.15 K up to the boundary temperature at this pressure. This
@@ -244,20 +241,17 @@ internal static class RegionThreeProperties
     {
         double v1 = 623.15;
         double v2 = SteamFormulas.BoundaryTemperatureFromPressure(h);
-        double t = NumericSolver.Solve(PressureDifferenceSwapped, p, h, v1, v2, 1E-18);
-        return t;
+        return NumericSolver.Solve(PressureDifferenceSwapped, p, h, v1, v2, 1E-18);
     }
     private static double DensityFromTemperatureEnthalpy(double h, double p)
     {
         double v1 = 0.0001;
         double v2 = 765;
-        double t = NumericSolver.Solve(EnthalpyDifference, h, p, v1, v2, 1E-18);
-        return t;
+        return NumericSolver.Solve(EnthalpyDifference, h, p, v1, v2, 1E-18);
     }
     private static double DensityFromTemperatureEntropy(double h, double p)
     {
-        double t = NumericSolver.Solve(EntropyDifference, h, p, 0.0001, 765, 1E-18);
-        return t;
+        return NumericSolver.Solve(EntropyDifference, h, p, 0.0001, 765, 1E-18);
     }
     /// <summary>
     /// 623.15 K to 863.15 K is the temperature span searched for region 3. An input outside it has
@@ -267,15 +261,13 @@ internal static class RegionThreeProperties
     {
         double v1 = 623.15;
         double v2 = 863.15;
-        double t = NumericSolver.Solve(EnthalpyDifferenceSwapped, h, p, v1, v2, 1E-18);
-        return t;
+        return NumericSolver.Solve(EnthalpyDifferenceSwapped, h, p, v1, v2, 1E-18);
     }
     private static double TemperatureFromDensityEntropy(double h, double p)
     {
         double v1 = 623.15;
         double v2 = 863.15;
-        double t = NumericSolver.Solve(EntropyDifferenceSwapped, h, p, v1, v2, 1E-18);
-        return t;
+        return NumericSolver.Solve(EntropyDifferenceSwapped, h, p, v1, v2, 1E-18);
     }
     /// <summary>
     /// Newton iteration on (density s, temperature v) to match target pressure h and enthalpy p.
@@ -3260,8 +3252,7 @@ internal static class RegionThreeProperties
     internal static double CalcEnergy(SteamState h)
     {
         double t = h.ResidualTauDerivative;
-        double r = 461.526 * h.Temperature * h.ReducedInverseTemperature * t;
-        return r;
+        return 461.526 * h.Temperature * h.ReducedInverseTemperature * t;
     }
     /// <summary>
     /// R·(−τ²φ_ττ + (δφ_δ − δτφ_δτ)² / (2δφ_δ + δ²φ_δδ)). The denominator is zero where the
@@ -3270,16 +3261,14 @@ internal static class RegionThreeProperties
     internal static double CalcHeatCapacity(SteamState h)
     {
         double t = h.PressureRatio, u = h.ResidualPressureDerivative;
-        double r = 461.526 * (-((h.ReducedInverseTemperature) * (h.ReducedInverseTemperature)) * ResidualTauTau(h) + ((t * u - t * h.ReducedInverseTemperature * ResidualDeltaTau(h)) * (t * u - t * h.ReducedInverseTemperature * ResidualDeltaTau(h)) / (2 * t * u + t * t * ResidualDeltaDelta(h))));
-        return r;
+        return 461.526 * (-((h.ReducedInverseTemperature) * (h.ReducedInverseTemperature)) * ResidualTauTau(h) + ((t * u - t * h.ReducedInverseTemperature * ResidualDeltaTau(h)) * (t * u - t * h.ReducedInverseTemperature * ResidualDeltaTau(h)) / (2 * t * u + t * t * ResidualDeltaDelta(h))));
     }
     /// <summary>
     /// R·(−τ²φ_ττ), computed from the stored δ and τ with no fresh evaluation.
     /// </summary>
     internal static double CalcInternalEnergy(SteamState h)
     {
-        double r = 461.526 * (-((h.ReducedInverseTemperature) * (h.ReducedInverseTemperature)) * ResidualTauTau(h));
-        return r;
+        return 461.526 * (-((h.ReducedInverseTemperature) * (h.ReducedInverseTemperature)) * ResidualTauTau(h));
     }
     /// <summary>
     /// w² = R·T·(2δφ_δ + δ²φ_δδ − (δφ_δ − δτφ_δτ)²/(τ²φ_ττ)). A negative value gives NaN from

@@ -161,11 +161,10 @@ sealed class ReportPrinter
     {
         if (a2.Length <= 0) return;
 
-        SteamState[] dataarray = a2;
         int p = i;
 
         string pstad;
-        foreach (SteamState point in dataarray)
+        foreach (SteamState point in a2)
         {
             pstad = (p + numbering_diff).ToString() + FENVOTIA.DS10;
             addCols(point);

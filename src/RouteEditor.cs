@@ -150,7 +150,7 @@ sealed class RouteEditor
             {
                 var dpoint = Nodes[index].State;
 
-                Point p = (Point)AppContext.Diagram.ActiveAxis.ToPoint(dpoint);
+                Point p = AppContext.Diagram.ActiveAxis.ToPoint(dpoint);
                 ctx.DrawEllipse(MarkerBrush, null, p, 1, 1);
 
                 drawnNodes.Add(dpoint);
@@ -171,7 +171,7 @@ sealed class RouteEditor
                 {
                     foreach (var dpoint in strideviews)
                     {
-                        Point p = (Point)AppContext.Diagram.ActiveAxis.ToPoint(dpoint);
+                        Point p = AppContext.Diagram.ActiveAxis.ToPoint(dpoint);
                         ctx.DrawEllipse(MarkerBrush, null, p, 0.75, 0.75);
 
                         drawnControlPoints.Add(dpoint);
@@ -235,7 +235,7 @@ sealed class RouteEditor
         {
             var dpoint = Nodes[index].State;
 
-            Point p = (Point)AppContext.Diagram.ActiveAxis.ToPoint(dpoint);
+            Point p = AppContext.Diagram.ActiveAxis.ToPoint(dpoint);
             ctx.DrawEllipse(MarkerBrush, null, p, 1, 1);
 
             drawnNodes.Add(dpoint);
@@ -254,7 +254,7 @@ sealed class RouteEditor
             {
                 foreach (var dpoint in strideviews)
                 {
-                    Point p = (Point)AppContext.Diagram.ActiveAxis.ToPoint(dpoint);
+                    Point p = AppContext.Diagram.ActiveAxis.ToPoint(dpoint);
                     ctx.DrawEllipse(MarkerBrush, null, p, 0.75, 0.75);
 
                     drawnControlPoints.Add(dpoint);
@@ -425,9 +425,7 @@ sealed class RouteEditor
     {
         if (lastIndex == -1) new ScaleUnsupportedError(MinMaxQuery.Cycle_FileGetSelectInfoStart);
 
-        DiagramSnapshot _result = Nodes[0];
-
-        return _result;
+        return Nodes[0];
     }
 
     internal DiagramSnapshot[] GetNodesAfterFirst()

@@ -216,8 +216,7 @@ internal static class SteamFormulas {
         // Searches the lower part of the bracket, ending at 2_087_546.84511715.
         // SolveUpperSaturationPressure starts at that same point, so the two together cover
         // 1_670_857.87... to 2_563_592.00... without overlap.
-        double p = SolveLowRangeEnthalpy(value, 1_670_857.8787188502, 2_087_546.84511715, 1E-15);
-        return p;
+        return SolveLowRangeEnthalpy(value, 1_670_857.8787188502, 2_087_546.84511715, 1E-15);
     }
 
     internal static double SolveUpperSaturationPressure(double value) {
@@ -229,8 +228,7 @@ internal static class SteamFormulas {
         }
         // Upper half of the split range. The shared endpoint with SolveLowerSaturationPressure
         // must stay identical in both methods, or a gap or overlap opens between them.
-        double p = SolveLowRangeEnthalpy(value, 2_087_546.84511715, 2_563_592.0038864403, 1E-15);
-        return p;
+        return SolveLowRangeEnthalpy(value, 2_087_546.84511715, 2_563_592.0038864403, 1E-15);
     }
 
     /// <summary>
@@ -434,8 +432,7 @@ internal static class SteamFormulas {
         if (value > 22_064_000) {
             value = 22_064_000;
         }
-        double p = SolveRegionThreePressure(value, 3778.28069482193, 4412.02148223635, 1E-15);
-        return p;
+        return SolveRegionThreePressure(value, 3778.28069482193, 4412.02148223635, 1E-15);
     }
 
     internal static double SolveRegionThreeUpperBound(double value) {
@@ -445,8 +442,7 @@ internal static class SteamFormulas {
         if (value > 22_064_000) {
             value = 22_064_000;
         }
-        double p = SolveRegionThreePressure(value, 4412.02148223635, 5210.887824927329, 1E-15);
-        return p;
+        return SolveRegionThreePressure(value, 4412.02148223635, 5210.887824927329, 1E-15);
     }
 
     /// <summary>
@@ -683,8 +679,7 @@ internal static class SteamFormulas {
     /// negative arguments near the low end.
     /// </summary>
     internal static double SolveRegionTwoEntropyPressure(double value) {
-        double p = SolveRegionTwoEntropy(value, -0.15454959192117199, 3778.28069482193, 1E-15);
-        return p;
+        return SolveRegionTwoEntropy(value, -0.15454959192117199, 3778.28069482193, 1E-15);
     }
 
     private static double SolveRegionTwoEntropy(double target, double lower, double upper, double tolerance) {
@@ -866,8 +861,7 @@ internal static class SteamFormulas {
     /// region-three and saturated-volume solvers.
     /// </summary>
     internal static double SolveRegionTwoEnthalpyPressure(double value) {
-        double p = SolveRegionTwoEnthalpy(value, 3778.28069482193d, 4412.02148223635d, 1E-15);
-        return p;
+        return SolveRegionTwoEnthalpy(value, 3778.28069482193d, 4412.02148223635d, 1E-15);
     }
 
     private static double SolveRegionTwoEnthalpy(double target, double lower, double upper, double tolerance) {
@@ -1086,13 +1080,11 @@ internal static class SteamFormulas {
     /// they cover 5850 to 9155.75915045612.
     /// </summary>
     internal static double SolveRegionFourLowerBound(double value) {
-        double p = SolveRegionFour(value, 5850, 6175.6702486447975, 1E-15);
-        return p;
+        return SolveRegionFour(value, 5850, 6175.6702486447975, 1E-15);
     }
 
     internal static double SolveRegionFourUpperBound(double value) {
-        double p = SolveRegionFour(value, 6175.6702486447975, 9155.75915045612, 1E-15);
-        return p;
+        return SolveRegionFour(value, 6175.6702486447975, 9155.75915045612, 1E-15);
     }
 
     private static double SolveRegionFour(double target, double lower, double upper, double tolerance) {
@@ -1271,8 +1263,7 @@ internal static class SteamFormulas {
     /// SolveRegionFourLowerBound's bracket.
     /// </summary>
     internal static double SolveRegionFiveTemperature(double value) {
-        double p = SolveRegionFive(value, 4412.02148223635, 5850, 1E-15);
-        return p;
+        return SolveRegionFive(value, 4412.02148223635, 5850, 1E-15);
     }
 
     private static double SolveRegionFive(double target, double lower, double upper, double tolerance) {
@@ -1537,8 +1528,7 @@ internal static class SteamFormulas {
     }
 
     internal static double SolveSaturatedVaporVolume(double value) {
-        double p = SolveSaturatedVolumeLower(value, 3778.28069482193, 4412.02148223635, 1E-15);
-        return p;
+        return SolveSaturatedVolumeLower(value, 3778.28069482193, 4412.02148223635, 1E-15);
     }
 
     /// <summary>
@@ -1552,8 +1542,7 @@ internal static class SteamFormulas {
         if (value > 0.029626708575930378) {
             ErrorThrower.ThrowUnknownKind(RegionStep.Boundary_getSsat2c3b_v);
         }
-        double p = SolveSaturatedVolumeUpper(value, 4412.02148223635, 5850, 1E-15);
-        return p;
+        return SolveSaturatedVolumeUpper(value, 4412.02148223635, 5850, 1E-15);
     }
 
     /// <summary>
@@ -1730,13 +1719,11 @@ internal static class SteamFormulas {
     /// almost entirely by the 2*epsilon*|current| term, for example about 6.6E-9 near 16_529_200.
     /// </summary>
     internal static double SolveVaporPressureFromTemperature(double value) {
-        double p = SolveVolumeWithPropertiesThree(value, 611.213, 16_529_200d, 1E-18);
-        return p;
+        return SolveVolumeWithPropertiesThree(value, 611.213, 16_529_200d, 1E-18);
     }
 
     internal static double SolveVaporPressureAlternate(double value) {
-        double p = SolveVolumeWithCurves(value, 611.213d, 16_529_200d, 1E-18);
-        return p;
+        return SolveVolumeWithCurves(value, 611.213d, 16_529_200d, 1E-18);
     }
 
     /// <summary>
@@ -1933,24 +1920,21 @@ internal static class SteamFormulas {
         }
         // This bracket's upper end, 22_119_810.0000167, is the lower end for
         // BoundaryPressureSegmentTwo. The three segments therefore tile 16_529_200 to 100_000_000.
-        double p = SolveBoundaryEnthalpy(value, 16_529_200d, 22_119_810.0000167, 1E-18);
-        return p;
+        return SolveBoundaryEnthalpy(value, 16_529_200d, 22_119_810.0000167, 1E-18);
     }
 
     internal static double BoundaryPressureSegmentTwo(double value) {
         if (value < 2_605_498.40696678 || value > 2_626_377.4542816197) {
             ErrorThrower.ThrowUnknownKind(RegionStep.Boundary_getPb23b_h);
         }
-        double p = SolveBoundaryEnthalpy(value, 22_119_810.0000167, 36_495_249.2144947, 1E-18);
-        return p;
+        return SolveBoundaryEnthalpy(value, 22_119_810.0000167, 36_495_249.2144947, 1E-18);
     }
 
     internal static double BoundaryPressureSegmentThree(double value) {
         if (value < 2_605_498.40696678 || value > 2_812_942.06060041) {
             ErrorThrower.ThrowUnknownKind(RegionStep.Boundary_getPb23c_h);
         }
-        double p = SolveBoundaryEnthalpy(value, 36_495_249.2144947, 100_000_000, 1E-18);
-        return p;
+        return SolveBoundaryEnthalpy(value, 36_495_249.2144947, 100_000_000, 1E-18);
     }
 
     /// <summary>
@@ -1981,24 +1965,21 @@ internal static class SteamFormulas {
             ErrorThrower.ThrowUnknownKind(RegionStep.Boundary_getPb23a_s);
         }
         // The bracket ends at 19_085_602.11, where EntropyBoundarySegmentTwo's bracket begins.
-        double p = SolveBoundaryEntropy(value, 16_529_200d, 19_085_602.11d, 1E-18);
-        return p;
+        return SolveBoundaryEntropy(value, 16_529_200d, 19_085_602.11d, 1E-18);
     }
 
     internal static double EntropyBoundarySegmentTwo(double value) {
         if (value < 5_048.096828000001 || value > 5_260.578706897303) {
             ErrorThrower.ThrowUnknownKind(RegionStep.Boundary_getPb23b_s);
         }
-        double p = SolveBoundaryEntropy(value, 19_085_602.11, 56_540_056.572, 1E-18);
-        return p;
+        return SolveBoundaryEntropy(value, 19_085_602.11, 56_540_056.572, 1E-18);
     }
 
     internal static double EntropyBoundarySegmentThree(double value) {
         if (value < 5_048.096828000001 || value > 5_097.96902839319) {
             ErrorThrower.ThrowUnknownKind(RegionStep.Boundary_getPb23c_s);
         }
-        double p = SolveBoundaryEntropy(value, 56540056.572d, 100_000_000, 1E-18);
-        return p;
+        return SolveBoundaryEntropy(value, 56540056.572d, 100_000_000, 1E-18);
     }
 
     /// <summary>
@@ -2012,8 +1993,7 @@ internal static class SteamFormulas {
         if (value > 113.62433067069826) {
             ErrorThrower.ThrowUnknownKind(RegionStep.Boundary_getPb23_v);
         }
-        double p = SolveBoundaryVolume(value, 16_529_200d, 100_000_000, 1E-18);
-        return p;
+        return SolveBoundaryVolume(value, 16_529_200d, 100_000_000, 1E-18);
     }
 
     /// <summary>

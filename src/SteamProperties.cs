@@ -195,32 +195,27 @@ internal static class SteamProperties
 
 	internal static double GetSaturatedLiquidDensity(double value)
 	{
-		double result = SteamFormulas.RegionThreeDensityFromPressure(value);
-		return result;
+		return SteamFormulas.RegionThreeDensityFromPressure(value);
 	}
 
 	internal static double GetSaturatedVaporDensity(double value)
 	{
-		double result = SteamFormulas.RegionTwoEntropyFromPressure(value);
-		return result;
+		return SteamFormulas.RegionTwoEntropyFromPressure(value);
 	}
 
 	internal static double GetSaturatedLiquidEnthalpy(double value)
 	{
-		double result = SteamFormulas.RegionFourBackwardPressure(value);
-		return result;
+		return SteamFormulas.RegionFourBackwardPressure(value);
 	}
 
 	internal static double GetSaturatedVaporEnthalpy(double value)
 	{
-		double result = SteamFormulas.RegionFiveFromPressure(value);
-		return result;
+		return SteamFormulas.RegionFiveFromPressure(value);
 	}
 
 	internal static double GetSaturatedVaporEntropy(double value)
 	{
-		double result = SteamFormulas.RegionTwoEnthalpyFromPressure(value);
-		return result;
+		return SteamFormulas.RegionTwoEnthalpyFromPressure(value);
 	}
 
 	/// <summary>

@@ -41,9 +41,7 @@ internal sealed class TemperatureLineStyle : ChartStyleBase
     #region Функции работы с коллекцией SteamState
     internal override SteamState[] BuildBaseLine(SteamState wind)
     {
-        double pfind = wind.Temperature;
-
-        return SteamSegments.BuildTemperatureSegments(pfind);
+        return SteamSegments.BuildTemperatureSegments(wind.Temperature);
     }
 
     internal override SteamState[] BuildPath(SteamState[] cpin, SteamState cp0, SteamState cp1)

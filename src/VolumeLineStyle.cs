@@ -50,8 +50,7 @@ internal sealed class VolumeLineStyle : ChartStyleBase {
 	}
 	
 	internal override SteamState[] BuildBaseLine(SteamState state) {
-		double volume = state.SpecificVolume;
-		return SteamSegments.BuildVolumeSegments(volume);
+		return SteamSegments.BuildVolumeSegments(state.SpecificVolume);
 	}
 	
 	/// <summary>

@@ -204,7 +204,7 @@ namespace NorriVio.DiagramHS.v2_4 {
             // The batch must be ended before the fixed document sequence is read, or the viewer
             // gets an unfinished document.
             collator.EndBatchWrite();
-            this.documentViewer.Document = (IDocumentPaginatorSource)this.xpsDocument.GetFixedDocumentSequence();
+            this.documentViewer.Document = this.xpsDocument.GetFixedDocumentSequence();
             AppContext.Diagram.GridLayer.SetTranslucent();
         }
 

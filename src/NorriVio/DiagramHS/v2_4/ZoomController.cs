@@ -19,13 +19,12 @@ namespace NorriVio.DiagramHS.v2_4
     internal void ApplyCurrentZoom()
     {
       SetZoomIndex(zoomIndex);
-      window.ZoomSlider.Value = (double)zoomIndex;
+      window.ZoomSlider.Value = zoomIndex;
     } // ApplyCurrentZoom
 
     internal Point ScaleDown(Point point)
     {
-      Point scaled = new Point(point.X / ScaleFactor, point.Y / ScaleFactor);
-      return scaled;
+      return new Point(point.X / ScaleFactor, point.Y / ScaleFactor);
     } // ScaleDown
 
     internal Point ScaleDownWithOffset(Point point)
@@ -40,8 +39,7 @@ namespace NorriVio.DiagramHS.v2_4
 
     internal Point ScaleUp(Point point)
     {
-      Point scaled = new Point(point.X * ScaleFactor, point.Y * ScaleFactor);
-      return scaled;
+      return new Point(point.X * ScaleFactor, point.Y * ScaleFactor);
     }
 
     internal void ZoomIn()
@@ -60,12 +58,12 @@ namespace NorriVio.DiagramHS.v2_4
 
     internal void IncrementZoom()
     {
-      window.ZoomSlider.Value = (double)(zoomIndex + 1);
+      window.ZoomSlider.Value = zoomIndex + 1;
     }
 
     internal void DecrementZoom()
     {
-      window.ZoomSlider.Value = (double)(zoomIndex - 1);
+      window.ZoomSlider.Value = zoomIndex - 1;
     }
 
     internal void SetZoomIndex(int index)
