@@ -161,7 +161,7 @@ internal static class SegmentBuilder
         // empty array.
         if (enthalpy < 2.6468078582925573e6)
         {
-            if (!(enthalpy < -41.5878256593139))
+            if (!(enthalpy < SteamConstants.ChartMinimumEnthalpy))
             {
                 if (enthalpy < 18982.7657413145)
                 {
@@ -282,7 +282,7 @@ internal static class SegmentBuilder
             segments.Add(FindEnthalpySegment(0, 5, LowPressureRegionFiveTables.RegionOneModels, enthalpy));
             segments.Add(FindEnthalpySegment(5, 0, RegionFiveTopPressureTables.HighRegions, enthalpy));
         }
-        else if (enthalpy < 7.37698026359843e6)
+        else if (enthalpy < SteamConstants.ChartMaximumEnthalpy)
         {
             segments.Add(FindEnthalpySegment(0, 5, LowPressureRegionFiveTables.RegionOneModels, enthalpy));
             // The top enthalpy band. Above its limit, as for NaN, no branch matches and the result
@@ -301,7 +301,7 @@ internal static class SegmentBuilder
         System.Collections.Generic.List<Segment> segments = new System.Collections.Generic.List<Segment>();
         if (entropy < 5850.0)
         {
-            if (!(entropy < -8.58228709262084))
+            if (!(entropy < SteamConstants.ChartMinimumEntropy))
             {
                 if (entropy < -0.15454959192117199)
                 {
@@ -416,7 +416,7 @@ internal static class SegmentBuilder
             segments.Add(FindEntropySegment(2, 5, MaxTemperatureLowPressureTables.SectionTable, entropy));
             segments.Add(FindEntropySegment(5, 0, RegionFiveMaxTemperatureTables.Bands, entropy));
         }
-        else if (entropy < 13904.9558398675)
+        else if (entropy < SteamConstants.ChartMaximumEntropy)
         {
             // The top entropy band. Group 2 is not crossed and the chain is 0→5→0.
             segments.Add(FindEntropySegment(0, 5, LowPressureRegionFiveTables.RegionOneModels, entropy));
@@ -434,7 +434,7 @@ internal static class SegmentBuilder
         System.Collections.Generic.List<Segment> segments = new System.Collections.Generic.List<Segment>();
         if (volume < 0.0031055900621118)
         {
-            if (!(volume < 0.000956686939148834))
+            if (!(volume < SteamConstants.ChartMinimumVolume))
             {
                 if (volume < 0.000990861610773436)
                 {
@@ -524,7 +524,7 @@ internal static class SegmentBuilder
             segments.Add(FindVolumeSegment(2, 5, MaxTemperatureLowPressureTables.SectionTable, volume));
             segments.Add(FindVolumeSegment(5, 0, RegionFiveMaxTemperatureTables.Bands, volume));
         }
-        else if (volume < 1716.45254314089)
+        else if (volume < SteamConstants.ChartMaximumVolume)
         {
             // The top volume band. Above its limit no segment is produced.
             segments.Add(FindVolumeSegment(0, 5, LowPressureRegionFiveTables.RegionOneModels, volume));

@@ -103,7 +103,7 @@ internal static class SteamSegments {
     // The innermost final band repeats this same upper bound, so every value that passes the lower
     // check reaches some branch.
     if (enthalpy < 2.6468078582925573e6) {
-      if (enthalpy >= -41.5878256593139) {
+      if (enthalpy >= SteamConstants.ChartMinimumEnthalpy) {
         if (enthalpy < 18982.7657413145) {
           list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEnthalpy(611.213, enthalpy)));
           list.Add(SetRegions(4, 1, RegionFourProperties.SaturatedStateByQualityEnthalpy(0, enthalpy)));
@@ -215,7 +215,7 @@ internal static class SteamSegments {
     } else if (enthalpy < 7.36580223401565e6) {
       list.Add(SetRegions(0, 5, RegionFiveProperties.StateAtPressureVariantA(611.213, enthalpy)));
       list.Add(SetRegions(5, 0, RegionFiveProperties.StateAtPressureVariantA(5e7, enthalpy)));
-    } else if (enthalpy <= 7.37698026359843e6) {
+    } else if (enthalpy <= SteamConstants.ChartMaximumEnthalpy) {
       list.Add(SetRegions(0, 5, RegionFiveProperties.StateAtPressureVariantA(611.213, enthalpy)));
       // The top band is closed at 7.37698026359843e6 inclusive, and its last crossing lies on the
       // 2273.15 line.
@@ -231,7 +231,7 @@ internal static class SteamSegments {
   internal static SteamState[] BuildEntropySegments(double entropy) {
     System.Collections.Generic.List<SteamState> list = new System.Collections.Generic.List<SteamState>();
     if (entropy < 5850) {
-      if (entropy >= -8.58228709262084) {
+      if (entropy >= SteamConstants.ChartMinimumEntropy) {
         if (entropy < -0.15454959192117199) {
           // Below -0.15454959192117199 the line touches only region 1, between the 273.15 line and
           // the 1e8 line.
@@ -327,7 +327,7 @@ internal static class SteamSegments {
       list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureEntropy(611.213, entropy)));
       list.Add(SetRegions(2, 5, RegionTwoProperties.StateByTemperatureEntropy(1073.15, entropy)));
       list.Add(SetRegions(5, 0, RegionFiveProperties.StateAtTemperatureVariantB(2273.15, entropy)));
-    } else if (entropy <= 13904.9558398675) {
+    } else if (entropy <= SteamConstants.ChartMaximumEntropy) {
       list.Add(SetRegions(0, 5, RegionFiveProperties.StateAtPressureVariantB(611.213, entropy)));
       list.Add(SetRegions(5, 0, RegionFiveProperties.StateAtTemperatureVariantB(2273.15, entropy)));
     }
@@ -341,7 +341,7 @@ internal static class SteamSegments {
   internal static SteamState[] BuildVolumeSegments(double volume) {
     System.Collections.Generic.List<SteamState> list = new System.Collections.Generic.List<SteamState>();
     if (volume < 0.0031055900621118) {
-      if (volume >= 0.000956686939148834) {
+      if (volume >= SteamConstants.ChartMinimumVolume) {
         if (volume < 0.000990861610773436) {
           // The two lowest bands list the same crossings. Only the 273.15 and 1e8 lines bound
           // region 1 here.
@@ -421,7 +421,7 @@ internal static class SteamSegments {
       list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureVolume(611.213, volume)));
       list.Add(SetRegions(2, 5, RegionTwoProperties.StateByTemperatureVolume(1073.15, volume)));
       list.Add(SetRegions(5, 0, RegionFiveProperties.StateAtTemperatureVariantC(2273.15, volume)));
-    } else if (volume <= 1716.45254314089) {
+    } else if (volume <= SteamConstants.ChartMaximumVolume) {
       list.Add(SetRegions(0, 5, RegionFiveProperties.StateAtPressureVariantC(611.213, volume)));
       list.Add(SetRegions(5, 0, RegionFiveProperties.StateAtTemperatureVariantC(2273.15, volume)));
     }
