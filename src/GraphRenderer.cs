@@ -175,7 +175,8 @@ internal sealed class GraphRenderer {
             int columnIndex = this.firstColumn;
             int columnIncrement = 1;
             // skipCounter starts at 2. Below zoom 1.7 the first column is skipped, the second drawn
-            // and every fourth after it; below 4.0 the first and every second; otherwise every column.
+            // and every fourth after it; below 4.0 the first and every second; otherwise every
+            // column.
             int skipCounter = 2;
             value = ScaleConverter.IndexToValue(columnIndex);
             while ((position < this.plotArea.Width)) {

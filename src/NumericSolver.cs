@@ -5,8 +5,8 @@ using System.Numerics;
 /// Root finders shared by the region classes. The one-dimensional Solve is the bracketing scheme
 /// that SteamFormulas carries inline for each of its curves (bisection with secant and inverse
 /// quadratic steps), with the residual passed in. The two-dimensional Solve is the damped Newton
-/// iteration of RegionOneProperties.NewtonFromEnthalpyEntropy, with the two properties, their targets
-/// and absolute tolerances passed in.
+/// iteration of RegionOneProperties.NewtonFromEnthalpyEntropy, with the two properties, their
+/// targets and absolute tolerances passed in.
 /// </summary>
 internal static class NumericSolver
 {

@@ -281,8 +281,8 @@ internal static class RegionThreeProperties
         double v1 = 0.000000001 * Math.Abs(h);
         double v2 = 0.000000001 * Math.Abs(p);
         double v3 = v1 * v2;
-        // s1 is the "best so far" threshold, set to 1e12·v1·v2. A pass is recorded only below it, so
-        // a first guess whose misses multiply to more than that records nothing, and tm is then
+        // s1 is the "best so far" threshold, set to 1e12·v1·v2. A pass is recorded only below it,
+        // so a first guess whose misses multiply to more than that records nothing, and tm is then
         // still null when the stall exit uses it.
         double s1 = v3 * 1000000000000;
         SteamState tm = null;

@@ -3,9 +3,9 @@ using System;
 /// <summary>
 /// Superheated steam, region 2 of the IAPWS-IF97 formulation (region code 2): a forward Gibbs
 /// evaluation from pressure and temperature, the standard's backward equations T(p,h), T(p,s) and
-/// p(h,s) for its sub-regions 2a, 2b and 2c, and one- and two-dimensional solves for the other input
-/// pairs, in the same patterns as RegionOneProperties. Units are pascals, kelvin, joules per kilogram,
-/// joules per kilogram kelvin and cubic metres per kilogram.
+/// p(h,s) for its sub-regions 2a, 2b and 2c, and one- and two-dimensional solves for the other
+/// input pairs, in the same patterns as RegionOneProperties. Units are pascals, kelvin, joules per
+/// kilogram, joules per kilogram kelvin and cubic metres per kilogram.
 /// </summary>
 internal static class RegionTwoProperties
 {
@@ -100,11 +100,11 @@ internal static class RegionTwoProperties
 	}
 
 	/// <summary>
-	/// Backward estimate as in RegionOneProperties.EstimateStateFromPressureEnthalpy: T(p,h), then the
-	/// Gibbs state, stamped with the input enthalpy. The clamp is region 2's own 273.15–1073.15 K:
-	/// above 1073.15 K the region-2 Gibbs energy at high pressure is far off (at 1e+08 Pa and 1850 K
-	/// it gives a volume of about 1.5e+04 m3/kg), and the volume-entropy solve below probes the
-	/// estimate over the whole pressure span.
+	/// Backward estimate as in RegionOneProperties.EstimateStateFromPressureEnthalpy: T(p,h), then
+	/// the Gibbs state, stamped with the input enthalpy. The clamp is region 2's own 273.15–1073.15
+	/// K: above 1073.15 K the region-2 Gibbs energy at high pressure is far off (at 1e+08 Pa and
+	/// 1850 K it gives a volume of about 1.5e+04 m3/kg), and the volume-entropy solve below probes
+	/// the estimate over the whole pressure span.
 	/// </summary>
 	internal static SteamState StateByPressureEnthalpy(double pressure, double enthalpy)
 	{
@@ -172,9 +172,10 @@ internal static class RegionTwoProperties
 	}
 
 	/// <summary>
-	/// As RegionOneProperties.StateFromVolumeEnthalpy: pressure solved against the backward-estimate
-	/// volume, then pressure and temperature refined together against the Gibbs volume and
-	/// enthalpy, clamped to 611.213 Pa–1e+08 Pa and 273.15–2273.15 K, and the inputs stamped.
+	/// As RegionOneProperties.StateFromVolumeEnthalpy: pressure solved against the
+	/// backward-estimate volume, then pressure and temperature refined together against the Gibbs
+	/// volume and enthalpy, clamped to 611.213 Pa–1e+08 Pa and 273.15–2273.15 K, and the inputs
+	/// stamped.
 	/// </summary>
 	internal static SteamState StateFromVolumeEnthalpy(double volume, double enthalpy)
 	{

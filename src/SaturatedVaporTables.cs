@@ -10,10 +10,10 @@ internal static class SaturatedVaporTables
     /// <summary>
     /// [0] runs from 273.15 K up to the enthalpy maximum at 508.44292279119 K (the enthalpy rises,
     /// Data Surplt2) and [1] from there to 623.15 K (the enthalpy falls, Data Surglt2). The end and
-    /// joint rows are the stored states SteamConstants.SaturationVaporTriple, RegionThreeHighDensity
-    /// and SaturationAt623Alt, whose values are also the band limits in SegmentBuilder; the rows
-    /// between them are the saturated vapour from RegionFourProperties at equal temperature steps, close to
-    /// the twin's 5.85 K.
+    /// joint rows are the stored states SteamConstants.SaturationVaporTriple,
+    /// RegionThreeHighDensity and SaturationAt623Alt, whose values are also the band limits in
+    /// SegmentBuilder; the rows between them are the saturated vapour from RegionFourProperties at
+    /// equal temperature steps, close to the twin's 5.85 K.
     /// </summary>
     internal static SegmentTable[] CorrelationSets;
 

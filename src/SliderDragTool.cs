@@ -573,7 +573,8 @@ sealed class SliderDragTool : ViewModeBase
     internal override void StepLeft()
     {
         State.StepLeft();
-        // StepLeft and StepRight recompute without the lock, while StepUp and StepDown recompute with it.
+        // StepLeft and StepRight recompute without the lock, while StepUp and StepDown recompute
+        // with it.
         checkAssumptionFlags(false);
     }
 

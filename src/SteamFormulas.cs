@@ -1547,8 +1547,8 @@ internal static class SteamFormulas {
 
     /// <summary>
     /// Same bracketing scheme, but each evaluation composes RegionTwoEnthalpyFromPressure with
-    /// RegionThreeProperties.StateByRegionEntropy. The residual is the resulting specific volume minus
-    /// target. Each step is therefore a full state computation.
+    /// RegionThreeProperties.StateByRegionEntropy. The residual is the resulting specific volume
+    /// minus target. Each step is therefore a full state computation.
     /// </summary>
     private static double SolveSaturatedVolumeLower(double target, double lower, double upper, double tolerance) {
         int iterations = 0;
@@ -1809,8 +1809,9 @@ internal static class SteamFormulas {
     }
 
     /// <summary>
-    /// Identical to SolveVolumeWithPropertiesThree, except that RegionTwoProperties.StateByPressureTemperature supplies the
-    /// state. The two can differ only through that evaluator.
+    /// Identical to SolveVolumeWithPropertiesThree, except that
+    /// RegionTwoProperties.StateByPressureTemperature supplies the state. The two can differ only
+    /// through that evaluator.
     /// </summary>
     private static double SolveVolumeWithCurves(double target, double lower, double upper, double tolerance) {
         int iterations = 0;

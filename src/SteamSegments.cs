@@ -73,8 +73,8 @@ internal static class SteamSegments {
         list.Add(SetRegions(2, 3, RegionTwoProperties.StateByPressureTemperature(SteamFormulas.BoundaryPressureFromEnthalpy(temperature), temperature)));
         list.Add(SetRegions(3, 4, RegionFourProperties.SaturatedStateByTemperatureQuality(temperature, 1)));
         list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByTemperatureQuality(temperature, 0)));
-        // In this band the 1e8 end lies in region 3, so RegionThreeProperties is used instead of the
-        // region-1 evaluator.
+        // In this band the 1e8 end lies in region 3, so RegionThreeProperties is used instead of
+        // the region-1 evaluator.
         list.Add(SetRegions(3, 0, RegionThreeProperties.StateFromPressure(1e8, temperature)));
       } else if (temperature <= 863.15) {
         list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureTemperature(611.213, temperature)));
@@ -675,8 +675,8 @@ internal static class SteamSegments {
     return null;
   }
   /// <summary>
-  /// This is the same scheme as InterpolatePressureSegmentsByTemperature, matched on Enthalpy in ascending order, and
-  /// it computes from the constant and the value.
+  /// This is the same scheme as InterpolatePressureSegmentsByTemperature, matched on Enthalpy in
+  /// ascending order, and it computes from the constant and the value.
   /// </summary>
   internal static SteamState InterpolatePressureSegmentsByEnthalpy(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
@@ -1005,8 +1005,8 @@ internal static class SteamSegments {
     return null;
   }
   /// <summary>
-  /// The constant goes first here, in the opposite order from InterpolateEnthalpySegmentsByVolume, although
-  /// both call CreateStateByVolumeEnthalpy.
+  /// The constant goes first here, in the opposite order from InterpolateEnthalpySegmentsByVolume,
+  /// although both call CreateStateByVolumeEnthalpy.
   /// </summary>
   internal static SteamState InterpolateVolumeSegmentsByEnthalpy(SteamState[] segments, double constant, double value) {
     int count = segments.Length;
