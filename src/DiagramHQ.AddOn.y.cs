@@ -209,8 +209,8 @@ internal sealed class PvAxis : CoordinateAxisBase
     // Vconst-diag 座標変換 モデル座標から状態量
     internal override SteamState ToDataPoint(Point point)
     {
-        // 125000 is the inverse of 8E-06, so this undoes ToPoint but does not remove the 10-unit
-        // margin.
+        // 125000 is the inverse of 8E-06, so this undoes ToPoint but for the 10-unit margin, which
+        // the callers' ScaleDownWithOffset has already removed.
         double pressure = (880.0 - point.Y) * 125000.0;
         double volume = ScaleConverter.ToValue(point.X);
         return SteamProperties.FindRegionByPressureVolume(pressure, volume);
@@ -381,7 +381,7 @@ internal sealed class TsAxis : CoordinateAxisBase
     internal override SteamState ToDataPoint(Point point)
     {
         // 2.5 and 12.5 are the inverses of 0.4 and 0.08, so this undoes ToPoint apart from the
-        // 10-unit margin.
+        // 10-unit margin, which the callers' ScaleDownWithOffset has already removed.
         double temperature = (880.0 - point.Y) * 2.5 + 273.15;
         double entropy = point.X * 12.5;
         return SteamProperties.FindRegionByTemperatureEntropy(temperature, entropy);
