@@ -50,7 +50,7 @@ internal abstract partial class ChartStyleBase
 
     /// <summary>
     /// Each pen wraps the brush created just before it, so the opacity set on a brush also applies
-    /// to that pen. The pairs follow the kinds in ScaleRegistry order, P, T, h, s, v, x and All,
+    /// to that pen. The pairs follow the kinds in LineStyleRegistry order, P, T, h, s, v, x and All,
     /// and the six constant kinds take the colours of their grid families (Blue, Red, Indigo,
     /// Black, Green, Violet in EnumSetka order), so a moving line matches its grid. All has no
     /// grid family and takes OrangeRed. All pens are 1.0 wide, so they stand out from the 0.3 grid.

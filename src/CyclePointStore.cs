@@ -196,7 +196,7 @@ sealed class CyclePointStore
         //  в этой версии генерация по Всем Параметрам
         //
         record = new ParFile();
-        record.Const = ScaleRegistry.GetScaleName( ConstantKind.All );
+        record.Const = LineStyleRegistry.GetLineName( ConstantKind.All );
         // First point fixed at h = 3.1e6 and s = 5700; the remaining properties come from
         // interpolating along the constant-entropy segments.
         record.Enthalpy = 3.1e6;
@@ -212,7 +212,7 @@ sealed class CyclePointStore
         pars.Add( record );
 
         ParFile recordV = new ParFile();
-        recordV.Const = ScaleRegistry.GetScaleName( ConstantKind.Vconst );
+        recordV.Const = LineStyleRegistry.GetLineName( ConstantKind.Vconst );
         recordV.Entropy = 5500d;
         // The constant-volume point keeps the first point's volume and moves to s = 5500.
         recordV.Volume = record.Volume;
@@ -227,7 +227,7 @@ sealed class CyclePointStore
         pars.Add( recordV );
 
         ParFile recordT = new ParFile();
-        recordT.Const = ScaleRegistry.GetScaleName( ConstantKind.Tconst );
+        recordT.Const = LineStyleRegistry.GetLineName( ConstantKind.Tconst );
         // The constant-temperature point keeps the previous temperature and moves to s = 6000.
         recordT.Temperature = recordV.Temperature;
         recordT.Entropy = 6000d;
@@ -242,7 +242,7 @@ sealed class CyclePointStore
         pars.Add( recordT );
 
         ParFile recordP = new ParFile();
-        recordP.Const = ScaleRegistry.GetScaleName( ConstantKind.Pconst );
+        recordP.Const = LineStyleRegistry.GetLineName( ConstantKind.Pconst );
         // The constant-pressure point keeps the previous pressure and goes back to s = 5500.
         recordP.Pressure = recordT.Pressure;
         recordP.Entropy = 5500d;
@@ -257,7 +257,7 @@ sealed class CyclePointStore
         pars.Add( recordP );
 
         ParFile recordS = new ParFile();
-        recordS.Const = ScaleRegistry.GetScaleName( ConstantKind.Sconst );
+        recordS.Const = LineStyleRegistry.GetLineName( ConstantKind.Sconst );
         // The constant-entropy point reuses s = 5500 and drops to h = 2.6e6.
         recordS.Entropy = recordP.Entropy;
         recordS.Enthalpy = 2.6e6;
@@ -272,7 +272,7 @@ sealed class CyclePointStore
         pars.Add( recordS );
 
         ParFile recordX = new ParFile();
-        recordX.Const = ScaleRegistry.GetScaleName( ConstantKind.Xconst );
+        recordX.Const = LineStyleRegistry.GetLineName( ConstantKind.Xconst );
         // The constant-quality point keeps the previous quality at T = 500.
         recordX.Quality = recordS.Quality;
         recordX.Temperature = 500d;
@@ -306,7 +306,7 @@ sealed class CyclePointStore
         // load pars[0] is always rebuilt with All and has no path to an earlier point.
         DiagramSnapshot first = Diagram.GetFirstNode();
         ParFile record = new ParFile();
-        record.Const = ScaleRegistry.GetScaleName( ConstantKind.All );
+        record.Const = LineStyleRegistry.GetLineName( ConstantKind.All );
         record.state = first.State.RegionCode;
         record.Pressure = first.State.Pressure;
         record.Temperature = first.State.Temperature;
@@ -321,7 +321,7 @@ sealed class CyclePointStore
         {   record = new ParFile();
             // Later records store their own scale name so that loading can pick the same scale to
             // redraw the segment.
-            record.Const = ScaleRegistry.GetScaleName( node.Mode );
+            record.Const = LineStyleRegistry.GetLineName( node.Mode );
             record.state = node.State.RegionCode;
             record.Pressure = node.State.Pressure;
             record.Temperature = node.State.Temperature;
@@ -357,7 +357,7 @@ sealed class CyclePointStore
         ptStart.SpecificVolume = record.Volume;
         ptStart.Quality = record.Quality;
         //------------------------------
-        ChartStyleBase state = ScaleRegistry.GetScale( ConstantKind.All );
+        ChartStyleBase state = LineStyleRegistry.GetLineStyle( ConstantKind.All );
         SteamState pt = state.GetNeighbor( ptStart );
         DiagramSnapshot cycle = new DiagramSnapshot();
         cycle.Mode = ConstantKind.All;
@@ -383,8 +383,8 @@ sealed class CyclePointStore
             ptStart.SpecificVolume = record.Volume;
             ptStart.Quality = record.Quality;
             //------------------------------
-            ConstantKind cCurrent = ScaleRegistry.ParseScaleKind( record.Const );
-            ChartStyleBase stateC = ScaleRegistry.GetScale( cCurrent );
+            ConstantKind cCurrent = LineStyleRegistry.ParseLineKind( record.Const );
+            ChartStyleBase stateC = LineStyleRegistry.GetLineStyle( cCurrent );
             pt = stateC.GetNeighbor( ptStart );
             //------------------------------
             DiagramSnapshot cycleC = new DiagramSnapshot();

@@ -406,39 +406,39 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
 
 
 // ディアグラムの座標系の実装
-internal static class ScaleRegistry
+internal static class LineStyleRegistry
 {
     /// <summary>
     /// A lazily filled cache that maps each constant kind to one shared style instance.
     /// </summary>
-    private static Hashtable scales = new Hashtable();
+    private static Hashtable styles = new Hashtable();
 
 
     // ディアグラムの座標系の取得
-    internal static ChartStyleBase GetScale(ConstantKind kind)
+    internal static ChartStyleBase GetLineStyle(ConstantKind kind)
     {
         // The table is filled on first use; every lookup after that returns the same objects. The
         // fill is not guarded against concurrent first calls.
-        if (ScaleRegistry.scales.Count == 0)
+        if (LineStyleRegistry.styles.Count == 0)
         {
-            ScaleRegistry.scales.Add(ConstantKind.Pconst, new PressureLineStyle());
-            ScaleRegistry.scales.Add(ConstantKind.Tconst, new TemperatureLineStyle());
-            ScaleRegistry.scales.Add(ConstantKind.Hconst, new EnthalpyLineStyle());
-            ScaleRegistry.scales.Add(ConstantKind.Sconst, new EntropyLineStyle());
-            ScaleRegistry.scales.Add(ConstantKind.Vconst, new VolumeLineStyle());
-            ScaleRegistry.scales.Add(ConstantKind.Xconst, new QualityLineStyle());
-            ScaleRegistry.scales.Add(ConstantKind.All, new DefaultChartStyle());
+            LineStyleRegistry.styles.Add(ConstantKind.Pconst, new PressureLineStyle());
+            LineStyleRegistry.styles.Add(ConstantKind.Tconst, new TemperatureLineStyle());
+            LineStyleRegistry.styles.Add(ConstantKind.Hconst, new EnthalpyLineStyle());
+            LineStyleRegistry.styles.Add(ConstantKind.Sconst, new EntropyLineStyle());
+            LineStyleRegistry.styles.Add(ConstantKind.Vconst, new VolumeLineStyle());
+            LineStyleRegistry.styles.Add(ConstantKind.Xconst, new QualityLineStyle());
+            LineStyleRegistry.styles.Add(ConstantKind.All, new DefaultChartStyle());
         }
         // A kind that is not registered gives null from the Hashtable and therefore returns null.
-        return (ChartStyleBase)ScaleRegistry.scales[kind];
+        return (ChartStyleBase)LineStyleRegistry.styles[kind];
     }
 
 
     /// <summary>
-    /// Display name of each constant kind; ParseScaleKind must use the same string keys so that
+    /// Display name of each constant kind; ParseLineKind must use the same string keys so that
     /// names round-trip.
     /// </summary>
-    internal static string GetScaleName(ConstantKind kind)
+    internal static string GetLineName(ConstantKind kind)
     {
         if (kind == ConstantKind.Pconst)
         {
@@ -473,7 +473,7 @@ internal static class ScaleRegistry
     }
 
 
-    internal static ConstantKind ParseScaleKind(string name)
+    internal static ConstantKind ParseLineKind(string name)
     {
         if (name == StringTable.GetString(369355607))
         {

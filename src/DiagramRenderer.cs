@@ -128,7 +128,7 @@ internal sealed class DiagramRenderer
   internal void ChangeMode(ConstantKind t)
   {
     this.Mode = t;
-    this.Model = ScaleRegistry.GetScale(t);
+    this.Model = LineStyleRegistry.GetLineStyle(t);
     // The path is built through the current state first; the state is then snapped to the nearest
     // path point before the envelope is derived.
     this.CurvePoints = this.Model.BuildBaseLine(currentState);
@@ -571,7 +571,7 @@ internal sealed class DiagramRenderer
   internal void RenderDiagram(System.Windows.Media.DrawingContext dc_1)
   {
     // определить диаграмму
-    this.Model = ScaleRegistry.GetScale(this.Mode);
+    this.Model = LineStyleRegistry.GetLineStyle(this.Mode);
 
     // дополнить параметры
     this.CurvePoints = this.Model.BuildBaseLine(currentState);

@@ -103,7 +103,7 @@ internal abstract class GeometryLayerBase
             for (int family = 0; family < values.Length; family++)
             {
                 isolines[family] = new List<SteamState[]>();
-                ChartStyleBase style = ScaleRegistry.GetScale((ConstantKind)family);
+                ChartStyleBase style = LineStyleRegistry.GetLineStyle((ConstantKind)family);
                 foreach (double value in values[family])
                 {
                     // BuildBaseLine reads only the constant of its own family.

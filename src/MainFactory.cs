@@ -213,7 +213,7 @@ internal abstract partial class CoordinateAxisBase
     /// </summary>
     private static SteamState[] Edge(ConstantKind kind, SteamState from, SteamState to)
     {
-        return ScaleRegistry.GetScale(kind).Connect(from, to);
+        return LineStyleRegistry.GetLineStyle(kind).Connect(from, to);
     }
 
     /// <summary>

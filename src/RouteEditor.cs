@@ -98,14 +98,14 @@ sealed class RouteEditor
             {
                 var type = Nodes[index].Mode;
                 var points = Nodes[index].Path;
-                ChartStyleBase yh = ScaleRegistry.GetScale(type);
+                ChartStyleBase style = LineStyleRegistry.GetLineStyle(type);
 
-                Pen pen = yh.GetPen();
+                Pen pen = style.GetPen();
 
 
                 // Cloned so that doubling the thickness for the selected segment leaves the shared
                 // scale pen unchanged.
-                Pen pen2 = yh.GetPen().Clone();
+                Pen pen2 = style.GetPen().Clone();
                 pen2.Thickness *= 2;
 
                 // Segments of kind All get their helper-line flags recomputed on every draw from
@@ -190,10 +190,10 @@ sealed class RouteEditor
         {
             var type = Nodes[index].Mode;
             var points = Nodes[index].Path;
-            ChartStyleBase yh = ScaleRegistry.GetScale(type);
+            ChartStyleBase style = LineStyleRegistry.GetLineStyle(type);
 
-            var pen = yh.GetPen().Clone();
-            var pen2 = yh.GetPen().Clone();
+            var pen = style.GetPen().Clone();
+            var pen2 = style.GetPen().Clone();
             pen2.Thickness *= 2;
             // Setting opacity on the brush of a cloned pen changes only the clone's brush, not the
             // scale's own pen.
@@ -360,9 +360,9 @@ sealed class RouteEditor
         {
             SteamState _prev = Nodes[lastIndex].State;
 
-            ChartStyleBase yh = ScaleRegistry.GetScale(_type);
-            _data.Path = yh.Connect(_prev,_cur);
-            _data.Envelope = yh.Interpolate(_prev, _cur);
+            ChartStyleBase style = LineStyleRegistry.GetLineStyle(_type);
+            _data.Path = style.Connect(_prev,_cur);
+            _data.Envelope = style.Interpolate(_prev, _cur);
 
         }
 
