@@ -24,15 +24,15 @@ internal sealed class AppContext
 
   internal DefaultViewMode defaultMode;
 
-  internal SliderDragTool secondMode;
+  internal CycleSlideMode secondMode;
 
-  internal ModeController thirdMode;
+  internal CycleEditMode thirdMode;
 
   private ZoomController zoom;
 
   private System.Collections.Generic.List<SteamState> allRegions;
 
-  internal RouteEditor dataStore = new RouteEditor();
+  internal CycleRoute dataStore = new CycleRoute();
 
   //
   // Summary:
@@ -57,8 +57,8 @@ internal sealed class AppContext
     window.ChartSurface.AddVisual(markerLayer);
     window.ChartSurface.AddVisual(cursorLayer);
     defaultMode = new DefaultViewMode();
-    secondMode = new SliderDragTool(dataStore);
-    thirdMode = new ModeController(dataStore);
+    secondMode = new CycleSlideMode(dataStore);
+    thirdMode = new CycleEditMode(dataStore);
     // The default mode stays active until SetMode switches it. ResetView calls Enter on whichever
     // mode is active.
     activeMode = defaultMode;

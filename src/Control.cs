@@ -142,7 +142,7 @@ internal sealed partial class DefaultChartStyle : ChartStyleBase
     }
 
     /// <summary>
-    /// An All segment is a straight line on the chart between its two end states. SliderDragTool
+    /// An All segment is a straight line on the chart between its two end states. CycleSlideMode
     /// interpolates the marker along it, and the route draws it as a two-point polyline.
     /// </summary>
     internal override SteamState[] Connect(SteamState first, SteamState last)
@@ -211,7 +211,7 @@ internal sealed partial class DefaultChartStyle : ChartStyleBase
 
 /// <summary>
 /// The plain viewing mode (panel P1): the state point moves on the line of the chosen constant
-/// kind. It forwards to its own State as ModeController does, but it has no route.
+/// kind. It forwards to its own State as CycleEditMode does, but it has no route.
 /// </summary>
 internal sealed partial class DefaultViewMode : ViewModeBase
 {

@@ -19,7 +19,7 @@ using SaveFileDialogDhs = System.Windows.Forms.SaveFileDialog;
 /// point records.
 /// </summary>
 sealed class CyclePointStore
-{   internal RouteEditor Diagram;
+{   internal CycleRoute Diagram;
     /// <summary>
     /// Files are accepted only when their Version equals this value exactly, so changing it makes
     /// every file saved earlier load as nothing.
@@ -27,7 +27,7 @@ sealed class CyclePointStore
     private const double mDhsVersion = 2.4;
 
     //------------------------------------------------- Constructor -------------------------------------------------
-    internal CyclePointStore( RouteEditor handle )
+    internal CyclePointStore( CycleRoute handle )
     {   Diagram = handle;
         //------------------------------
         MakeFolder();

@@ -766,15 +766,15 @@ internal sealed class PressureLineStyle : ChartStyleBase
 
 
 // ディアグラム編集の実装
-internal sealed class ModeController : ViewModeBase
+internal sealed class CycleEditMode : ViewModeBase
 {
     /// <summary>
     /// The route editor whose nodes and drawn shapes this controller reads and changes.
     /// </summary>
-    internal RouteEditor model;
+    internal CycleRoute model;
 
 
-    internal ModeController(RouteEditor editor)
+    internal CycleEditMode(CycleRoute editor)
     {
         this.model = editor;
     }

@@ -45,12 +45,12 @@ sealed class ReportPrinter
     };
 
     private AppContext f_zw;
-    private GraphRenderer f_a2;
+    private ReportChartFrame f_a2;
     
     internal ReportPrinter(AppContext zw) 
     {
         f_zw = zw;
-        f_a2 = new GraphRenderer(zw);
+        f_a2 = new ReportChartFrame(zw);
     }
 
     /// <summary>

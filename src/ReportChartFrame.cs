@@ -19,7 +19,7 @@ using NorriVio.DiagramHS.v2_4;
 /// lattice of 66 columns by 44 rows, scaled by the zoom factor and scrolled so the chart centre
 /// stays in view.
 /// </summary>
-internal sealed class GraphRenderer {
+internal sealed class ReportChartFrame {
     
     /// <summary>
     /// Plot area in device units, placed 100 units from the top-left. Width and height are both
@@ -55,7 +55,7 @@ internal sealed class GraphRenderer {
     
     private int firstRow;
     
-    internal GraphRenderer(AppContext owner) {
+    internal ReportChartFrame(AppContext owner) {
         this.owner = owner;
         this.zoom = ZoomController.ScaleFactor;
         this.ComputeViewport();

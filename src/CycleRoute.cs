@@ -8,7 +8,7 @@ using System.Windows;
 /// Holds at most 100 route points in Nodes; entries 0..lastIndex are live, and lastIndex == -1
 /// means the route is empty.
 /// </summary>
-sealed class RouteEditor
+sealed class CycleRoute
 {
     internal bool IsReadOnly = false, IsSnapping = false;
     internal SteamState origin;
@@ -24,7 +24,7 @@ sealed class RouteEditor
     internal List<SteamState> drawnNodes = new List<SteamState>();
     internal List<SteamState> drawnControlPoints = new List<SteamState>();
 
-    internal RouteEditor()
+    internal CycleRoute()
     {
         var tt = 2000000;
         var ff = 45000.0/10;

@@ -6,9 +6,9 @@ using System.Windows;
 /// 0 to 1 between the segment's start and end. At either end the selection moves on to the
 /// neighbouring segment.
 /// </summary>
-sealed class SliderDragTool : ViewModeBase
+sealed class CycleSlideMode : ViewModeBase
 {
-    internal RouteEditor timeline;
+    internal CycleRoute timeline;
     /// <summary>
     /// Edge latches: newAssumtion blocks stepping forward after stepping back, and topAssumption
     /// does the reverse. Both clear only once the fraction is strictly between 0.01 and 0.99.
@@ -28,7 +28,7 @@ sealed class SliderDragTool : ViewModeBase
     /// </summary>
     private double zwi;
 
-    internal SliderDragTool(RouteEditor a) 
+    internal CycleSlideMode(CycleRoute a) 
     { 
         timeline = a; 
     }
