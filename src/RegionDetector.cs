@@ -33,7 +33,7 @@ internal static class RegionDetector
     // 2.
     if (temperature <= 623.15)
     {
-      double boundary = SteamFormulas.SupercriticalPressureFromEnthalpy(temperature);
+      double boundary = SteamFormulas.SaturationPressureFromTemperature(temperature);
       if (pressure > boundary)
       {
         return 1;
@@ -44,7 +44,7 @@ internal static class RegionDetector
     {
       if (temperature <= 863.15)
       {
-        double boundary2 = SteamFormulas.BoundaryPressureFromEnthalpy(temperature);
+        double boundary2 = SteamFormulas.BoundaryPressureFromTemperature(temperature);
         if (pressure > boundary2)
         {
           return 3;

@@ -28,7 +28,7 @@ internal static class RegionFourProperties
 		SteamState vapour;
 		if (pressure <= 1.65292e+07)
 		{
-			double temperature = SteamFormulas.SaturatedPressureFromEntropy(pressure);
+			double temperature = SteamFormulas.SaturationTemperatureFromPressure(pressure);
 			liquid = RegionOneProperties.ComputeStateFromPressureTemperature(pressure, temperature);
 			vapour = RegionTwoProperties.StateByPressureTemperature(pressure, temperature);
 		}
@@ -47,7 +47,7 @@ internal static class RegionFourProperties
 	/// </summary>
 	internal static SteamState SaturatedStateByTemperatureQuality(double temperature, double quality)
 	{
-		double pressure = SteamFormulas.SupercriticalPressureFromEnthalpy(temperature);
+		double pressure = SteamFormulas.SaturationPressureFromTemperature(temperature);
 		if (temperature > 623.15)
 		{
 			return SaturatedStateByPressureQuality(pressure, quality);

@@ -272,14 +272,14 @@ internal static class RegionOneProperties
 		// bracket stays on the liquid side.
 		if (pressure < 1.65292e+07)
 		{
-			upper = SteamFormulas.SaturatedPressureFromEntropy(pressure);
+			upper = SteamFormulas.SaturationTemperatureFromPressure(pressure);
 		}
 		return NumericSolver.Solve(new Func<double, double, double, double>(VolumeResidualByTemperature), pressure, volume, lower, upper, 1e-18);
 	}
 
 	private static double SolvePressureForEnthalpy(double temperature, double enthalpy)
 	{
-		double lower = SteamFormulas.SupercriticalPressureFromEnthalpy(temperature);
+		double lower = SteamFormulas.SaturationPressureFromTemperature(temperature);
 		double upper = 1e+08;
 		// Enthalpies at or below this threshold cap the pressure search at 1.893844999e+07 Pa
 		// instead of 1e+08 Pa, which restricts the bracket to a single root.
@@ -292,14 +292,14 @@ internal static class RegionOneProperties
 
 	private static double SolvePressureForEntropy(double temperature, double entropy)
 	{
-		double lower = SteamFormulas.SupercriticalPressureFromEnthalpy(temperature);
+		double lower = SteamFormulas.SaturationPressureFromTemperature(temperature);
 		double upper = 1e+08;
 		return NumericSolver.Solve(new Func<double, double, double, double>(EntropyResidualByPressure), temperature, entropy, lower, upper, 1e-18);
 	}
 
 	private static double SolvePressureForEntropyLow(double temperature, double entropy)
 	{
-		double lower = SteamFormulas.SupercriticalPressureFromEnthalpy(temperature);
+		double lower = SteamFormulas.SaturationPressureFromTemperature(temperature);
 		double upper = 1.893844999e+07;
 		return NumericSolver.Solve(new Func<double, double, double, double>(EntropyResidualByPressure), temperature, entropy, lower, upper, 1e-18);
 	}
@@ -313,7 +313,7 @@ internal static class RegionOneProperties
 
 	private static double SolvePressureForVolume(double temperature, double volume)
 	{
-		double lower = SteamFormulas.SupercriticalPressureFromEnthalpy(temperature);
+		double lower = SteamFormulas.SaturationPressureFromTemperature(temperature);
 		double upper = 1e+08;
 		return NumericSolver.Solve(new Func<double, double, double, double>(VolumeResidualByPressure), temperature, volume, lower, upper, 1e-18);
 	}

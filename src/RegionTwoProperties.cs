@@ -140,7 +140,7 @@ internal static class RegionTwoProperties
 	/// </summary>
 	internal static SteamState StateByPressureVolume(double pressure, double volume)
 	{
-		double lower = pressure <= 1.65292e+07 ? SteamFormulas.SaturatedPressureFromEntropy(pressure) : SteamFormulas.BoundaryTemperatureFromPressure(pressure);
+		double lower = pressure <= 1.65292e+07 ? SteamFormulas.SaturationTemperatureFromPressure(pressure) : SteamFormulas.BoundaryTemperatureFromPressure(pressure);
 		double temperature = NumericSolver.Solve(new Func<double, double, double, double>(VolumeResidualByTemperature), pressure, volume, lower, 1073.15, 1e-18);
 		SteamState state = StateByPressureTemperature(pressure, temperature);
 		state.SpecificVolume = volume;
@@ -207,11 +207,11 @@ internal static class RegionTwoProperties
 	{
 		if (temperature <= 623.15)
 		{
-			return SteamFormulas.SupercriticalPressureFromEnthalpy(temperature);
+			return SteamFormulas.SaturationPressureFromTemperature(temperature);
 		}
 		if (temperature <= 863.15)
 		{
-			return SteamFormulas.BoundaryPressureFromEnthalpy(temperature);
+			return SteamFormulas.BoundaryPressureFromTemperature(temperature);
 		}
 		return 1e+08;
 	}
@@ -290,7 +290,7 @@ internal static class RegionTwoProperties
 		{
 			return SumSeries(TemperatureFromPressureEnthalpyACoefficients, TemperatureFromPressureEnthalpyAFirstExponents, TemperatureFromPressureEnthalpyASecondExponents, pi, eta - 2.1);
 		}
-		if (pressure <= SteamFormulas.BoundaryPressureFromTemperature(enthalpy))
+		if (pressure <= SteamFormulas.RegionTwoBcBoundaryPressureFromEnthalpy(enthalpy))
 		{
 			return SumSeries(TemperatureFromPressureEnthalpyBCoefficients, TemperatureFromPressureEnthalpyBFirstExponents, TemperatureFromPressureEnthalpyBSecondExponents, pi - 2d, eta - 2.6);
 		}
@@ -321,7 +321,7 @@ internal static class RegionTwoProperties
 	private static double BackwardPressureFromEnthalpyEntropy(double enthalpy, double entropy)
 	{
 		double sum;
-		if (enthalpy <= SteamFormulas.SaturatedLiquidEnthalpy(entropy))
+		if (enthalpy <= SteamFormulas.RegionTwoAbBoundaryEnthalpyFromEntropy(entropy))
 		{
 			sum = SumSeries(PressureFromEnthalpyEntropyACoefficients, PressureFromEnthalpyEntropyAFirstExponents, PressureFromEnthalpyEntropyASecondExponents, enthalpy / 4.2e+06 - 0.5, entropy / 12000d - 1.2);
 			return 4e+06 * sum * sum * sum * sum;

@@ -263,8 +263,8 @@ internal static class StateInterpolator
 			return 3;
 		}
 		// For these kinds the limit depends on the state's Temperature, through
-		// BoundaryPressureFromEnthalpy. Every other check compares against a fixed constant.
-		if ((kind == RegionKind.Surplt3 || kind == RegionKind.Surglt3 || kind == RegionKind.K2 || kind == RegionKind.K3 || kind == RegionKind.K4) && state.Pressure > SteamFormulas.BoundaryPressureFromEnthalpy(state.Temperature))
+		// BoundaryPressureFromTemperature. Every other check compares against a fixed constant.
+		if ((kind == RegionKind.Surplt3 || kind == RegionKind.Surglt3 || kind == RegionKind.K2 || kind == RegionKind.K3 || kind == RegionKind.K4) && state.Pressure > SteamFormulas.BoundaryPressureFromTemperature(state.Temperature))
 		{
 			return 3;
 		}

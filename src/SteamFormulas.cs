@@ -29,13 +29,13 @@ internal static class SteamFormulas {
     /// Quadratic in the unscaled input, returned times 1_000_000. For 623.15 the bracket is 348.052
     /// - 727.333 + 395.809, about 16.529, so the result is about 16_529_000.
     /// </summary>
-    internal static double BoundaryPressureFromEnthalpy(double value) {
+    internal static double BoundaryPressureFromTemperature(double value) {
         double scaled = value / 1;
         return 1_000_000 * (BoundaryCoefficients[0] + BoundaryCoefficients[1] * scaled + BoundaryCoefficients[2] * scaled * scaled);
     }
 
     /// <summary>
-    /// Inverse of BoundaryPressureFromEnthalpy for the branch above BoundaryCoefficients[3]. If the
+    /// Inverse of BoundaryPressureFromTemperature for the branch above BoundaryCoefficients[3]. If the
     /// input falls below 1_000_000 * BoundaryCoefficients[4], the square-root argument goes
     /// negative and the result is NaN.
     /// </summary>
@@ -48,7 +48,7 @@ internal static class SteamFormulas {
     /// The input is divided by 1_000 before the quadratic, and the result is multiplied by
     /// 1_000_000.
     /// </summary>
-    internal static double BoundaryPressureFromTemperature(double value) {
+    internal static double RegionTwoBcBoundaryPressureFromEnthalpy(double value) {
         double scaled = value / 1_000;
         return 1_000_000 * (EnthalpyBoundaryCoefficients[0] + EnthalpyBoundaryCoefficients[1] * scaled + EnthalpyBoundaryCoefficients[2] * scaled * scaled);
     }
@@ -56,9 +56,9 @@ internal static class SteamFormulas {
     /// <summary>
     /// Same inverse form as BoundaryTemperatureFromPressure, but with the second coefficient set.
     /// The input is divided by 1_000_000 and the result multiplied by 1_000, so the units of its
-    /// input and output differ from BoundaryPressureFromTemperature's.
+    /// input and output differ from RegionTwoBcBoundaryPressureFromEnthalpy's.
     /// </summary>
-    internal static double BoundaryTemperatureFromPressureRange2(double value) {
+    internal static double RegionTwoBcBoundaryEnthalpyFromPressure(double value) {
         double scaled = value / 1_000_000;
         return 1_000d * (EnthalpyBoundaryCoefficients[3] + System.Math.Sqrt((scaled - EnthalpyBoundaryCoefficients[4]) / EnthalpyBoundaryCoefficients[2]));
     }
@@ -68,7 +68,7 @@ internal static class SteamFormulas {
     /// power of the root. theta has a pole where value equals SaturationCoefficients[9],
     /// 650.17534844798.
     /// </summary>
-    internal static double SupercriticalPressureFromEnthalpy(double value) {
+    internal static double SaturationPressureFromTemperature(double value) {
         double theta = value / 1d + SaturationCoefficients[8] / (value / 1d - SaturationCoefficients[9]);
         double termA = theta * theta + SaturationCoefficients[0] * theta + SaturationCoefficients[1];
         double termB = SaturationCoefficients[2] * theta * theta + SaturationCoefficients[3] * theta + SaturationCoefficients[4];
@@ -80,11 +80,11 @@ internal static class SteamFormulas {
     }
 
     /// <summary>
-    /// Inverse of SupercriticalPressureFromEnthalpy. The fourth root of value / 1_000_000 feeds a
+    /// Inverse of SaturationPressureFromTemperature. The fourth root of value / 1_000_000 feeds a
     /// quadratic whose root, D, then yields the result through a second quadratic. It uses the same
     /// ten coefficients in a different arrangement.
     /// </summary>
-    internal static double SaturatedPressureFromEntropy(double value) {
+    internal static double SaturationTemperatureFromPressure(double value) {
         double beta = System.Math.Sqrt(System.Math.Sqrt(value / 1_000_000));
         double termE = beta * beta + SaturationCoefficients[2] * beta + SaturationCoefficients[5];
         double termF = SaturationCoefficients[0] * beta * beta + SaturationCoefficients[3] * beta + SaturationCoefficients[6];
@@ -106,7 +106,7 @@ internal static class SteamFormulas {
         return 1_000 * (PolynomialEnthalpyCoefficients[0] + PolynomialEnthalpyCoefficients[1] * scaled + PolynomialEnthalpyCoefficients[2] * squared + PolynomialEnthalpyCoefficients[3] * cubed);
     }
 
-    internal static double LowRangeEnthalpyFromPressure(double value) {
+    internal static double RegionThreeSaturationPressureFromEnthalpy(double value) {
         // The input is scaled by 2_600_000, and the series is shifted by 1.02 and 0.608 before
         // summing. Each power factor therefore vanishes where scaled equals its shift.
         double scaled = value / 2_600_000;
@@ -206,7 +206,7 @@ internal static class SteamFormulas {
     /// The input is clamped to [16_529_200, 22_064_000] before solving. Out-of-range values are
     /// silently moved to the nearest limit, not reported.
     /// </summary>
-    internal static double SolveLowerSaturationPressure(double value) {
+    internal static double SolveRegionThreeSaturatedLiquidEnthalpyFromPressure(double value) {
         if (value < 16_529_200) {
             value = 16_529_200;
         }
@@ -214,26 +214,26 @@ internal static class SteamFormulas {
             value = 22_064_000;
         }
         // Searches the lower part of the bracket, ending at 2_087_546.84511715.
-        // SolveUpperSaturationPressure starts at that same point, so the two together cover
+        // SolveRegionThreeSaturatedVaporEnthalpyFromPressure starts at that same point, so the two together cover
         // 1_670_857.87... to 2_563_592.00... without overlap.
         return SolveLowRangeEnthalpy(value, 1_670_857.8787188502, 2_087_546.84511715, 1E-15);
     }
 
-    internal static double SolveUpperSaturationPressure(double value) {
+    internal static double SolveRegionThreeSaturatedVaporEnthalpyFromPressure(double value) {
         if (value < 16_529_200) {
             value = 16_529_200;
         }
         if (value > 22_064_000) {
             value = 22_064_000;
         }
-        // Upper half of the split range. The shared endpoint with SolveLowerSaturationPressure
+        // Upper half of the split range. The shared endpoint with SolveRegionThreeSaturatedLiquidEnthalpyFromPressure
         // must stay identical in both methods, or a gap or overlap opens between them.
         return SolveLowRangeEnthalpy(value, 2_087_546.84511715, 2_563_592.0038864403, 1E-15);
     }
 
     /// <summary>
     /// Bracketing root finder that combines bisection with secant and inverse quadratic steps. It
-    /// searches for the pressure-like argument at which LowRangeEnthalpyFromPressure equals target.
+    /// searches for the pressure-like argument at which RegionThreeSaturationPressureFromEnthalpy equals target.
     /// It relies on the residuals at lower and upper having opposite signs, so that a root lies
     /// between them. It returns as soon as the half-width of the bracket falls within the bound, or
     /// a residual is exactly zero.
@@ -242,8 +242,8 @@ internal static class SteamFormulas {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        double previousValue = LowRangeEnthalpyFromPressure(previous);
-        double currentValue = LowRangeEnthalpyFromPressure(current);
+        double previousValue = RegionThreeSaturationPressureFromEnthalpy(previous);
+        double currentValue = RegionThreeSaturationPressureFromEnthalpy(current);
         double previousResidual = previousValue - target;
         double currentResidual = currentValue - target;
         // contra holds the far end of the bracket, and its residual always keeps the opposite sign
@@ -341,7 +341,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentResidual = LowRangeEnthalpyFromPressure(current) - target;
+            currentResidual = RegionThreeSaturationPressureFromEnthalpy(current) - target;
             // When the new residual has the same sign as contra's, the root lies between previous
             // and current. previous then becomes the new far end. A residual of exactly zero
             // leaves contra unchanged and ends the loop on the next pass.
@@ -356,7 +356,7 @@ internal static class SteamFormulas {
     /// The input is scaled by 5_200, and the shifts are 1.03 and 0.699. The sum is scaled by
     /// 22_000_000.
     /// </summary>
-    internal static double RegionThreePressureFromEnthalpy(double value) {
+    internal static double RegionThreeSaturationPressureFromEntropy(double value) {
         double scaled = value / 5_200;
         double first = scaled - 1.03;
         double second = scaled - 0.699;
@@ -432,7 +432,7 @@ internal static class SteamFormulas {
         if (value > 22_064_000) {
             value = 22_064_000;
         }
-        return SolveRegionThreePressure(value, 3778.28069482193, 4412.02148223635, 1E-15);
+        return SolveRegionThreeSaturationEntropy(value, 3778.28069482193, 4412.02148223635, 1E-15);
     }
 
     internal static double SolveRegionThreeUpperBound(double value) {
@@ -442,19 +442,19 @@ internal static class SteamFormulas {
         if (value > 22_064_000) {
             value = 22_064_000;
         }
-        return SolveRegionThreePressure(value, 4412.02148223635, 5210.887824927329, 1E-15);
+        return SolveRegionThreeSaturationEntropy(value, 4412.02148223635, 5210.887824927329, 1E-15);
     }
 
     /// <summary>
-    /// Same bracketing scheme as SolveLowRangeEnthalpy, with RegionThreePressureFromEnthalpy as the
+    /// Same bracketing scheme as SolveLowRangeEnthalpy, with RegionThreeSaturationPressureFromEntropy as the
     /// function. Its residuals at lower and upper must differ in sign.
     /// </summary>
-    private static double SolveRegionThreePressure(double target, double lower, double upper, double tolerance) {
+    private static double SolveRegionThreeSaturationEntropy(double target, double lower, double upper, double tolerance) {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        double previousValue = RegionThreePressureFromEnthalpy(previous);
-        double currentValue = RegionThreePressureFromEnthalpy(current);
+        double previousValue = RegionThreeSaturationPressureFromEntropy(previous);
+        double currentValue = RegionThreeSaturationPressureFromEntropy(current);
         double previousResidual = previousValue - target;
         double currentResidual = currentValue - target;
         double contra = previous;
@@ -519,7 +519,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentResidual = RegionThreePressureFromEnthalpy(current) - target;
+            currentResidual = RegionThreeSaturationPressureFromEntropy(current) - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
                 contra = previous;
                 contraResidual = previousResidual;
@@ -530,7 +530,7 @@ internal static class SteamFormulas {
     /// <summary>
     /// Cubic in value / 1_000, returned times 1_000.
     /// </summary>
-    internal static double SaturatedLiquidEnthalpy(double value) {
+    internal static double RegionTwoAbBoundaryEnthalpyFromEntropy(double value) {
         double scaled = value / 1_000;
         double squared = scaled * scaled;
         double cubed = squared * scaled;
@@ -541,12 +541,12 @@ internal static class SteamFormulas {
     /// The input is scaled by 3_800. The first shift subtracts 1.09, while the second adds
     /// 3.66E-05, so second is near zero only for inputs close to zero.
     /// </summary>
-    internal static double RegionTwoEntropyFromPressure(double value) {
+    internal static double RegionOneSaturatedLiquidEnthalpyFromEntropy(double value) {
         double scaled = value / 3_800d;
         double first = scaled - 1.09;
         double second = scaled + 3.66E-05;
         double sum = 0;
-        SumRegionTwoEntropySeries(first, second, ref sum);
+        SumRegionOneSaturatedLiquidEnthalpySeries(first, second, ref sum);
         return 1_700_000 * sum;
     }
 
@@ -554,7 +554,7 @@ internal static class SteamFormulas {
     /// 27-term series split across three loops. firstPower and secondPower carry over from loop to
     /// loop, so the loops must run in this order.
     /// </summary>
-    private static void SumRegionTwoEntropySeries(double first, double second, ref double sum) {
+    private static void SumRegionOneSaturatedLiquidEnthalpySeries(double first, double second, ref double sum) {
         double firstPower = 1;
         double first2 = first * first;
         double first4 = first2 * first2;
@@ -678,16 +678,16 @@ internal static class SteamFormulas {
     /// The bracket starts at a small negative value. The solver may therefore probe slightly
     /// negative arguments near the low end.
     /// </summary>
-    internal static double SolveRegionTwoEntropyPressure(double value) {
-        return SolveRegionTwoEntropy(value, -0.15454959192117199, 3778.28069482193, 1E-15);
+    internal static double SolveRegionOneSaturatedLiquidEntropyFromEnthalpy(double value) {
+        return SolveRegionOneSaturatedLiquidEntropy(value, -0.15454959192117199, 3778.28069482193, 1E-15);
     }
 
-    private static double SolveRegionTwoEntropy(double target, double lower, double upper, double tolerance) {
+    private static double SolveRegionOneSaturatedLiquidEntropy(double target, double lower, double upper, double tolerance) {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        double previousResidual = RegionTwoEntropyFromPressure(previous) - target;
-        double currentResidual = RegionTwoEntropyFromPressure(current) - target;
+        double previousResidual = RegionOneSaturatedLiquidEnthalpyFromEntropy(previous) - target;
+        double currentResidual = RegionOneSaturatedLiquidEnthalpyFromEntropy(current) - target;
         double contra = previous;
         double contraResidual = previousResidual;
         double epsilon = 2E-16;
@@ -749,7 +749,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentResidual = RegionTwoEntropyFromPressure(current) - target;
+            currentResidual = RegionOneSaturatedLiquidEnthalpyFromEntropy(current) - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
                 contra = previous;
                 contraResidual = previousResidual;
@@ -757,12 +757,12 @@ internal static class SteamFormulas {
         }
     }
 
-    internal static double RegionTwoEnthalpyFromPressure(double value) {
+    internal static double RegionThreeSaturatedLiquidEnthalpyFromEntropy(double value) {
         double scaled = value / 3_800d;
         double first = scaled - 1.09;
         double second = scaled + 3.66E-05;
         double sum = 0;
-        SumRegionTwoEnthalpySeries(first, second, ref sum);
+        SumRegionThreeSaturatedLiquidEnthalpySeries(first, second, ref sum);
         return 1_700_000 * sum;
     }
 
@@ -770,7 +770,7 @@ internal static class SteamFormulas {
     /// 19-term series with shared running powers. Terms 14 and 17 assign first^10 and first^32
     /// directly instead of multiplying, which resets the running exponent.
     /// </summary>
-    private static void SumRegionTwoEnthalpySeries(double first, double second, ref double sum) {
+    private static void SumRegionThreeSaturatedLiquidEnthalpySeries(double first, double second, ref double sum) {
         double firstPower = 1;
         double first2 = first * first;
         double first4 = first2 * first2;
@@ -860,16 +860,16 @@ internal static class SteamFormulas {
     /// The bracket runs from 3778.28069482193 to 4412.02148223635. Both ends are shared with the
     /// region-three and saturated-volume solvers.
     /// </summary>
-    internal static double SolveRegionTwoEnthalpyPressure(double value) {
-        return SolveRegionTwoEnthalpy(value, 3778.28069482193d, 4412.02148223635d, 1E-15);
+    internal static double SolveRegionThreeSaturatedLiquidEntropyFromEnthalpy(double value) {
+        return SolveRegionThreeSaturatedLiquidEntropy(value, 3778.28069482193d, 4412.02148223635d, 1E-15);
     }
 
-    private static double SolveRegionTwoEnthalpy(double target, double lower, double upper, double tolerance) {
+    private static double SolveRegionThreeSaturatedLiquidEntropy(double target, double lower, double upper, double tolerance) {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        double previousResidual = RegionTwoEnthalpyFromPressure(previous) - target;
-        double currentResidual = RegionTwoEnthalpyFromPressure(current) - target;
+        double previousResidual = RegionThreeSaturatedLiquidEnthalpyFromEntropy(previous) - target;
+        double currentResidual = RegionThreeSaturatedLiquidEnthalpyFromEntropy(current) - target;
         double contra = previous;
         double contraResidual = previousResidual;
         double epsilon = 2E-16;
@@ -932,7 +932,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentResidual = RegionTwoEnthalpyFromPressure(current) - target;
+            currentResidual = RegionThreeSaturatedLiquidEnthalpyFromEntropy(current) - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
                 contra = previous;
                 contraResidual = previousResidual;
@@ -944,7 +944,7 @@ internal static class SteamFormulas {
     /// Backward pressure as 2_800_000 times exp(sum). The result is always positive and finite for
     /// finite sums. A value of zero makes first infinite, because 5210 is divided by it.
     /// </summary>
-    internal static double RegionFourBackwardPressure(double value) {
+    internal static double RegionTwoAbSaturatedVaporEnthalpyFromEntropy(double value) {
         double first = 5210d / value - 0.513;
         double second = value / 9_200d - 0.524;
         double sum = 0;
@@ -1091,8 +1091,8 @@ internal static class SteamFormulas {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        double previousResidual = RegionFourBackwardPressure(previous) - target;
-        double currentResidual = RegionFourBackwardPressure(current) - target;
+        double previousResidual = RegionTwoAbSaturatedVaporEnthalpyFromEntropy(previous) - target;
+        double currentResidual = RegionTwoAbSaturatedVaporEnthalpyFromEntropy(current) - target;
         double contra = previous;
         double contraResidual = previousResidual;
         double epsilon = 2E-16;
@@ -1113,7 +1113,7 @@ internal static class SteamFormulas {
             double denominator;
             double step = (contra - current) / 2;
             ++iterations;
-            // Limited to 30 iterations, like SolveRegionTwoEnthalpy.
+            // Limited to 30 iterations, like SolveRegionThreeSaturatedLiquidEntropy.
             if (iterations > 30) {
                 ErrorThrower.ThrowUnknownKind(RegionStep.Boundary_visit1x_GetSsat2ab_h);
             }
@@ -1154,7 +1154,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentResidual = RegionFourBackwardPressure(current) - target;
+            currentResidual = RegionTwoAbSaturatedVaporEnthalpyFromEntropy(current) - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
                 contra = previous;
                 contraResidual = previousResidual;
@@ -1167,11 +1167,11 @@ internal static class SteamFormulas {
     /// the series. The residual can therefore change sign only if target lies above the minimum
     /// value in the bracket.
     /// </summary>
-    internal static double RegionFiveFromPressure(double value) {
+    internal static double RegionTwoCThreeBSaturatedVaporEnthalpyFromEntropy(double value) {
         double first = value / 5_900 - 1.02;
         double second = value / 5_900 - 0.726;
         double sum = 0;
-        SumRegionFiveSeries(first, second, ref sum);
+        SumRegionTwoCThreeBSaturatedVaporEnthalpySeries(first, second, ref sum);
         return 2_800_000 * sum * sum * sum * sum;
     }
 
@@ -1179,7 +1179,7 @@ internal static class SteamFormulas {
     /// 16-term series with running powers. firstPower stays at 1 for terms 0 to 2, and is assigned
     /// first^6 at i == 6, which drops the first^5 built at i == 5.
     /// </summary>
-    private static void SumRegionFiveSeries(double first, double second, ref double sum) {
+    private static void SumRegionTwoCThreeBSaturatedVaporEnthalpySeries(double first, double second, ref double sum) {
         double firstPower = 1;
         double first2 = first * first;
         double first4 = first2 * first2;
@@ -1262,16 +1262,16 @@ internal static class SteamFormulas {
     /// The bracket is 4412.02148223635 to 5850. Its top end equals the bottom of
     /// SolveRegionFourLowerBound's bracket.
     /// </summary>
-    internal static double SolveRegionFiveTemperature(double value) {
-        return SolveRegionFive(value, 4412.02148223635, 5850, 1E-15);
+    internal static double SolveRegionTwoCThreeBSaturatedVaporEntropyFromEnthalpy(double value) {
+        return SolveRegionTwoCThreeBSaturatedVaporEntropy(value, 4412.02148223635, 5850, 1E-15);
     }
 
-    private static double SolveRegionFive(double target, double lower, double upper, double tolerance) {
+    private static double SolveRegionTwoCThreeBSaturatedVaporEntropy(double target, double lower, double upper, double tolerance) {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        double previousResidual = RegionFiveFromPressure(previous) - target;
-        double currentResidual = RegionFiveFromPressure(current) - target;
+        double previousResidual = RegionTwoCThreeBSaturatedVaporEnthalpyFromEntropy(previous) - target;
+        double currentResidual = RegionTwoCThreeBSaturatedVaporEnthalpyFromEntropy(current) - target;
         double contra = previous;
         double contraResidual = previousResidual;
         double epsilon = 2E-16;
@@ -1332,7 +1332,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentResidual = RegionFiveFromPressure(current) - target;
+            currentResidual = RegionTwoCThreeBSaturatedVaporEnthalpyFromEntropy(current) - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
                 contra = previous;
                 contraResidual = previousResidual;
@@ -1344,12 +1344,12 @@ internal static class SteamFormulas {
     /// The input is scaled by 3_800, and the two shifts, 0.884 and 0.864, differ. The inverse
     /// powers of second below become infinite at scaled = 0.864, that is, at an input of 3283.2.
     /// </summary>
-    internal static double RegionThreeDensityFromPressure(double value) {
+    internal static double RegionOneThreeBoundaryEnthalpyFromEntropy(double value) {
         double scaled = value / 3_800d;
         double first = scaled - 0.884;
         double second = scaled - 0.864;
         double sum = 0;
-        SumRegionThreeDensitySeries(first, second, ref sum);
+        SumRegionOneThreeBoundaryEnthalpySeries(first, second, ref sum);
         return 1_700_000 * sum;
     }
 
@@ -1357,7 +1357,7 @@ internal static class SteamFormulas {
     /// Six-term series in which second appears with negative exponents. By term, second runs 0, -2,
     /// 2, -12, -4, -3.
     /// </summary>
-    private static void SumRegionThreeDensitySeries(double first, double second, ref double sum) {
+    private static void SumRegionOneThreeBoundaryEnthalpySeries(double first, double second, ref double sum) {
         double firstPower = 1;
         double first2 = first * first;
         double secondPower = 1;
@@ -1398,7 +1398,7 @@ internal static class SteamFormulas {
     /// sum is scaled by 900. first starts as a negative power, so first = 0, at an enthalpy of
     /// exactly 2_181_000, gives infinity.
     /// </summary>
-    internal static double BackwardTemperatureFromPressure(double enthalpy, double entropy) {
+    internal static double BoundaryTemperatureFromEnthalpyEntropy(double enthalpy, double entropy) {
         double first = enthalpy / 3_000_000 - 0.727;
         double second = entropy / 5_300 - 0.864;
         double sum = 0;
@@ -1527,15 +1527,15 @@ internal static class SteamFormulas {
         }
     }
 
-    internal static double SolveSaturatedVaporVolume(double value) {
+    internal static double SolveRegionThreeSaturatedLiquidEntropyFromVolume(double value) {
         return SolveSaturatedVolumeLower(value, 3778.28069482193, 4412.02148223635, 1E-15);
     }
 
     /// <summary>
     /// Rejects inputs below 0.0031055900621118 or above 0.029626708575930378 before solving.
-    /// SolveSaturatedVaporVolume does no such check.
+    /// SolveRegionThreeSaturatedLiquidEntropyFromVolume does no such check.
     /// </summary>
-    internal static double CheckedSaturatedVaporVolume(double value) {
+    internal static double SolveRegionThreeSaturatedVaporEntropyFromVolume(double value) {
         if (value < 0.0031055900621118) {
             ErrorThrower.ThrowUnknownKind(RegionStep.Boundary_getSsat2c3b_v);
         }
@@ -1546,7 +1546,7 @@ internal static class SteamFormulas {
     }
 
     /// <summary>
-    /// Same bracketing scheme, but each evaluation composes RegionTwoEnthalpyFromPressure with
+    /// Same bracketing scheme, but each evaluation composes RegionThreeSaturatedLiquidEnthalpyFromEntropy with
     /// RegionThreeProperties.StateByRegionEntropy. The residual is the resulting specific volume
     /// minus target. Each step is therefore a full state computation.
     /// </summary>
@@ -1554,10 +1554,10 @@ internal static class SteamFormulas {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        double previousEnthalpy = RegionTwoEnthalpyFromPressure(previous);
+        double previousEnthalpy = RegionThreeSaturatedLiquidEnthalpyFromEntropy(previous);
         SteamState previousState = RegionThreeProperties.StateByRegionEntropy(previousEnthalpy, previous);
         double previousResidual = previousState.SpecificVolume - target;
-        double currentEnthalpy = RegionTwoEnthalpyFromPressure(current);
+        double currentEnthalpy = RegionThreeSaturatedLiquidEnthalpyFromEntropy(current);
         SteamState currentState = RegionThreeProperties.StateByRegionEntropy(currentEnthalpy, current);
         double currentResidual = currentState.SpecificVolume - target;
         double contra = previous;
@@ -1620,7 +1620,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentEnthalpy = RegionTwoEnthalpyFromPressure(current);
+            currentEnthalpy = RegionThreeSaturatedLiquidEnthalpyFromEntropy(current);
             currentState = RegionThreeProperties.StateByRegionEntropy(currentEnthalpy, current);
             currentResidual = currentState.SpecificVolume - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
@@ -1632,16 +1632,16 @@ internal static class SteamFormulas {
 
     /// <summary>
     /// Like SolveSaturatedVolumeLower, but the first argument to the state call comes from
-    /// RegionFiveFromPressure over the upper bracket, 4412.02148223635 to 5850.
+    /// RegionTwoCThreeBSaturatedVaporEnthalpyFromEntropy over the upper bracket, 4412.02148223635 to 5850.
     /// </summary>
     private static double SolveSaturatedVolumeUpper(double target, double lower, double upper, double tolerance) {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        double previousEnthalpy = RegionFiveFromPressure(previous);
+        double previousEnthalpy = RegionTwoCThreeBSaturatedVaporEnthalpyFromEntropy(previous);
         SteamState previousState = RegionThreeProperties.StateByRegionEntropy(previousEnthalpy, previous);
         double previousResidual = previousState.SpecificVolume - target;
-        double currentEnthalpy = RegionFiveFromPressure(current);
+        double currentEnthalpy = RegionTwoCThreeBSaturatedVaporEnthalpyFromEntropy(current);
         SteamState currentState = RegionThreeProperties.StateByRegionEntropy(currentEnthalpy, current);
         double currentResidual = currentState.SpecificVolume - target;
         double contra = previous;
@@ -1704,7 +1704,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentEnthalpy = RegionFiveFromPressure(current);
+            currentEnthalpy = RegionTwoCThreeBSaturatedVaporEnthalpyFromEntropy(current);
             currentState = RegionThreeProperties.StateByRegionEntropy(currentEnthalpy, current);
             currentResidual = currentState.SpecificVolume - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
@@ -1718,8 +1718,8 @@ internal static class SteamFormulas {
     /// Brackets from 611.213 to 16_529_200 with tolerance 1E-18. At that size the bound is set
     /// almost entirely by the 2*epsilon*|current| term, for example about 6.6E-9 near 16_529_200.
     /// </summary>
-    internal static double SolveVaporPressureFromTemperature(double value) {
-        return SolveVolumeWithPropertiesThree(value, 611.213, 16_529_200d, 1E-18);
+    internal static double SolveSaturationPressureFromLiquidVolume(double value) {
+        return SolveLiquidSaturationPressure(value, 611.213, 16_529_200d, 1E-18);
     }
 
     internal static double SolveVaporPressureAlternate(double value) {
@@ -1728,16 +1728,16 @@ internal static class SteamFormulas {
 
     /// <summary>
     /// The residual is the specific volume from RegionOneProperties at (current,
-    /// SaturatedPressureFromEntropy(current)). The pair of values is evaluated on the curve defined
+    /// SaturationTemperatureFromPressure(current)). The pair of values is evaluated on the curve defined
     /// by that function.
     /// </summary>
-    private static double SolveVolumeWithPropertiesThree(double target, double lower, double upper, double tolerance) {
+    private static double SolveLiquidSaturationPressure(double target, double lower, double upper, double tolerance) {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        SteamState previousState = RegionOneProperties.ComputeStateFromPressureTemperature(previous, SaturatedPressureFromEntropy(previous));
+        SteamState previousState = RegionOneProperties.ComputeStateFromPressureTemperature(previous, SaturationTemperatureFromPressure(previous));
         double previousResidual = previousState.SpecificVolume - target;
-        SteamState currentState = RegionOneProperties.ComputeStateFromPressureTemperature(current, SaturatedPressureFromEntropy(current));
+        SteamState currentState = RegionOneProperties.ComputeStateFromPressureTemperature(current, SaturationTemperatureFromPressure(current));
         double currentResidual = currentState.SpecificVolume - target;
         double contra = previous;
         double contraResidual = previousResidual;
@@ -1799,7 +1799,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentState = RegionOneProperties.ComputeStateFromPressureTemperature(current, SaturatedPressureFromEntropy(current));
+            currentState = RegionOneProperties.ComputeStateFromPressureTemperature(current, SaturationTemperatureFromPressure(current));
             currentResidual = currentState.SpecificVolume - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
                 contra = previous;
@@ -1809,7 +1809,7 @@ internal static class SteamFormulas {
     }
 
     /// <summary>
-    /// Identical to SolveVolumeWithPropertiesThree, except that
+    /// Identical to SolveLiquidSaturationPressure, except that
     /// RegionTwoProperties.StateByPressureTemperature supplies the state. The two can differ only
     /// through that evaluator.
     /// </summary>
@@ -1817,9 +1817,9 @@ internal static class SteamFormulas {
         int iterations = 0;
         double previous = lower;
         double current = upper;
-        SteamState previousState = RegionTwoProperties.StateByPressureTemperature(previous, SaturatedPressureFromEntropy(previous));
+        SteamState previousState = RegionTwoProperties.StateByPressureTemperature(previous, SaturationTemperatureFromPressure(previous));
         double previousResidual = previousState.SpecificVolume - target;
-        SteamState currentState = RegionTwoProperties.StateByPressureTemperature(current, SaturatedPressureFromEntropy(current));
+        SteamState currentState = RegionTwoProperties.StateByPressureTemperature(current, SaturationTemperatureFromPressure(current));
         double currentResidual = currentState.SpecificVolume - target;
         double contra = previous;
         double contraResidual = previousResidual;
@@ -1881,7 +1881,7 @@ internal static class SteamFormulas {
             previous = current;
             previousResidual = currentResidual;
             current += step;
-            currentState = RegionTwoProperties.StateByPressureTemperature(current, SaturatedPressureFromEntropy(current));
+            currentState = RegionTwoProperties.StateByPressureTemperature(current, SaturationTemperatureFromPressure(current));
             currentResidual = currentState.SpecificVolume - target;
             if ((currentResidual > 0 && contraResidual > 0) || (currentResidual < 0 && contraResidual < 0)) {
                 contra = previous;
@@ -1895,7 +1895,7 @@ internal static class SteamFormulas {
     /// segment, because the ranges are closed and tested in order. Temperatures outside all three
     /// ranges return 0 without reporting an error.
     /// </summary>
-    internal static double SelectRegionByTemperature(double temperature, double value) {
+    internal static double BoundaryPressureFromEnthalpyByTemperature(double temperature, double value) {
         if (temperature >= 623.15 && temperature <= 662.242492044277) {
             return BoundaryPressureSegmentOne(value);
         }
@@ -1939,10 +1939,10 @@ internal static class SteamFormulas {
     }
 
     /// <summary>
-    /// Same selection rule as SelectRegionByTemperature, with its own temperature cut points. It
+    /// Same selection rule as BoundaryPressureFromEnthalpyByTemperature, with its own temperature cut points. It
     /// also returns 0 outside 623.15 to 863.15.
     /// </summary>
-    internal static double SelectRegionByEntropy(double temperature, double value) {
+    internal static double BoundaryPressureFromEntropyByTemperature(double temperature, double value) {
         if (temperature >= 623.15 && temperature <= 643.7411353687103) {
             return EntropyBoundarySegmentOne(value);
         }
@@ -1987,7 +1987,7 @@ internal static class SteamFormulas {
     /// Accepts only values from 0.00258471849590485 to 113.62433067069826. It then searches the
     /// full range from 16_529_200 to 100_000_000 in one bracket.
     /// </summary>
-    internal static double LowPressureBoundaryValue(double value) {
+    internal static double BoundaryPressureFromVolume(double value) {
         if (value < 0.00258471849590485) {
             ErrorThrower.ThrowUnknownKind(RegionStep.Boundary_getPb23_v);
         }

@@ -170,52 +170,52 @@ internal static class SteamProperties
 	}
 
 	/// <summary>
-	/// These saturation and boundary helpers only forward the value to SteamFormulas, and the
-	/// helper names do not always match the formula names.
+	/// These saturation and boundary helpers only forward the value to the SteamFormulas method of
+	/// the same name.
 	/// </summary>
-	internal static double GetSaturationPressure(double value)
+	internal static double GetBoundaryPressureFromTemperature(double value)
 	{
-		return SteamFormulas.BoundaryPressureFromEnthalpy(value);
+		return SteamFormulas.BoundaryPressureFromTemperature(value);
 	}
 
-	internal static double GetSaturationTemperature(double value)
+	internal static double GetBoundaryTemperatureFromPressure(double value)
 	{
 		return SteamFormulas.BoundaryTemperatureFromPressure(value);
 	}
 
-	internal static double GetBoundaryEnthalpy(double value)
+	internal static double GetSaturationPressureFromTemperature(double value)
 	{
-		return SteamFormulas.SupercriticalPressureFromEnthalpy(value);
+		return SteamFormulas.SaturationPressureFromTemperature(value);
 	}
 
-	internal static double GetBoundaryEntropy(double value)
+	internal static double GetSaturationTemperatureFromPressure(double value)
 	{
-		return SteamFormulas.SaturatedPressureFromEntropy(value);
+		return SteamFormulas.SaturationTemperatureFromPressure(value);
 	}
 
-	internal static double GetSaturatedLiquidDensity(double value)
+	internal static double GetRegionOneThreeBoundaryEnthalpyFromEntropy(double value)
 	{
-		return SteamFormulas.RegionThreeDensityFromPressure(value);
+		return SteamFormulas.RegionOneThreeBoundaryEnthalpyFromEntropy(value);
 	}
 
-	internal static double GetSaturatedVaporDensity(double value)
+	internal static double GetRegionOneSaturatedLiquidEnthalpyFromEntropy(double value)
 	{
-		return SteamFormulas.RegionTwoEntropyFromPressure(value);
+		return SteamFormulas.RegionOneSaturatedLiquidEnthalpyFromEntropy(value);
 	}
 
-	internal static double GetSaturatedLiquidEnthalpy(double value)
+	internal static double GetRegionTwoAbSaturatedVaporEnthalpyFromEntropy(double value)
 	{
-		return SteamFormulas.RegionFourBackwardPressure(value);
+		return SteamFormulas.RegionTwoAbSaturatedVaporEnthalpyFromEntropy(value);
 	}
 
-	internal static double GetSaturatedVaporEnthalpy(double value)
+	internal static double GetRegionTwoCThreeBSaturatedVaporEnthalpyFromEntropy(double value)
 	{
-		return SteamFormulas.RegionFiveFromPressure(value);
+		return SteamFormulas.RegionTwoCThreeBSaturatedVaporEnthalpyFromEntropy(value);
 	}
 
-	internal static double GetSaturatedVaporEntropy(double value)
+	internal static double GetRegionThreeSaturatedLiquidEnthalpyFromEntropy(double value)
 	{
-		return SteamFormulas.RegionTwoEnthalpyFromPressure(value);
+		return SteamFormulas.RegionThreeSaturatedLiquidEnthalpyFromEntropy(value);
 	}
 
 	/// <summary>

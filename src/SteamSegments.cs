@@ -70,7 +70,7 @@ internal static class SteamSegments {
         list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureTemperature(611.213, temperature)));
         // The 2/3 crossing pressure is computed from the temperature and then evaluated on the
         // region-2 curve at that same temperature.
-        list.Add(SetRegions(2, 3, RegionTwoProperties.StateByPressureTemperature(SteamFormulas.BoundaryPressureFromEnthalpy(temperature), temperature)));
+        list.Add(SetRegions(2, 3, RegionTwoProperties.StateByPressureTemperature(SteamFormulas.BoundaryPressureFromTemperature(temperature), temperature)));
         list.Add(SetRegions(3, 4, RegionFourProperties.SaturatedStateByTemperatureQuality(temperature, 1)));
         list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByTemperatureQuality(temperature, 0)));
         // In this band the 1e8 end lies in region 3, so RegionThreeProperties is used instead of
@@ -78,7 +78,7 @@ internal static class SteamSegments {
         list.Add(SetRegions(3, 0, RegionThreeProperties.StateFromPressure(1e8, temperature)));
       } else if (temperature <= 863.15) {
         list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureTemperature(611.213, temperature)));
-        list.Add(SetRegions(2, 3, RegionTwoProperties.StateByPressureTemperature(SteamFormulas.BoundaryPressureFromEnthalpy(temperature), temperature)));
+        list.Add(SetRegions(2, 3, RegionTwoProperties.StateByPressureTemperature(SteamFormulas.BoundaryPressureFromTemperature(temperature), temperature)));
         list.Add(SetRegions(3, 0, RegionThreeProperties.StateFromPressure(1e8, temperature)));
       } else if (temperature <= 1073.15) {
         list.Add(SetRegions(0, 2, RegionTwoProperties.StateByPressureTemperature(611.213, temperature)));
@@ -373,9 +373,9 @@ internal static class SteamSegments {
         } else if (volume < 0.0031055900621118) {
           list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByVolume(611.213, volume)));
           list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByQualityVolume(0, volume)));
-          // LowPressureBoundaryValue gives the 3/2 boundary pressure for this volume, and its
+          // BoundaryPressureFromVolume gives the 3/2 boundary pressure for this volume, and its
           // temperature is derived from that pressure, as in the other builders.
-          double boundaryPressure = SteamFormulas.LowPressureBoundaryValue(volume);
+          double boundaryPressure = SteamFormulas.BoundaryPressureFromVolume(volume);
           double boundaryTemperature = SteamFormulas.BoundaryTemperatureFromPressure(boundaryPressure);
           list.Add(SetRegions(3, 2, RegionTwoProperties.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
           list.Add(SetRegions(2, 0, RegionTwoProperties.StateByPressureVolume(1e8, volume)));
@@ -386,14 +386,14 @@ internal static class SteamSegments {
       // From 0.0031055900621118 the saturation crossing switches to quality 1, while the codes
       // stay 4/3.
       list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByQualityVolume(1, volume)));
-      double boundaryPressure = SteamFormulas.LowPressureBoundaryValue(volume);
+      double boundaryPressure = SteamFormulas.BoundaryPressureFromVolume(volume);
       double boundaryTemperature = SteamFormulas.BoundaryTemperatureFromPressure(boundaryPressure);
       list.Add(SetRegions(3, 2, RegionTwoProperties.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
       list.Add(SetRegions(2, 0, RegionTwoProperties.StateByPressureVolume(1e8, volume)));
     } else if (volume < 0.00880093193154345) {
       list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByVolume(611.213, volume)));
       list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByQualityVolume(1, volume)));
-      double boundaryPressure = SteamFormulas.LowPressureBoundaryValue(volume);
+      double boundaryPressure = SteamFormulas.BoundaryPressureFromVolume(volume);
       double boundaryTemperature = SteamFormulas.BoundaryTemperatureFromPressure(boundaryPressure);
       list.Add(SetRegions(3, 2, RegionTwoProperties.StateByPressureTemperature(boundaryPressure, boundaryTemperature)));
       // From 0.00433550765324878 the high end is capped by the 1073.15 line instead of the 1e8
@@ -596,7 +596,7 @@ internal static class SteamSegments {
     return null;
   }
   /// <summary>
-  /// This is the volume counterpart. All boundary kinds share LowPressureBoundaryValue, and
+  /// This is the volume counterpart. All boundary kinds share BoundaryPressureFromVolume, and
   /// unmatched kinds return null.
   /// </summary>
   internal static SteamState CreateTertiarySegment(RegionKind kind, double value) {
@@ -643,7 +643,7 @@ internal static class SteamSegments {
       return RegionFourProperties.SaturatedStateByQualityVolume(1, value);
     }
     if (kind == RegionKind.Surplt3 || kind == RegionKind.Surglt3 || kind == RegionKind.K2 || kind == RegionKind.K3 || kind == RegionKind.K4) {
-      double pressure = SteamFormulas.LowPressureBoundaryValue(value);
+      double pressure = SteamFormulas.BoundaryPressureFromVolume(value);
       double temperature = SteamFormulas.BoundaryTemperatureFromPressure(pressure);
       return RegionTwoProperties.StateByPressureTemperature(pressure, temperature);
     }
