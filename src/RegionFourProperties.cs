@@ -34,8 +34,8 @@ internal static class RegionFourProperties
 		}
 		else
 		{
-			liquid = RegionThreeProperties.StateByRegionEnthalpy(pressure, SteamFormulas.SolveRegionThreeLowerBound(pressure));
-			vapour = RegionThreeProperties.StateByRegionEnthalpy(pressure, SteamFormulas.SolveRegionThreeUpperBound(pressure));
+			liquid = RegionThreeProperties.StateByRegionPressureEntropy(pressure, SteamFormulas.SolveRegionThreeLowerBound(pressure));
+			vapour = RegionThreeProperties.StateByRegionPressureEntropy(pressure, SteamFormulas.SolveRegionThreeUpperBound(pressure));
 		}
 		return Mix(liquid, vapour, quality);
 	}

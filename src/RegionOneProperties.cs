@@ -108,7 +108,7 @@ internal static class RegionOneProperties
 
 	internal static SteamState StateFromEnthalpyEntropy(double enthalpy, double entropy)
 	{
-		SteamState state = EstimateStateFromEntropyPressure(enthalpy, entropy);
+		SteamState state = EstimateStateFromEnthalpyEntropy(enthalpy, entropy);
 		state = NewtonFromEnthalpyEntropy(enthalpy, entropy, state.Pressure, state.Temperature);
 		state.Enthalpy = enthalpy;
 		state.Entropy = entropy;
@@ -818,7 +818,7 @@ internal static class RegionOneProperties
 		return sum;
 	}
 
-	internal static SteamState EstimateStateFromEntropyPressure(double enthalpy, double entropy)
+	internal static SteamState EstimateStateFromEnthalpyEntropy(double enthalpy, double entropy)
 	{
 		double pressure = BackwardPressureFromEnthalpyEntropy(enthalpy, entropy);
 		if (pressure < 611.213)

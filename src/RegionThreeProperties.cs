@@ -97,7 +97,7 @@ internal static class RegionThreeProperties
     /// </summary>
     internal static SteamState StateFromPressureEntropy(double h, double p)
     {
-        SteamState am = StateByRegionEnthalpy(h, p);
+        SteamState am = StateByRegionPressureEntropy(h, p);
         am = IteratePressureEntropy(h, p, am.Density, am.Temperature);
         am.Pressure = h;
         am.Entropy = p;
@@ -137,7 +137,7 @@ internal static class RegionThreeProperties
     /// Here h is temperature and p is specific volume. This is the only entry point needing no
     /// solver: density and temperature feed BuildState directly.
     /// </summary>
-    internal static SteamState StateFromDensityTemperature(double h, double p)
+    internal static SteamState StateFromTemperatureVolume(double h, double p)
     {
         double tt = 1F / p;
         return BuildState(tt, h);
@@ -158,7 +158,7 @@ internal static class RegionThreeProperties
     /// Here h is specific volume and p is enthalpy. The temperature is solved at the fixed density
     /// 1/h.
     /// </summary>
-    internal static SteamState StateFromTemperatureSwapped(double h, double p)
+    internal static SteamState StateFromVolumeEnthalpy(double h, double p)
     {
         double tt = 1F / h;
         double s = TemperatureFromDensityEnthalpy(tt, p);
@@ -170,7 +170,7 @@ internal static class RegionThreeProperties
     /// Here h is specific volume and p is entropy. Because the volume is written back, the returned
     /// state holds the input value rather than 1/ρ.
     /// </summary>
-    internal static SteamState StateFromTemperatureEnergy(double h, double p)
+    internal static SteamState StateFromVolumeEntropy(double h, double p)
     {
         double tt = 1F / h;
         double s = TemperatureFromDensityEntropy(tt, p);
@@ -1782,7 +1782,7 @@ internal static class RegionThreeProperties
     /// Here h is pressure and p is entropy. This is the entropy-based starting guess, clamped the
     /// same way as StateByRegionPressure.
     /// </summary>
-    internal static SteamState StateByRegionEnthalpy(double h, double p)
+    internal static SteamState StateByRegionPressureEntropy(double h, double p)
     {
         double t = TemperatureFromPressureEntropy(h, p);
         double v = VolumeFromPressureEntropy(h, p);

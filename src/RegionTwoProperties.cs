@@ -124,7 +124,7 @@ internal static class RegionTwoProperties
 
 	/// <summary>
 	/// p(h,s), clamped to 611.213 Pa–1e+08 Pa, then the (p,h) estimate, stamped with the input
-	/// entropy, as in RegionOneProperties.EstimateStateFromEntropyPressure.
+	/// entropy, as in RegionOneProperties.EstimateStateFromEnthalpyEntropy.
 	/// </summary>
 	internal static SteamState StateFromEnthalpyEntropy(double enthalpy, double entropy)
 	{

@@ -303,7 +303,7 @@ internal static class SteamProperties
 		}
 		if (region == 3)
 		{
-			return RegionThreeProperties.StateByRegionEnthalpy(first, second);
+			return RegionThreeProperties.StateByRegionPressureEntropy(first, second);
 		}
 		if (region == 4)
 		{
@@ -441,7 +441,7 @@ internal static class SteamProperties
 		}
 		if (region == 3)
 		{
-			return RegionThreeProperties.StateFromDensityTemperature(first, second);
+			return RegionThreeProperties.StateFromTemperatureVolume(first, second);
 		}
 		if (region == 4)
 		{
@@ -474,7 +474,7 @@ internal static class SteamProperties
 		}
 		if (region == 3)
 		{
-			return RegionThreeProperties.StateFromTemperatureSwapped(first, second);
+			return RegionThreeProperties.StateFromVolumeEnthalpy(first, second);
 		}
 		if (region == 4)
 		{
@@ -507,7 +507,7 @@ internal static class SteamProperties
 		}
 		if (region == 3)
 		{
-			return RegionThreeProperties.StateFromTemperatureEnergy(first, second);
+			return RegionThreeProperties.StateFromVolumeEntropy(first, second);
 		}
 		if (region == 4)
 		{
@@ -536,7 +536,7 @@ internal static class SteamProperties
 	{
 		if (region == 1)
 		{
-			return RegionOneProperties.EstimateStateFromEntropyPressure(first, second);
+			return RegionOneProperties.EstimateStateFromEnthalpyEntropy(first, second);
 		}
 		if (region == 2)
 		{

@@ -254,15 +254,15 @@ internal static class SteamSegments {
           list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEntropy(611.213, entropy)));
           list.Add(SetRegions(4, 1, RegionFourProperties.SaturatedStateByQualityEntropy(0, entropy)));
           list.Add(SetRegions(1, 3, RegionOneProperties.StateFromTemperatureEntropy(623.15, entropy)));
-          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionEnthalpy(1e8, entropy)));
+          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionPressureEntropy(1e8, entropy)));
         } else if (entropy < 4412.02148223635) {
           list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEntropy(611.213, entropy)));
           list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByQualityEntropy(0, entropy)));
-          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionEnthalpy(1e8, entropy)));
+          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionPressureEntropy(1e8, entropy)));
         } else if (entropy < 5048.096828000001) {
           list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEntropy(611.213, entropy)));
           list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByQualityEntropy(1, entropy)));
-          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionEnthalpy(1e8, entropy)));
+          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionPressureEntropy(1e8, entropy)));
         } else if (entropy < 5097.96902839319) {
           list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEntropy(611.213, entropy)));
           list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByQualityEntropy(1, entropy)));
@@ -274,7 +274,7 @@ internal static class SteamSegments {
           double secondPressure = SteamFormulas.EntropyBoundarySegmentThree(entropy);
           double secondTemperature = SteamFormulas.BoundaryTemperatureFromPressure(secondPressure);
           list.Add(SetRegions(2, 3, RegionTwoProperties.StateByPressureTemperature(secondPressure, secondTemperature)));
-          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionEnthalpy(1e8, entropy)));
+          list.Add(SetRegions(3, 0, RegionThreeProperties.StateByRegionPressureEntropy(1e8, entropy)));
         } else if (entropy < 5210.887824927329) {
           list.Add(SetRegions(0, 4, RegionFourProperties.TripleLineStateByEntropy(611.213, entropy)));
           list.Add(SetRegions(4, 3, RegionFourProperties.SaturatedStateByQualityEntropy(1, entropy)));
@@ -540,7 +540,7 @@ internal static class SteamSegments {
       return RegionTwoProperties.StateByPressureEntropy(1e8, value);
     }
     if (kind == RegionKind.Hlplt) {
-      return RegionThreeProperties.StateByRegionEnthalpy(1e8, value);
+      return RegionThreeProperties.StateByRegionPressureEntropy(1e8, value);
     }
     if (kind == RegionKind.Hdplt) {
       return RegionFiveProperties.StateAtPressureVariantB(1e8, value);
