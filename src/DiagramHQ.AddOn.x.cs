@@ -360,21 +360,21 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
     }
 
 
-    // Hconst-diag 最小値、最大値の算出
+    // Hconst-diag 指定した圧力値の状態量の取得
     internal override SteamState StateAtPressure(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolateEnthalpySegmentsByPressure(baseLine, state.Enthalpy, value);
     }
 
 
-    // Hconst-diag 偏差の算出
+    // Hconst-diag 指定した温度値の状態量の取得
     internal override SteamState StateAtTemperature(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolateEnthalpySegmentsByTemperature(baseLine, state.Enthalpy, value);
     }
 
 
-    // Hconst-diag 最小値、最大値の算出
+    // Hconst-diag 指定したエンタルピー値の状態量の取得
     internal override SteamState StateAtEnthalpy(SteamState[] baseLine, SteamState state, double value)
     {
         // Constructing this object always throws, so the return below is never reached.
@@ -383,21 +383,21 @@ internal sealed class EnthalpyLineStyle : ChartStyleBase
     }
 
 
-    // Hconst-diag 指定した温度値の状態量の取得
+    // Hconst-diag 指定したエントロピー値の状態量の取得
     internal override SteamState StateAtEntropy(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolateEnthalpySegmentsByEntropy(baseLine, state.Enthalpy, value);
     }
 
 
-    // Hconst-diag 指定した圧力値の状態量の取得
+    // Hconst-diag 指定した体積値の状態量の取得
     internal override SteamState StateAtVolume(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolateEnthalpySegmentsByVolume(baseLine, state.Enthalpy, value);
     }
 
 
-    // Hconst-diag 指定した体積値の状態量の取得
+    // Hconst-diag 指定した乾き度値の状態量の取得
     internal override SteamState StateAtQuality(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolateEnthalpySegmentsByQuality(baseLine, state.Enthalpy, value);
@@ -720,7 +720,7 @@ internal sealed class PressureLineStyle : ChartStyleBase
     }
 
 
-    // Pconst-diag 最小値、最大値の算出
+    // Pconst-diag 指定した圧力値の状態量の取得
     internal override SteamState StateAtPressure(SteamState[] baseLine, SteamState state, double value)
     {
         // Always throws, because this query is not supported for constant-pressure lines.
@@ -729,35 +729,35 @@ internal sealed class PressureLineStyle : ChartStyleBase
     }
 
 
-    // Pconst-diag 偏差の算出
+    // Pconst-diag 指定した温度値の状態量の取得
     internal override SteamState StateAtTemperature(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolatePressureSegmentsByTemperature(baseLine, state.Pressure, value);
     }
 
 
-    // Pconst-diag 最小値、最大値の算出
+    // Pconst-diag 指定したエンタルピー値の状態量の取得
     internal override SteamState StateAtEnthalpy(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolatePressureSegmentsByEnthalpy(baseLine, state.Pressure, value);
     }
 
 
-    // Pconst-diag 指定した温度値の状態量の取得
+    // Pconst-diag 指定したエントロピー値の状態量の取得
     internal override SteamState StateAtEntropy(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolatePressureSegmentsByEntropy(baseLine, state.Pressure, value);
     }
 
 
-    // Pconst-diag 指定した圧力値の状態量の取得
+    // Pconst-diag 指定した体積値の状態量の取得
     internal override SteamState StateAtVolume(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolatePressureSegmentsByVolume(baseLine, state.Pressure, value);
     }
 
 
-    // Pconst-diag 指定した体積値の状態量の取得
+    // Pconst-diag 指定した乾き度値の状態量の取得
     internal override SteamState StateAtQuality(SteamState[] baseLine, SteamState state, double value)
     {
         return SteamSegments.InterpolatePressureSegmentsByQuality(baseLine, state.Pressure, value);
