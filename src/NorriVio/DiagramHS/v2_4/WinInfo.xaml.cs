@@ -310,6 +310,11 @@ namespace NorriVio.DiagramHS.v2_4
 
         private void OnCalculateClick(object sender, RoutedEventArgs e) // 확인버튼
         {
+            // A ticked value box, the only kind shown, holds nothing to convert once emptied while
+            // typing, so OK leaves the panel as it is until the box holds a number again.
+            if (PressureBox.IsVisible && PressureBox.Text.Length == 0 || TemperatureBox.IsVisible && TemperatureBox.Text.Length == 0 ||
+                EnthalpyBox.IsVisible && EnthalpyBox.Text.Length == 0 || EntropyBox.IsVisible && EntropyBox.Text.Length == 0 ||
+                VolumeBox.IsVisible && VolumeBox.Text.Length == 0 || QualityBox.IsVisible && QualityBox.Text.Length == 0) { return; }
             ConstantKind kind = Host.GetActiveStyle();
             if (kind == ConstantKind.All)
             {
@@ -478,7 +483,7 @@ namespace NorriVio.DiagramHS.v2_4
         {
             TextBox box = (TextBox)sender;
 
-            // An empty box is allowed while typing. The conversion on OK then has nothing to read.
+            // An empty box is allowed while typing. OK then does nothing until it holds a number.
             if (box.Text.Length == 0) { return; }
             // Entries are limited to 9 characters. A longer paste or entry is reverted to the
             // saved text, with the caret moved to the end.
