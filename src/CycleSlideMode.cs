@@ -390,6 +390,8 @@ sealed class CycleSlideMode : ViewModeBase
             }
             else
             {
+                // The marker now rests at the end of the previous segment.
+                zwi = 1;
                 goTosaveState();
             }
         }
@@ -406,6 +408,8 @@ sealed class CycleSlideMode : ViewModeBase
             }
             else
             {
+                // The marker now rests at the start of the next segment.
+                zwi = 0;
                 goTosaveState();
             }
         }
