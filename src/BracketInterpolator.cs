@@ -56,7 +56,7 @@ internal static class BracketInterpolator
   /// <summary>
   /// For each curve in order, finds the Rate segment holding p and the Offset there. The first
   /// curve whose Offset exceeds h supplies the upper pair, and the previous curve's segment is the
-  /// lower pair. On the first curve both pairs are the same segment.
+  /// lower pair. On the first curve, and above the last, both pairs are the same segment.
   /// </summary>
   internal static PhaseLimits FindBracket(double h, double p)
   {
@@ -128,7 +128,14 @@ internal static class BracketInterpolator
         }
       }
     }
-    return new PhaseLimits();
+    // Above every curve, the last curve's segment is both pairs, as on the first curve.
+    return new PhaseLimits
+    {
+      RegionOneTwoBoundary = lowerStart,
+      RegionTwoThreeBoundary = lowerEnd,
+      RegionThreeFourBoundary = lowerStart,
+      RegionFourFiveBoundary = lowerEnd
+    };
   }
   
   /// <summary>

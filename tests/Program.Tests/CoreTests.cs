@@ -315,4 +315,20 @@ public class CoreTests
 
 		Assert.Contains(nameof(ErrorThrower.ThrowUnknownKind), error.StackTrace);
 	}
+
+	/// <summary>
+	/// An enthalpy above every pressure level at its entropy is held to the top level, the
+	/// critical one: its temperature and the quality of its row at that entropy.
+	/// </summary>
+	[Fact]
+	public void BracketAboveTheTopPressureLevelTakesThatLevel()
+	{
+		StateVector row = SteamPropertyTables.PressureLevel21[10];
+		double temperature = 0d, quality = 0d;
+
+		BracketInterpolator.InterpolateBracket(3e+06, row.Rate, ref temperature, ref quality);
+
+		Assert.Equal(row.Scale, temperature, 1e-9);
+		Assert.Equal(row.Bias, quality, 1e-9);
+	}
 }
