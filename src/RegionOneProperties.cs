@@ -926,16 +926,16 @@ internal static class RegionOneProperties
 		return 461.526 * state.Temperature * (state.ReducedInverseTemperature * state.ResidualTauDerivative - state.PressureRatio * state.ResidualPressureDerivative);
 	}
 
-	internal static double ComputeIsochoricTerm(SteamState state)
+	internal static double ComputeIsobaricHeatCapacity(SteamState state)
 	{
 		return 461.526 * (-(state.ReducedInverseTemperature * state.ReducedInverseTemperature) * SecondTauDerivative(state));
 	}
 
 	/// <summary>
-	/// The isobaric-heat formula divides by the second pi derivative, which makes it sensitive
+	/// The isochoric-heat formula divides by the second pi derivative, which makes it sensitive
 	/// wherever that derivative nears zero.
 	/// </summary>
-	internal static double ComputeIsobaricHeatCapacity(SteamState state)
+	internal static double ComputeIsochoricTerm(SteamState state)
 	{
 		double mixed = MixedDerivative(state);
 		return 461.526 * (-(state.ReducedInverseTemperature * state.ReducedInverseTemperature) * SecondTauDerivative(state) + (state.ResidualPressureDerivative - state.ReducedInverseTemperature * mixed) * (state.ResidualPressureDerivative - state.ReducedInverseTemperature * mixed) / SecondPiDerivative(state));

@@ -59,6 +59,18 @@ public class RegionTwoTests
 	}
 
 	/// <summary>
+	/// Liquid water's isobaric heat capacity exceeds its isochoric one: their difference is
+	/// T v alpha² / kappa_T, above zero wherever the water expands on heating, as at 3 MPa and 300 K.
+	/// </summary>
+	[Fact]
+	public void RegionOneIsobaricHeatCapacityExceedsTheIsochoric()
+	{
+		SteamState state = RegionOneProperties.ComputeStateFromPressureTemperature(3e+06, 300d);
+
+		Assert.True(RegionOneProperties.ComputeIsobaricHeatCapacity(state) > RegionOneProperties.ComputeIsochoricTerm(state));
+	}
+
+	/// <summary>
 	/// Each pair starts from the forward state at (p, T) and must come back to that (p, T): p-h, p-s
 	/// and h-s by the standard's backward equations alone (permitted error some hundredths of a
 	/// kelvin), at one point in each sub-region 2a, 2b and 2c where they branch; the other pairs to
